@@ -1,0 +1,229 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using BELVOVEX.NET;
+
+namespace RSS2009NG
+{
+    /// <summary>
+    /// Feed type that adds the itunes namespace to the channel: text tags, image href, block,
+    /// explicit, owner and the checked category tree.
+    /// </summary>
+    class ITunesType : RSSType
+    {
+        //##########    Методы
+        public  ITunesType(string id, int imageIndex)
+            : base(id,imageIndex)
+        {
+            m_Text = LangDic.GetText("str_SimpleiTunes");
+            m_Info = "iTunes Feed";
+            this.m_ChannelControl = new ChanneliTunesComps(); 
+            this.m_ItemControl = new ItemiTunesComps();
+            // Registers the itunes prefix so the written document declares it.
+            m_NameDic.Add("itunes", @"http://www.itunes.com/dtds/podcast-1.0.dtd");
+        }
+
+        /// <summary>
+        /// Appends itunes tags after the base channel build; each optional tag is written only when
+        /// its stored value is non-empty or non-zero.
+        /// </summary>
+        public override void PostBuildChannel(XmlDocument rssDoc, XmlElement rssChannelElement, DataKey rssChannel)
+        {
+            const bool IS_CHECKED = true;
+            
+            int i,j;
+            XmlElement subCategory, owner, block, explicitElement, itunesCategory,newUrl;
+            DataKey iTunesDataKey = null;
+
+            newUrl = null;
+            explicitElement = null;
+            block = null;
+            owner = null;
+            subCategory = null;
+            itunesCategory = null;
+
+            #region ...Теги itunes
+            // Every tag below reads from this subkey, so it must exist before the channel is
+            // built.
+            iTunesDataKey = rssChannel.GetSubKey("FeedChanneliTunesComps");
+
+            CreateiTunesStringElement(iTunesDataKey, "summary", rssChannelElement, rssDoc);
+            CreateiTunesStringElement(iTunesDataKey, "subtitle", rssChannelElement, rssDoc);
+            CreateiTunesStringElement(iTunesDataKey, "keywords", rssChannelElement, rssDoc);
+            CreateiTunesStringElement(iTunesDataKey, "author", rssChannelElement, rssDoc);
+
+            // The image URL goes in the href attribute rather than as element text.
+            if (!string.IsNullOrEmpty(iTunesDataKey.GetString("image", "")))
+            {
+                XmlElement image = rssDoc.CreateElement("itunes", "image", m_NamespaceURL);
+                rssChannelElement.AppendChild(image);
+                image.SetAttribute("href", iTunesDataKey.GetString("image",""));
+            }
+
+            CreateiTunesStringElement(iTunesDataKey, "new-feed-url", rssChannelElement, rssDoc);
+
+            // Stored index 0 means unset and writes no tag; 1 gives "yes", 2 gives "no".
+            if (iTunesDataKey.GetInt("block", 0) != 0)
+            {
+                block = rssDoc.CreateElement("itunes","block", m_NamespaceURL);
+                rssChannelElement.AppendChild(block);
+                block.InnerText = GetBlockByIndex((iTunesDataKey.GetInt("block", 0)));
+            }
+
+            // Same index scheme as block, with 3 giving "clean".
+            if (iTunesDataKey.GetInt("explicit",0) != 0)
+            {
+                explicitElement = rssDoc.CreateElement("itunes", "explicit", m_NamespaceURL);
+                rssChannelElement.AppendChild(explicitElement);
+                explicitElement.InnerText = GetExplicitByIndex(iTunesDataKey.GetInt("explicit", 0));
+            }
+
+            // The owner element is written when either name or owner is set, but its children are
+            // name and email.
+            if (!string.IsNullOrEmpty(iTunesDataKey.GetString("name","")) || !string.IsNullOrEmpty(iTunesDataKey.GetString("owner","")))
+            {
+                owner = rssDoc.CreateElement("itunes", "owner", m_NamespaceURL);
+                rssChannelElement.AppendChild(owner);
+                CreateiTunesStringElement(iTunesDataKey, "name", owner, rssDoc);
+                CreateiTunesStringElement(iTunesDataKey, "email", owner, rssDoc);
+            }
+
+            // Categories come from the live tree view, not the data key, so the output follows
+            // whatever is checked on screen.
+            for (i=0;i<ChanneliTunesComps.TreeViewiTunes.Nodes.Count;++i)
+            {
+                if (ChanneliTunesComps.TreeViewiTunes.Nodes[i].Checked == IS_CHECKED)
+                {
+                    itunesCategory = rssDoc.CreateElement("itunes", "category", m_NamespaceURL);
+                    rssChannelElement.AppendChild(itunesCategory);
+                    itunesCategory.SetAttribute("text", ChanneliTunesComps.TreeViewiTunes.Nodes[i].Text);
+
+                    // Checked child nodes nest inside their parent category; a checked child under
+                    // an unchecked parent is never written.
+                    for (j=0;j<ChanneliTunesComps.TreeViewiTunes.Nodes[i].Nodes.Count;++j)
+                    {
+                        if (ChanneliTunesComps.TreeViewiTunes.Nodes[i].Nodes[j].Checked == IS_CHECKED)
+                        {
+                            subCategory = rssDoc.CreateElement("itunes", "category", m_NamespaceURL);
+                            itunesCategory.AppendChild(subCategory);
+                            subCategory.SetAttribute("text", ChanneliTunesComps.TreeViewiTunes.Nodes[i].Nodes[j].Text);
+                        }
+                    }
+                }
+            }
+            #endregion
+        }
+
+        public override void PostValidatingItem(DataKey dataKet)
+        {
+        }
+
+        /// <summary>
+        /// The image and new-feed URL must be well-formed URLs, the email a valid address, and
+        /// summary and subtitle non-empty.
+        /// </summary>
+        public override void PostValidatingChannel(DataKey dataKey)
+        {
+            DataKey iTunesDataKey = null;
+
+            iTunesDataKey = dataKey.GetSubKey("FeedChanneliTunesComps");
+
+            CheckUrl(iTunesDataKey, "image", "err_WrongiTunesURL", 0, dataKey);
+            CheckUrl(iTunesDataKey, "new-feed-url", "err_WrongiTunesNewURL", 0, dataKey);
+            CheckMail(iTunesDataKey, "email", "err_WrongiTunesOwnerEmail", 0, dataKey);
+            ValidatingStringValues(iTunesDataKey, "summary", "err_NoiTunesSummary",0, dataKey);
+            ValidatingStringValues(iTunesDataKey, "subtitle", "err_noiTunesSubtitle",0, dataKey);
+        }
+
+
+        public void CreateiTunesStringElement(DataKey dataFrom,
+                                            string elementName, XmlElement appendTo, XmlDocument xmlDocument)
+        {
+            this.CreateStringElement(dataFrom, elementName, appendTo, xmlDocument,
+                "itunes", m_NamespaceURL);
+        }
+
+        public string SetString(DataKey dk, string name, XmlNode node)
+        {
+            string s = SetString(dk, name, node, "itunes");
+            return s;
+        }
+
+        /// <summary>
+        /// Turns a stored combo index into the block value; any other index, 0 included, gives an
+        /// empty string.
+        /// </summary>
+        protected string GetBlockByIndex(int index)
+        {
+            string blockName;
+            switch (index)
+            {
+                case 1:
+                    blockName = "yes";
+                    break;
+                case 2:
+                    blockName = "no";
+                    break;
+                default:
+                    blockName = "";
+                    break;
+            }
+            return blockName;
+        }
+
+        /// <summary>
+        /// Explicit has a third value, so index 3 maps to "clean" here but to an empty string in
+        /// GetBlockByIndex.
+        /// </summary>
+        protected string GetExplicitByIndex(int index)
+        {
+            string explicitName;
+            switch (index)
+            {
+                case 1:
+                    explicitName = "yes";
+                    break;
+                case 2:
+                    explicitName = "no";
+                    break;
+                case 3:
+                    explicitName = "clean";
+                    break;
+                default:
+                    explicitName = "";
+                    break;
+            }
+            return explicitName;
+        }
+
+        /// <summary>
+        /// Reverse of the two index maps, ignoring case; unknown text gives -1, and a null value
+        /// throws.
+        /// </summary>
+        protected int GetBEByString(string value)
+        {
+            int index;
+            if (value.ToLower() == "yes")
+            {
+                index = 1;
+            }
+            else if (value.ToLower() == "no")
+            {
+                index = 2;
+            }
+            else if (value.ToLower() == "clean")
+            {
+                index = 3;
+            }
+            else
+            {
+                index = -1;
+            }
+            return index;
+        }
+
+        //##########    Переменные, Константы
+        public static string m_NamespaceURL = @"http://www.itunes.com/dtds/podcast-1.0.dtd";
+    }
+}

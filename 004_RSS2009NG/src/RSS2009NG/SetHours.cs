@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RSS2009NG
+{
+	public class SetHours : Form
+	{
+		public string m_HoursString;
+        private CheckedListBox checkedListBoxSetHours;
+        private BELVOVEX.Controls.FadeButton buttonCancel;
+		private BELVOVEX.Controls.FadeButton buttonOk;
+        private BELVOVEX.Controls.FadeButton buttonUncheckAll;
+        private BELVOVEX.Controls.CustomSitemapPanel customSitemapPanel;
+		private System.ComponentModel.Container components;
+		
+		public SetHours()
+		{
+            InitializeComponent();
+            BELVOVEX.NET.LangDic.ApplyLanguage(this, null);
+
+            // Runs after InitializeComponent, which sets both texts to empty.
+            this.customSitemapPanel.TitleText = BELVOVEX.NET.LangDic.GetText("SetHours");
+            this.customSitemapPanel.DescriptionText = BELVOVEX.NET.LangDic.GetText("SetHoursDesc");
+
+
+            this.m_HoursString = string.Empty;
+		}
+		
+		private void DisposeComponents()
+		{
+			if (this.components != null)
+			{
+				IDisposable disposable = (IDisposable) this.components;
+				if (disposable != null)
+				{
+					disposable.Dispose();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Needs a non-null string before the form loads, because OnLoad reads its Length.
+		/// </summary>
+		public void SetHoursString(string str)
+		{
+			this.m_HoursString = str;
+			return;
+		}
+		
+		private void InitializeComponent()
+		{
+			object[] array = null;
+			this.checkedListBoxSetHours = new CheckedListBox();
+			this.buttonCancel = new BELVOVEX.Controls.FadeButton();
+			this.buttonOk = new BELVOVEX.Controls.FadeButton();
+			this.buttonUncheckAll = new BELVOVEX.Controls.FadeButton();
+			this.customSitemapPanel = new BELVOVEX.Controls.CustomSitemapPanel();
+			base.SuspendLayout();
+			CheckedListBox checkedListBox = this.checkedListBoxSetHours;
+			checkedListBox.Anchor = AnchorStyles.Bottom;
+			checkedListBox.CheckOnClick = true;
+			checkedListBox.ColumnWidth = 61;
+			checkedListBox.FormattingEnabled = true;
+			array = new object[24];
+            array[0] = "0";
+            array[1] = "1";
+            array[2] = "2";
+            array[3] = "3";
+            array[4] = "4";
+            array[5] = "5";
+			array[6] = "6";
+			array[7] = "7";
+			array[8] = "8";
+			array[9] = "9";
+			array[10] = "10";
+			array[11] = "11";
+			array[12] = "12";
+			array[13] = "13";
+			array[14] = "14";
+			array[15] = "15";
+			array[16] = "16";
+			array[17] = "17";
+			array[18] = "18";
+			array[19] = "19";
+			array[20] = "20";
+			array[21] = "21";
+			array[22] = "22";
+			array[23] = "23";
+			
+            checkedListBox.Items.AddRange(array);
+			Point point = new Point(12, 55);
+			checkedListBox.Location = point;
+			checkedListBox.MultiColumn = true;
+			checkedListBox.Name = "checkedListBoxSetHours";
+			Size size = new Size(309, 79);
+			checkedListBox.Size = size;
+			checkedListBox.TabIndex = 0;
+
+
+			BELVOVEX.Controls.FadeButton button = this.buttonCancel;
+			Color colorTransparent = Color.Transparent;
+			button.BackColor = colorTransparent;
+			Color colorBase = Color.FromArgb(186, 209, 239);
+			button.ColorBase = colorBase;
+			Color colorBaseStroke = Color.FromArgb(100, 59, 66, 76);
+			button.ColorBaseStroke = colorBaseStroke;
+			Color colorDisable = Color.FromArgb(157, 157, 157);
+			button.ColorDisabled = colorDisable;
+			Color colorDisableStroke = Color.FromArgb(100, 76, 76, 76);
+			button.ColorDisabledStroke = colorDisableStroke;
+			Color colorOn = Color.FromArgb(255, 213, 89);
+			button.ColorOn = colorOn;
+			Color colorOnStroke = Color.FromArgb(100, 76, 63, 26);
+			button.ColorOnStroke = colorOnStroke;
+			Color colorPress = Color.FromArgb(255, 127, 0);
+			button.ColorPress = colorPress;
+			Color colorPressStroke = Color.FromArgb(100, 153, 76, 0);
+			button.ColorPressStroke = colorPressStroke;
+			button.DialogResult = DialogResult.Cancel;
+			button.FadingSpeed = 15;
+			button.FlatAppearance.BorderSize = 0;
+			button.FlatStyle = FlatStyle.Flat;
+			button.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
+			button.IsPressed = false;
+			button.KeepPress = false;
+			Point location = new Point(246, 140);
+			button.Location = location;
+			button.Name = "buttonCancel";
+			button.Radius = 10;
+			button.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Normal;
+			Size pressedSize = new Size(75, 23);
+			button.Size = pressedSize;
+			button.TabIndex = 2;
+			button.Text = "Cancel";
+			button.UseVisualStyleBackColor = true;
+
+			BELVOVEX.Controls.FadeButton button2 = this.buttonOk;
+			Color colorTransparent2 = Color.Transparent;
+			button2.BackColor = colorTransparent2;
+			Color colorBase2 = Color.FromArgb(186, 209, 239);
+			button2.ColorBase = colorBase2;
+			Color colorBaseStroke2 = Color.FromArgb(100, 59, 66, 76);
+			button2.ColorBaseStroke = colorBaseStroke2;
+			Color colorDisable2 = Color.FromArgb(157, 157, 157);
+			button2.ColorDisabled = colorDisable2;
+			Color colorDisableStroke2 = Color.FromArgb(100, 76, 76, 76);
+			button2.ColorDisabledStroke = colorDisableStroke2;
+			Color colorOn2 = Color.FromArgb(255, 213, 89);
+			button2.ColorOn = colorOn2;
+			Color colorOnStroke2 = Color.FromArgb(100, 76, 63, 26);
+			button2.ColorOnStroke = colorOnStroke2;
+			Color colorPress2 = Color.FromArgb(255, 127, 0);
+			button2.ColorPress = colorPress2;
+			Color colorPressStroke2 = Color.FromArgb(100, 153, 76, 0);
+			button2.ColorPressStroke = colorPressStroke2;
+			button2.DialogResult = DialogResult.OK;
+			button2.FadingSpeed = 15;
+			button2.FlatAppearance.BorderSize = 0;
+			button2.FlatStyle = FlatStyle.Flat;
+			button2.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
+			button2.IsPressed = false;
+			button2.KeepPress = false;
+			Point location2 = new Point(165, 140);
+			button2.Location = location2;
+			button2.Name = "buttonOk";
+			button2.Radius = 10;
+			button2.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Normal;
+			Size pressedSize2 = new Size(75, 23);
+			button2.Size = pressedSize2;
+			button2.TabIndex = 1;
+			button2.Text = "Ok";
+			button2.UseVisualStyleBackColor = true;
+			button2.Click += new EventHandler(this.OnClickOk);
+			
+			BELVOVEX.Controls.FadeButton button3 = this.buttonUncheckAll;
+			Color colorTransparent3 = Color.Transparent;
+			button3.BackColor = colorTransparent3;
+			Color colorBase3 = Color.FromArgb(186, 209, 239);
+			button3.ColorBase = colorBase3;
+			Color colorBaseStroke3 = Color.FromArgb(100, 59, 66, 76);
+			button3.ColorBaseStroke = colorBaseStroke3;
+			Color colorDisable3 = Color.FromArgb(157, 157, 157);
+			button3.ColorDisabled = colorDisable3;
+			Color colorDisableStroke3 = Color.FromArgb(100, 76, 76, 76);
+			button3.ColorDisabledStroke = colorDisableStroke3;
+			Color colorOn3 = Color.FromArgb(255, 213, 89);
+			button3.ColorOn = colorOn3;
+			Color colorOnStroke3 = Color.FromArgb(100, 76, 63, 26);
+			button3.ColorOnStroke = colorOnStroke3;
+			Color colorPress3 = Color.FromArgb(255, 127, 0);
+			button3.ColorPress = colorPress3;
+			Color colorPressStroke3 = Color.FromArgb(100, 153, 76, 0);
+			button3.ColorPressStroke = colorPressStroke3;
+			button3.FadingSpeed = 15;
+			button3.FlatAppearance.BorderSize = 0;
+			button3.FlatStyle = FlatStyle.Flat;
+			button3.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
+			button3.IsPressed = false;
+			button3.KeepPress = false;
+			Point location3 = new Point(12, 140);
+			button3.Location = location3;
+			button3.Name = "buttonUncheckAll";
+			button3.Radius = 10;
+			button3.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Normal;
+			Size pressedSize3 = new Size(118, 23);
+			button3.Size = pressedSize3;
+			button3.TabIndex = 3;
+			button3.Text = "Uncheck all";
+			button3.UseVisualStyleBackColor = true;
+			button3.Click += new EventHandler(this.OnClickUncheckAll);
+
+            this.customSitemapPanel.DescriptionText = "";
+            Color descriptionTextColor = Color.Black;
+            this.customSitemapPanel.DescriptionTextColor = descriptionTextColor;
+            this.customSitemapPanel.DescriptionTextFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
+            this.customSitemapPanel.Dock = DockStyle.Fill;
+            this.customSitemapPanel.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Horizontal;
+            Color gradientColor1 = Color.FromArgb(244, 248, 254);
+            this.customSitemapPanel.GragientColor1 = gradientColor1;
+            Color gradientColor2 = Color.FromArgb(217, 232, 253);
+            this.customSitemapPanel.GragientColor2 = gradientColor2;
+            Color linePenColor = Color.Black;
+            this.customSitemapPanel.LinePenColor = linePenColor;
+            Point panelLocation = new Point(0, 0);
+            this.customSitemapPanel.Location = panelLocation;
+            this.customSitemapPanel.Name = "customSitemapPanel";
+            Size panelSize = new Size(333, 186);
+            this.customSitemapPanel.Size = panelSize;
+            this.customSitemapPanel.TabIndex = 0;
+            this.customSitemapPanel.TitleText = "";
+            Color titleTextColor = Color.Black;
+            this.customSitemapPanel.TitleTextColor = titleTextColor;
+            this.customSitemapPanel.TitleTextFont = new Font("Microsoft Sans Serif", 13.25f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 204);
+            base.AcceptButton = this.buttonOk;
+            SizeF autoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleDimensions = autoScaleDimensions;
+            this.AutoScaleMode = AutoScaleMode.Font;
+            Color formBackColor = Color.White;
+            this.BackColor = formBackColor;
+            base.CancelButton = this.buttonCancel;
+            Size clientSize = new Size(333, 186);
+            base.ClientSize = clientSize;
+            base.Controls.Add(this.buttonUncheckAll);
+            base.Controls.Add(this.buttonOk);
+            base.Controls.Add(this.buttonCancel);
+            base.Controls.Add(this.checkedListBoxSetHours);
+            base.Controls.Add(this.customSitemapPanel);
+            base.FormBorderStyle = FormBorderStyle.FixedSingle;
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "SetHours";
+            base.ShowIcon = false;
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "RSS Channel Writer";
+            base.Load += new EventHandler(this.OnLoad);
+            base.ResumeLayout(false);
+		}
+		
+		private void OnClickOk(object sender, EventArgs e)
+		{
+			// With nothing ticked the result stays empty. Otherwise every hour ends in a comma,
+			// e.g. 3 and 7 give "3,7,".
+			this.m_HoursString = "";
+			int index = 0;
+			int hour;
+			checked
+			{
+				while (index < this.checkedListBoxSetHours.Items.Count)
+				{
+					CheckState state = this.checkedListBoxSetHours.GetItemCheckState(index);
+					CheckState checkState = CheckState.Checked;
+					if (state == checkState)
+					{
+						// Item i holds the text of hour i, so the index is the hour.
+						hour = index;
+						this.m_HoursString = this.m_HoursString + hour.ToString() + ",";
+					}
+					index++;
+				}
+			}
+		}
+		
+		private void OnClickUncheckAll(object sender, EventArgs e)
+		{
+			int index = 0;
+			checked
+			{
+                while (index < this.checkedListBoxSetHours.Items.Count)
+				{
+					CheckState state = this.checkedListBoxSetHours.GetItemCheckState(index);
+					CheckState checkState = CheckState.Checked;
+					if (state == checkState)
+					{
+                        this.checkedListBoxSetHours.SetItemCheckState(index, CheckState.Unchecked);
+					}
+					index++;
+				}
+			}
+		}
+		
+		private void OnLoad(object sender, EventArgs e)
+		{
+			int index;
+			int position;
+			string text = null;
+			checked
+			{
+				for (int i = 0; i < this.checkedListBoxSetHours.Items.Count; i++)
+				{
+                    this.checkedListBoxSetHours.SetItemCheckState(i, CheckState.Unchecked);
+				}
+				position = 0;
+				// Only a token followed by a comma is applied, so "3,7" ticks 3 alone while "3,7,"
+				// ticks both. Tokens must equal an item's text exactly, so " 7" or "07" tick
+				// nothing.
+				while (position != this.m_HoursString.Length)
+				{
+					if (this.m_HoursString[position] != ',')
+					{
+						text += this.m_HoursString[position];
+					}
+					else
+					{
+						index = 0;
+						while (index < this.checkedListBoxSetHours.Items.Count)
+						{
+							int hour = index;
+                            if (text == hour.ToString())
+							{
+                                this.checkedListBoxSetHours.SetItemCheckState(index, CheckState.Checked);
+							}
+							index++;
+						}
+						text = "";
+					}
+					position++;
+				}
+			}
+		}
+		
+		
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.DisposeComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}
