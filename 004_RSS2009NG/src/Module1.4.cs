@@ -3,55 +3,6 @@ internal partial class Module1
 	#region Utility Functions
 
 	/**
-* Computes the CRC of the array, leaving out the item that holds the CRC itself
-*/
-internal static unsafe ushort ComputeCrcExcluding( ushort *pArray , uint nSize , uint nCRCItemIndex)
-{
-
-// Each of these bad inputs returns 0, the same value that VerifyCrcItem and StoreCrcItem treat as
-// failure. A sum that really comes to 0 is treated as failure in the same way.
-if (nCRCItemIndex >= nSize || nSize < 2 || pArray == null)
-return 0;
-
-ushort usRet = GetZeroUShort();
-
-for (uint nIndex = 0; nIndex < nSize; nIndex++)
-if (nIndex != nCRCItemIndex) // skip the index which serves our crc sum
-usRet = aev(usRet, ((ushort*)pArray)[nIndex]);
-
-return usRet;
-}
-
-/**
-* Simple CRC generation function
-*/
-internal static unsafe ushort ComputeCrc( ushort *pArray , uint nSize )
-{
-if (nSize < 1 || pArray == null)
-return 0;
-
-ushort usRet = GetZeroUShort();
-
-for (uint nIndex = 0; nIndex < nSize; nIndex++)
-usRet = aev(usRet, ((ushort*)pArray)[nIndex]);
-
-return usRet;
-}
-
-/**
-* Returns true if the value of the CRC index is equal to the returning 
-* CRC
-*/
-internal static unsafe bool VerifyCrcItem( ushort *pArray , uint nSize , uint nCRCItemIndex )
-{
-ushort usRet = ComputeCrcExcluding( (ushort *)pArray , nSize , nCRCItemIndex );
-
-// A zero sum never passes, even when the stored item is also 0. This keeps a zeroed array from
-// checking as valid.
-return ( usRet != 0 && ((ushort*)pArray)[nCRCItemIndex] == usRet );
-}
-
-/**
 * The function returns true of the CRC was successfully written to the array
 */
 internal static unsafe bool StoreCrcItem( ushort *pArray , uint nSize , uint nCRCItemIndex )
@@ -205,18 +156,6 @@ internal static unsafe void SetLookupIndex(ES.Protection.Protection *a , uint va
 *(uint*)((byte*)a + 1432) = value;
 }
 
-/**
-* Generates the CRC value for the key
-*/
-internal static unsafe ushort ComputeKeyHash(ES.Protection.Protection *a , uint value )
-{
-// Every hash starts from the CRC of the four header ushorts, so changing the header changes all
-// the derived hashes.
-ushort usCrc = ComputeCrc((ushort *)((byte*)a + 8) , 4);
-usCrc = aew(usCrc, value);
-return axw(a, usCrc);
-}
-
 internal static unsafe ushort ComputeTypeHash( ES.Protection.Protection *a , char *szType )
 {
 ushort usCrc = ComputeCrc((ushort *)((byte*)a + 8) , 4);
@@ -306,17 +245,6 @@ keyBytes[i] = 1;
 internal static unsafe bool ProtectValue(ES.Protection.Protection *a , sbyte * szKey, uint* values)
 {
 return axx(a, szKey, (ES.Protection.PROTECTVALUE*)((byte*)a + 8), values);
-}
-
-internal static unsafe bool VerifyIntegrity(ES.Protection.Protection *a)
-{
-// The last key item holds the CRC of all the items before it. With 8 keys, items 0..6 are summed
-// and compared with item 7.
-if (!VerifyCrcItem((ushort *)((byte*)a + 1060) , *(uint*)((byte*)a + 16) , *(uint*)((byte*)a + 16) - 1))
-return false;
-// Item 0 must also equal the key hash for the lookup index at offset 1432. Item 0 is inside the
-// CRC range, so it has to be set before the CRC is stored, or the CRC check fails.
-return *(ushort*)((byte*)a + 1060) == ComputeKeyHash(a, *(uint*)((byte*)a + 1432));
 }
 
 internal static unsafe bool ReadChecksums(ES.Protection.Protection *a , uint *CRC1 , uint *CRC2 , uint *Sum1 , uint *Sum2 , uint *Mult1 , uint *Mult2 , uint *Size )

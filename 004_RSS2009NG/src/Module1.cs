@@ -1,8 +1,14 @@
 using System;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 #pragma warning disable 436
 internal partial class Module1 {
+    // Find Next in the Search tab: tw is the item index where the next search starts, tv whether
+    // the current pass has found anything.
+    internal static int tw = 0;
+    internal static bool tv = false;
+
     [STAThread]
     internal static int Main(string[] args) {
         int ret;
@@ -30,7 +36,7 @@ internal partial class Module1 {
         return ret;
     }
 
-    internal static void SavePluginData(Control control, RSS2009NG.DataKey dataKey) {
+    internal static void SavePluginData(Control control, DataKey dataKey) {
         string strTag = null;
 
         // The Tag string, when set, overrides the control name as the settings key.
@@ -108,5 +114,76 @@ internal partial class Module1 {
             for (int i = 0; i < control.Controls.Count; i++)            // 再帰的に下位のコントロールのプロパティを確認する
                 SavePluginData(control.Controls[i], dataKey);
         }
+    }
+
+    /// <summary>
+    /// The mirror of SavePluginData: each control takes back the value stored under its Tag, else
+    /// its Name, and a value that is missing gives the control's empty state, so a page loaded with
+    /// a new key shows nothing of the key before it. Controls with neither a Tag nor a Name (the
+    /// inner parts of composite controls) are left alone.
+    /// </summary>
+    internal static void LoadPluginData(Control control, DataKey dataKey) {
+        string strTag = null;
+
+        strTag = control.Tag as string;
+
+        if (strTag == null)
+            strTag = control.Name;
+
+        if (!String.IsNullOrEmpty(strTag)) {
+            MaskedTextBox MTB = control as MaskedTextBox;
+
+            if (MTB != null)
+                MTB.Text = dataKey.GetString(strTag, "");
+
+            TextBox TB = control as TextBox;
+
+            if (TB != null)
+                TB.Text = dataKey.GetString(strTag, "");
+
+            CheckBox CB = control as CheckBox;
+
+            if (CB != null)
+                CB.Checked = dataKey.GetBool(strTag, false);
+
+            NumericUpDown NUD = control as NumericUpDown;
+
+            if (NUD != null) {
+                decimal value = (NUD.DecimalPlaces == 2) ? (decimal)dataKey.GetDouble(strTag, 0) : dataKey.GetInt(strTag, 0);
+                NUD.Value = Math.Max(NUD.Minimum, Math.Min(NUD.Maximum, value));
+            }
+
+            ComboBox CBX = control as ComboBox;
+
+            if (CBX != null) {
+                if (CBX.DropDownStyle == ComboBoxStyle.DropDownList)
+                    CBX.SelectedIndex = Math.Min(dataKey.GetInt(strTag, CBX.Items.Count > 0 ? 0 : -1), CBX.Items.Count - 1);
+                else CBX.Text = dataKey.GetString(strTag, "");
+            }
+
+            DateTimePicker DTP = control as DateTimePicker;
+
+            if (DTP != null) {
+                object value = dataKey.GetValue(strTag);
+                DateTime date = (value is DateTime) ? (DateTime)value : DateTime.Now;
+                DTP.Value = (date < DTP.MinDate) ? DTP.MinDate : (date > DTP.MaxDate) ? DTP.MaxDate : date;
+                return;
+            }
+        }
+
+        TreeView TV = control as TreeView;
+
+        if (TV != null) {
+            // The same two levels that SavePluginData writes.
+            for (int i = 0; i < TV.Nodes.Count; ++i) {
+                TV.Nodes[i].Checked = dataKey.GetBool(TV.Nodes[i].Tag as string, false);
+
+                for (int j = 0; j < TV.Nodes[i].Nodes.Count; ++j)
+                    TV.Nodes[i].Nodes[j].Checked = dataKey.GetBool(TV.Nodes[i].Nodes[j].Tag as string, false);
+            }
+        }
+
+        for (int i = 0; i < control.Controls.Count; i++)
+            LoadPluginData(control.Controls[i], dataKey);
     }
 }

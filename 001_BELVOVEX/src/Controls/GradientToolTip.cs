@@ -39,7 +39,7 @@ namespace BELVOVEX.Controls
                 // title are never painted.
                 base.OwnerDraw = true;
 
-                base.BackColor = Color.Transparent;
+                BackColor = Color.Transparent;
 
                 // Stays null until the first Popup, because the brush depends on the size of each
                 // tooltip.
@@ -161,6 +161,12 @@ namespace BELVOVEX.Controls
             // at the next popup.
             m_GradientBrush = new LinearGradientBrush( rect, m_UperColor, m_DownColor, m_GradientMode);
         }
+
+        /// <summary>
+        /// Kept here and not handed to the native window, which refuses a transparent colour
+        /// under Mono; the owner-drawn tooltip paints its own gradient.
+        /// </summary>
+        public new Color BackColor { get; set; }
 
         [CategoryAttribute( "Tool Tip Settings" )]
         [DescriptionAttribute( "Set the Uper Gragient Color of Tool Tip." )]

@@ -747,6 +747,11 @@ namespace RSS2009NG
         }
     }
 
+    // SKELETON: the other half (issue "Add multi items").
+    protected void AddToProjectProcess() { throw new NotImplementedException(); }
+    protected void AddSitemapUrlProcess() { throw new NotImplementedException(); }
+    private void OnClickImportFromXml( object sender, EventArgs e ) { throw new NotImplementedException(); }
+
     private void OnTextChanged( object sender, EventArgs e )
     {
         buttonAddToProject.Enabled = !string.IsNullOrEmpty( textBox.Text );

@@ -205,7 +205,7 @@ namespace RSS2009NG
 			this.buttonCancel.Location = new System.Drawing.Point(371, 300);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Radius = 10;
-			this.buttonCancel.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.always;
+			this.buttonCancel.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.TabIndex = 0;
 			this.buttonCancel.Text = "Cancel";
@@ -233,7 +233,7 @@ namespace RSS2009NG
 			this.buttonOk.Location = new System.Drawing.Point(290, 300);
 			this.buttonOk.Name = "buttonOk";
 			this.buttonOk.Radius = 10;
-			this.buttonOk.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.always;
+			this.buttonOk.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
 			this.buttonOk.Size = new System.Drawing.Size(75, 23);
 			this.buttonOk.TabIndex = 0;
 			this.buttonOk.Text = "OK";

@@ -3,6 +3,7 @@ namespace RSS2009NG {
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using BELVOVEX.NET;
     
     
     public class FroogleCourseSchedulesReqComps : UserControl, IPlugin {

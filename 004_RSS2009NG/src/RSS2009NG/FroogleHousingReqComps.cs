@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace RSS2009NG
 {
@@ -250,7 +251,7 @@ namespace RSS2009NG
 			buttonSet.Location = new System.Drawing.Point(627, 150);
 			buttonSet.Name = "buttonSet";
 			buttonSet.Radius = 10;
-			buttonSet.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.None;
+			buttonSet.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.No;
 			buttonSet.Size = new System.Drawing.Size(98, 23);
 			buttonSet.TabIndex = 2;
 			buttonSet.Text = "Set";

@@ -3,6 +3,7 @@ namespace RSS2009NG {
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
+	using BELVOVEX.NET;
 
 	/// <summary>
 	/// Panel for the recipe add-on's recommended fields; its values live under the "RecComps"

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 /// <summary>
 /// Panel for the recipe add-on's required fields, stored under the "ReqComps" subkey.

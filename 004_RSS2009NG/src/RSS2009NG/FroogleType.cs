@@ -802,6 +802,24 @@ namespace RSS2009NG
             return reviewerType;
         }
 
+        // SKELETON: the load helpers that PostLoadItem calls (issue "Google Base").
+        protected void SetExpirationDate(XmlNode node, DataKey key, string name, string checkBoxName) { throw new NotImplementedException(); }
+        protected void SetImageLink(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetPriceType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetListingType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetListingStatus(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetPropertyType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetProviderClass(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetHousingStyle(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetReviewerType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
+        protected void SetNumberUnit(DataKey key, string name, XmlNode node, string unitName) { throw new NotImplementedException(); }
+        protected void SetDoubleUnit(DataKey key, string name, XmlNode node, string unitName) { throw new NotImplementedException(); }
+        protected void SetFroogleProductsType(XmlNode node, DataKey key) { throw new NotImplementedException(); }
+        protected void SetTax(XmlNode node, DataKey key) { throw new NotImplementedException(); }
+        protected void SetShipping(XmlNode node, DataKey key) { throw new NotImplementedException(); }
+        protected void SetFroogleDateTimeRangeElement(DataKey key, string prefix, XmlNode node, string name, string checkBoxName) { throw new NotImplementedException(); }
+        protected void CheckCourseTimes(DataKey key, string name, string errText, int errType, DataKey sendData) { throw new NotImplementedException(); }
+
         ////////    Переменные, Константы
         public enum FroogleSubTypes
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace RSS2009NG
 {

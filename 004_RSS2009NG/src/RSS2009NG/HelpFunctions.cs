@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
-using BELVOVEX.NET.HtmlEditor;
 using BELVOVEX.NET.RPC;
 
 namespace RSS2009NG

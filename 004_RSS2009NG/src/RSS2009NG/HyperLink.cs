@@ -47,7 +47,7 @@ namespace RSS2009NG {
             this.buttonOk.Location = new Point(272, 87);
             this.buttonOk.Name = "buttonOk";
             buttonOk.Radius = 10;
-            buttonOk.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.All;
+            buttonOk.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
             this.buttonOk.Size = new Size(75, 23);
             this.buttonOk.TabIndex = 1;
             this.buttonOk.Text = "OK";
@@ -76,7 +76,7 @@ namespace RSS2009NG {
             this.buttonCancel.Location = new Point(353, 87);
             this.buttonCancel.Name = "buttonCancel";
             buttonCancel.Radius = 10;
-            buttonCancel.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.All;
+            buttonCancel.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
             this.buttonCancel.Size = new Size(75, 23);
             this.buttonCancel.TabIndex = 2;
             this.buttonCancel.Text = "Cancel";

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace RSS2009NG
 {
@@ -14,6 +15,16 @@ namespace RSS2009NG
     public static Boolean m_Modified = false;
     public static ToolTip m_ToolTipError;
     public static Boolean m_NoTextChange = false;
+    public static Boolean Modified
+    {
+      get { return m_Modified; }
+      set { m_Modified = value; }
+    }
+    public static Boolean NoTextChange
+    {
+      get { return m_NoTextChange; }
+      set { m_NoTextChange = value; }
+    }
     /// <summary>
     /// Returns whether the page's input passed validation and was saved.
     /// </summary>

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace RSS2009NG
 {

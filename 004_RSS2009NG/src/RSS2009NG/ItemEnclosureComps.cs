@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace RSS2009NG
 {
@@ -249,7 +250,7 @@ namespace RSS2009NG
             this.buttonGetSizeAndMime.Location = new System.Drawing.Point(430, 16);
             this.buttonGetSizeAndMime.Name = "buttonGetSizeAndMime";
             this.buttonGetSizeAndMime.Radius = 10;
-            this.buttonGetSizeAndMime.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Always;
+            this.buttonGetSizeAndMime.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
             this.buttonGetSizeAndMime.Size = new System.Drawing.Size(280, 23);
             this.buttonGetSizeAndMime.TabIndex = 1;
             this.buttonGetSizeAndMime.Text = "Get file size and MIME type";

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace RSS2009NG
 {
@@ -178,7 +179,7 @@ namespace RSS2009NG
 			this.buttonSet.Location = new Point(627, 150);
 			this.buttonSet.Name = "buttonSet";
 			this.buttonSet.Radius = 10;
-			this.buttonSet.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Inactive;
+			this.buttonSet.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.No;
 			this.buttonSet.Size = new Size(98, 23);
 			this.buttonSet.TabIndex = 2;
 			this.buttonSet.Text = "Set";

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using System.Collections.Generic;
+using System.Diagnostics;
 using BELVOVEX.NET;
 using BELVOVEX.Controls;
 using BELVOVEX.NET.CustomControls;
@@ -177,6 +178,120 @@ namespace RSS2009NG
             }
         }
         #endregion
+        #region Constructor
+        /// <summary>
+        /// Builds the main window with no project open. Settings and the language come before any
+        /// child form, since each form translates itself as it is made.
+        /// </summary>
+        public MainForm()
+        {
+            m_This = this;
+            // The shared handlers exist before any ApplyEventHandler call.
+            m_TextChanged = new EventHandler(OnTextChanged);
+            m_CheckedChanged = new EventHandler(OnCheckedChanged);
+            m_ValueChanged = new EventHandler(OnValueChanged);
+            m_FocusEnter = new EventHandler(OnFocusEnterEvent);
+            m_SelectionChanged = new EventHandler(OnSelectedIndexChangedEvent);
+            m_KeyDownEvent = new KeyEventHandler(OnKeyDown);
+            m_TreeViewChecked = new TreeViewEventHandler(OnAfterCheck);
+
+            m_RecentFileList = new RecentFileList();
+            LoadSettings();
+            Options.Proxy();
+            LangDic.FileName = Globals.GetPath("RSS2009NG.lng");
+            LangDic.LanguageIndex = 0;
+            LangDic.LanguageExt = Settings.GetString("Language");
+
+            m_Bunner = new LogoBunner();
+            m_Bunner.Show();
+            m_Bunner.Update();
+
+            InitializeComponent();
+
+            // The item tree sits under the item tool strip, with the root node that every project
+            // fills.
+            treeView = new TreeView();
+            treeView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            treeView.Location = new Point(0, toolStripItems.Height);
+            treeView.Size = new Size(splitContainer.Panel1.Width, splitContainer.Panel1.Height - toolStripItems.Height);
+            treeView.Name = "treeView";
+            treeView.HideSelection = false;
+            treeView.ImageList = imageList;
+            treeView.BeforeSelect += new TreeViewCancelEventHandler(OnBeforSelectTreeView);
+            treeView.AfterSelect += new TreeViewEventHandler(OnAfterSelectTreeView);
+            treeView.AfterCollapse += new TreeViewEventHandler(OnAfterCollapse);
+            treeView.Enter += new EventHandler(OnFocusEnter);
+            treeView.Leave += new EventHandler(OnFocusLeave);
+            splitContainer.Panel1.Controls.Add(treeView);
+            treeView.Nodes.Add(LangDic.GetString("Str_UntitledFeed", "text"));
+            tabControl1.ImageList = imageErrorList;
+            tabControlInformation.ImageList = imageErrorList;
+
+            IPlugin.m_TreeView = treeView;
+            IPlugin.m_ToolTipError = toolTipError;
+            RSSType.MainTreeView = treeView;
+            RSSType.ErrorList = listView;
+
+            // The pages that every type shares come first on the channel and item tabs.
+            m_ChannelReqComps = new ChannelReqComps();
+            m_ItemReqComps = new ItemReqComps();
+            m_ChannelPlugins = new List<UserControl>();
+            m_ChannelPlugins.Add(m_ChannelReqComps);
+            m_ItemPlugins = new List<UserControl>();
+            m_ItemPlugins.Add(m_ItemReqComps);
+            m_ItemPlugins.Add(new ItemEnclosureComps());
+            m_ItemPlugins.Add(new ItemCustomComps());
+            foreach (UserControl plugin in m_ChannelPlugins)
+                AddPluginTab(tabControlChannel, plugin);
+            foreach (UserControl plugin in m_ItemPlugins)
+                AddPluginTab(tabControlItems, plugin);
+
+            m_CreateNewProject = new CreateNewProject();
+            m_RSSPreview = new RssPreview();
+            m_OptionsForm = new Options();
+            m_FileTransferProtocol = new FileTransferProtocol();
+            m_OpenFileFromInet = new OpenFileFromInet();
+            m_ImportForm = new ImportForm();
+            m_RSSFeedWizard = new RSSFeedWizard();
+            m_Pinger = new Pinger();
+            m_RegisterForm = new RegisterForm();
+            m_AboutForm = new AboutForm();
+            m_AddMultiItems = new AddMultiItems();
+            m_FroogleFeedTypesChooser = new FroogleFeedTypesChooser();
+
+            InitializeRssFactories();
+
+            LangDic.ApplyLanguage(this, toolTip);
+            LangDic.ApplyLanguage(menuStrip);
+            foreach (ToolStrip strip in new ToolStrip[] { toolStrip, toolStripItems })
+            {
+                foreach (ToolStripItem item in strip.Items)
+                {
+                    if (item is ToolStripButton)
+                    {
+                        item.Text = LangDic.GetText(item.Name);
+                        item.ToolTipText = LangDic.GetString(item.Name, "tooltip");
+                    }
+                }
+            }
+            DisableEnableMenuStripItems(false);
+        }
+
+        /// <summary>
+        /// Puts a page on its own tab, captioned from LangDic by the page's name, and wires the
+        /// change tracking to its controls.
+        /// </summary>
+        protected void AddPluginTab(TabControl tabControl, UserControl plugin)
+        {
+            TabPage page = new TabPage();
+            page.Name = plugin.Name;
+            page.Text = LangDic.GetText(plugin.Name);
+            plugin.Dock = DockStyle.Fill;
+            page.Controls.Add(plugin);
+            tabControl.TabPages.Add(page);
+            ApplyEventHandler(plugin);
+        }
+        #endregion
         #region Disable controls
         /// <summary>
         /// Shows or hides the editing panels and switches the commands that need an open project.
@@ -324,6 +439,119 @@ namespace RSS2009NG
             Settings.Load();
             m_RecentFileList.RegPath = "Software\\Example Vendor\\RSS Channel Writer\\RecentFiles";
             m_RecentFileList.LoadList();
+        }
+
+        /// <summary>
+        /// Runs before any window. With automatic updates on ("AU") the updater beside the program
+        /// is asked, and its exit code 1 means that it is installing an update, so the program has
+        /// to end; with AU off or no updater there is nothing to wait for.
+        /// </summary>
+        public static bool CheckForUpdate()
+        {
+            string updater = Globals.GetPath("Updater.exe");
+            Settings.Load();
+            if (!Settings.GetBool("AU") || !File.Exists(updater))
+            {
+                return false;
+            }
+            ProcessStartInfo startInfo = new ProcessStartInfo(updater, "/auto");
+            startInfo.UseShellExecute = false;
+            using (Process process = Process.Start(startInfo))
+            {
+                process.WaitForExit();
+                return (process.ExitCode == 1);
+            }
+        }
+
+        /// <summary>
+        /// An .rcwp file opens as a project; any other file is read as an RSS feed.
+        /// </summary>
+        public void OpenDocument(string fileName)
+        {
+            if (Path.GetExtension(fileName).ToLower() == ".rcwp")
+            {
+                OpenProject(fileName);
+            }
+            else
+            {
+                ImportFeed(fileName, fileName);
+            }
+        }
+
+        /// <summary>
+        /// Makes an RSS feed a project of the type that the import picks, the tree rebuilt as
+        /// OpenProject rebuilds it. A Google feed asks for its sub-type first, as File > New does;
+        /// Cancel, or a file that is no feed, leaves the current project as it was. The project
+        /// takes projectFileName as its file, so Save writes the feed back there.
+        /// </summary>
+        public bool ImportFeed(string fileName, string projectFileName)
+        {
+            int I = 0;
+            int typeIndex;
+            DataKey channelKey = null;
+            List<DataKey> itemKeys = null;
+            if (!m_ImportForm.Open(fileName))
+            {
+                MsgBox.Show(LangDic.GetText("msg_WrongFeedFile") + fileName, "msg_RCW", ibs.Error, ibutton.OK);
+                return false;
+            }
+            typeIndex = m_ImportForm.TypeIndex;
+            if (typeIndex == 3)
+            {
+                if (m_FroogleFeedTypesChooser.ShowDialog() != DialogResult.OK)
+                {
+                    return false;
+                }
+                (m_RSSTypes[typeIndex] as FroogleType).FroogleSelectedType = m_FroogleFeedTypesChooser.comboBoxFroogleTypes.SelectedIndex;
+            }
+            channelKey = m_ImportForm.Channel(m_RSSTypes[typeIndex]);
+            itemKeys = m_ImportForm.Items(m_RSSTypes[typeIndex]);
+
+            DisableEnableMenuStripItems(true);
+            SetFileName(projectFileName);
+            this.treeView.Nodes[0].Nodes.Clear();
+            RSSType.ns = channelKey.GetSubKey("NS");
+            m_RSSTypes[typeIndex].Init(channelKey);
+            InitializeAndAddPlugins(typeIndex);
+            this.treeView.Nodes[0].Tag = channelKey;
+            for (I = 0; (I < this.tabControlChannel.TabPages.Count); I++)
+            {
+                (this.tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = channelKey;
+            }
+            foreach (DataKey itemKey in itemKeys)
+            {
+                this.treeView.Nodes[0].Nodes.Add(itemKey.GetSubKey("FeedItemReqComps").GetString("title", "")).Tag = itemKey;
+            }
+            IPlugin.m_Modified = false;
+            RSSType.ResetErrors();
+            OnClickValidateFeed(null, null);
+            this.treeView.Nodes[0].ExpandAll();
+            this.treeView.SelectedNode = null;
+            this.treeView.SelectedNode = this.treeView.Nodes[0];
+            return true;
+        }
+
+        /// <summary>
+        /// The save question of File > New: false when the user cancels, or when a save that was
+        /// asked for left the project modified.
+        /// </summary>
+        protected bool AskSaveModified()
+        {
+            DialogResult answer;
+            if (IPlugin.Modified)
+            {
+                answer = this.ShowSaveMsgBox();
+                if (answer == DialogResult.Cancel)
+                {
+                    return false;
+                }
+                if (answer == DialogResult.Yes)
+                {
+                    this.OnFileSave(null, null);
+                    return !IPlugin.Modified;
+                }
+            }
+            return true;
         }
 
         public void SaveSettings()
@@ -1457,6 +1685,87 @@ namespace RSS2009NG
             IPlugin.Modified = true;
         }
 
+        private void OnLoad(object sender, EventArgs e)
+        {
+            m_Bunner.Close();
+            if (m_ShellOpenFileName != null)
+            {
+                OpenDocument(m_ShellOpenFileName);
+            }
+            else if (!Settings.GetBool("showWizard"))
+            {
+                OnClickWizard(null, null);
+            }
+        }
+
+        /// <summary>
+        /// A modified project is offered for saving first; Cancel, or a save that did not go
+        /// through, keeps the window open.
+        /// </summary>
+        private void OnClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!AskSaveModified())
+            {
+                e.Cancel = true;
+                return;
+            }
+            SaveSettings();
+        }
+
+        private void OnClickMenuStripOpenProject(object sender, EventArgs e)
+        {
+            if (!AskSaveModified())
+            {
+                return;
+            }
+            if (this.openFileDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            OpenDocument(this.openFileDialog.FileName);
+        }
+
+        /// <summary>
+        /// The downloaded feed opens as a new, untitled project; a failed download has already
+        /// been reported by the dialog and changes nothing here.
+        /// </summary>
+        private void OnClickOpenFileFromInet(object sender, EventArgs e)
+        {
+            if (!AskSaveModified())
+            {
+                return;
+            }
+            if (this.m_OpenFileFromInet.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            ImportFeed(m_OpenFileFromInet.FileName, null);
+        }
+
+        /// <summary>
+        /// The clicked entry's Tag is its file. A file that is gone is reported and dropped from
+        /// the list.
+        /// </summary>
+        private void OnClickRecentList(object sender, EventArgs e)
+        {
+            string fileName = (sender as ToolStripItem).Tag as string;
+            if (fileName == null)
+            {
+                return;
+            }
+            if (!File.Exists(fileName))
+            {
+                MsgBox.Show(LangDic.GetText("msg_FileNotFound") + fileName, "msg_RCW", ibs.Warning, ibutton.OK);
+                m_RecentFileList.RemoveFile(fileName);
+                return;
+            }
+            if (!AskSaveModified())
+            {
+                return;
+            }
+            OpenDocument(fileName);
+        }
+
         #endregion
 
         #endregion
@@ -2294,13 +2603,13 @@ namespace RSS2009NG
 			this.buttonFindNext.FadingSpeed = 15;
 			this.buttonFindNext.FlatAppearance.BorderSize = 0;
 			this.buttonFindNext.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.buttonFindNext.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Alone;
+			this.buttonFindNext.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.None;
 			this.buttonFindNext.IsPressed = false;
 			this.buttonFindNext.KeepPress = false;
 			this.buttonFindNext.Location = new System.Drawing.Point(262, 54);
 			this.buttonFindNext.Name = "buttonFindNext";
 			this.buttonFindNext.Radius = 10;
-			this.buttonFindNext.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.None;
+			this.buttonFindNext.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.No;
 			this.buttonFindNext.Size = new System.Drawing.Size(126, 23);
 			this.buttonFindNext.TabIndex = 11;
 			this.buttonFindNext.Text = "Найти следующую";

@@ -50,6 +50,9 @@ namespace RSS2009NG
             return true;
         }
 
+        // SKELETON: applies the saved proxy settings (issue "Options").
+        public static void Proxy() { }
+
         #endregion
 
         #region events

@@ -129,7 +129,7 @@ namespace RSS2009NG
 			button.Location = location;
 			button.Name = "buttonCancel";
 			button.Radius = 10;
-			button.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Normal;
+			button.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
 			Size pressedSize = new Size(75, 23);
 			button.Size = pressedSize;
 			button.TabIndex = 2;
@@ -166,7 +166,7 @@ namespace RSS2009NG
 			button2.Location = location2;
 			button2.Name = "buttonOk";
 			button2.Radius = 10;
-			button2.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Normal;
+			button2.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
 			Size pressedSize2 = new Size(75, 23);
 			button2.Size = pressedSize2;
 			button2.TabIndex = 1;
@@ -203,7 +203,7 @@ namespace RSS2009NG
 			button3.Location = location3;
 			button3.Name = "buttonUncheckAll";
 			button3.Radius = 10;
-			button3.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Normal;
+			button3.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
 			Size pressedSize3 = new Size(118, 23);
 			button3.Size = pressedSize3;
 			button3.TabIndex = 3;

@@ -90,13 +90,13 @@ namespace RSS2009NG {
       this.buttonNewTopic.FadingSpeed = 15;
       this.buttonNewTopic.FlatAppearance.BorderSize = 0;
       this.buttonNewTopic.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-      this.buttonNewTopic.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.NONE;
+      this.buttonNewTopic.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.None;
       this.buttonNewTopic.IsPressed = false;
       this.buttonNewTopic.KeepPress = false;
       this.buttonNewTopic.Location = new System.Drawing.Point(10, 127);
       this.buttonNewTopic.Name = "buttonNewTopic";
       this.buttonNewTopic.Radius = 10;
-      this.buttonNewTopic.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.FORE;
+      this.buttonNewTopic.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
       this.buttonNewTopic.Size = new System.Drawing.Size(105, 23);
       this.buttonNewTopic.TabIndex = 0;
       this.buttonNewTopic.Text = "Новый топик";

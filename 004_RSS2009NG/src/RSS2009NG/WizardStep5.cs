@@ -121,7 +121,7 @@ namespace RSS2009NG
             this.buttonAutoComplate.Location = new System.Drawing.Point(240, 108);
             this.buttonAutoComplate.Name = "buttonAutoComplate";
             this.buttonAutoComplate.Radius = 10;
-            this.buttonAutoComplate.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.All;
+            this.buttonAutoComplate.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
             this.buttonAutoComplate.Size = new System.Drawing.Size(100, 23);
             this.buttonAutoComplate.TabIndex = 1;
             this.buttonAutoComplate.Text = "Автозаполнение";

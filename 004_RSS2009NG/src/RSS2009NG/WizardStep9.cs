@@ -96,13 +96,13 @@ namespace RSS2009NG {
       this.buttonAutoComplate.FadingSpeed = 15;
       this.buttonAutoComplate.FlatAppearance.BorderSize = 0;
       this.buttonAutoComplate.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-      this.buttonAutoComplate.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.NONE;
+      this.buttonAutoComplate.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.None;
       this.buttonAutoComplate.IsPressed = false;
       this.buttonAutoComplate.KeepPress = false;
       this.buttonAutoComplate.Location = new System.Drawing.Point(240, 123);
       this.buttonAutoComplate.Name = "buttonAutoComplate";
       this.buttonAutoComplate.Radius = 10;
-      this.buttonAutoComplate.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.FORE;
+      this.buttonAutoComplate.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
       this.buttonAutoComplate.Size = new System.Drawing.Size(100, 23);
       this.buttonAutoComplate.TabIndex = 1;
       this.buttonAutoComplate.Text = "Автозаполнение";

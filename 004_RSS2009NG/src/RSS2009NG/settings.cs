@@ -109,6 +109,20 @@ namespace RSS2009NG
                         LoadControl( c.Controls[i]);
                   }
             }
+            /// <summary>
+            /// Reads settings.esdn beside the program; a first start, with no file yet, keeps the
+            /// empty root key.
+            /// </summary>
+            public static void Load()
+            {
+                  m_RootKey.Reset();
+                  if (System.IO.File.Exists(FileName))
+                        m_RootKey.Load(FileName);
+            }
+            public static void Save()
+            {
+                  m_RootKey.Save(FileName);
+            }
             protected static string FileName{
 
                   get {

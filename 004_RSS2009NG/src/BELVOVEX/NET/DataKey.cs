@@ -79,7 +79,8 @@ namespace BELVOVEX.NET
                   ms = new MemoryStream();
                   bw = new BinaryWriter(ms);
                   Save(bw,false);
-                  bw.Close();
+                  // Flushed, not closed: closing the writer would close the stream read below.
+                  bw.Flush();
                   // The stream is read from the start; without this seek Load would start at the
                   // end and fail on the first read.
                   ms.Seek(0,System.IO.SeekOrigin.Begin);
@@ -343,6 +344,73 @@ namespace BELVOVEX.NET
                   fileStream.Close();
             }
             // Saving and Loading
+            public void Save(BinaryWriter bw)
+            {
+                  Save(bw,false);
+            }
+            public void Load(BinaryReader br)
+            {
+                  Load(br,false);
+            }
+            /// <summary>
+            /// Writes what Load reads back: the header when asked, the values with their type
+            /// bytes, then the sub-keys by name. A value of a type Load cannot read throws.
+            /// </summary>
+            public void Save(BinaryWriter bw, [MarshalAs(UnmanagedType.U1)] bool bHeader)
+            {
+                  if(bHeader)
+                        bw.Write(ms_Header);
+                  bw.Write(values.Count);
+                  foreach (KeyValuePair<string, object> pair in values)
+                  {
+                        object value = pair.Value;
+                        if (value is uint)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_UINT); bw.Write(pair.Key); bw.Write((uint)value);
+                        }
+                        else if (value is int)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_INT); bw.Write(pair.Key); bw.Write((int)value);
+                        }
+                        else if (value is bool)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_BOOL); bw.Write(pair.Key); bw.Write((bool)value);
+                        }
+                        else if (value is float)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_FLOAT); bw.Write(pair.Key); bw.Write((float)value);
+                        }
+                        else if (value is double)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_DOUBLE); bw.Write(pair.Key); bw.Write((double)value);
+                        }
+                        else if (value is string)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_STRING); bw.Write(pair.Key); bw.Write((string)value);
+                        }
+                        else if (value is DateTime)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_DATETIME); bw.Write(pair.Key); bw.Write(((DateTime)value).ToBinary());
+                        }
+                        else if (value is Color)
+                        {
+                              bw.Write((byte)DataValueType.DVTYPE_COLOR); bw.Write(pair.Key); bw.Write(((Color)value).ToArgb());
+                        }
+                        else if (value is MemoryStream)
+                        {
+                              byte[] buffer = ((MemoryStream)value).ToArray();
+                              bw.Write((byte)DataValueType.DVTYPE_BUFFER); bw.Write(pair.Key); bw.Write(buffer.Length); bw.Write(buffer);
+                        }
+                        else
+                              throw new Exception("Wrong value type: "+(value == null ? "null" : value.GetType().Name)+"!");
+                  }
+                  bw.Write(subKeys.Count);
+                  foreach (KeyValuePair<string, DataKey> pair in subKeys)
+                  {
+                        bw.Write(pair.Key);
+                        pair.Value.Save(bw,false);
+                  }
+            }
             public void Load(BinaryReader br, [MarshalAs(UnmanagedType.U1)] bool bHeader)
             {
                   string valueName = null;

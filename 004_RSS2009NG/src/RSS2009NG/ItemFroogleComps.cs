@@ -1,0 +1,14 @@
+// SKELETON: members that the callers need; the issue that owns this class fills it.
+using System;
+using System.Windows.Forms;
+using BELVOVEX.NET;
+
+namespace RSS2009NG
+{
+    public class ItemFroogleComps : UserControl, IPlugin
+    {
+        public int FroogleSelectedType { get; set; }
+        public DataKey RootKey { set { } }
+        public bool ValidateAndSave() { return true; }
+    }
+}
