@@ -21,6 +21,7 @@ namespace RSS2009NG.Tests
         static readonly BlockingCollection<Action> s_Queue = new BlockingCollection<Action>();
         static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> s_Answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         static readonly Dictionary<Form, DateTime> s_Seen = new Dictionary<Form, DateTime>();
+        static readonly Dictionary<Form, DateTime> s_Answered = new Dictionary<Form, DateTime>();
         static System.Windows.Forms.Timer s_Timer;
         static string s_Unexpected;
 
@@ -118,28 +119,43 @@ namespace RSS2009NG.Tests
 
         static void OnTick(object sender, EventArgs e)
         {
+            if (Environment.GetEnvironmentVariable("UIDEBUG") != null)
+                Console.WriteLine("open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Visible + "/" + f.Modal + "/" + f.DialogResult)) + "; answers left " + s_Answers.Count);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Visible || !form.Modal || form.DialogResult != DialogResult.None)
+                bool fileDialog = form.GetType().FullName.Contains("CommonDialog");
+                if (!form.Visible || !form.Modal)
                 {
                     s_Seen.Remove(form);
+                    s_Answered.Remove(form);
                     continue;
                 }
+                // An answer is given time to close its form before the form counts as open again.
+                if (s_Answered.ContainsKey(form) && (DateTime.Now - s_Answered[form]).TotalMilliseconds < 500)
+                    continue;
                 int index = s_Answers.FindIndex(a => a.Key(form));
                 if (index >= 0)
                 {
                     Action<Form> act = s_Answers[index].Value;
                     s_Answers.RemoveAt(index);
                     s_Seen.Remove(form);
-                    try
+                    s_Answered[form] = DateTime.Now;
+                    // Mono shows a form again with the DialogResult of its last showing still set.
+                    form.DialogResult = DialogResult.None;
+                    // Posted, not run in the tick: Mono runs no tick inside another, so a dialog
+                    // that the answer opens could not be answered in turn.
+                    form.BeginInvoke((Action)(() =>
                     {
-                        act(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        s_Unexpected = "answering " + form.GetType().Name + " failed: " + ex;
-                        form.DialogResult = DialogResult.Cancel;
-                    }
+                        try
+                        {
+                            act(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            s_Unexpected = "answering " + form.GetType().Name + " failed: " + ex;
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    }));
                     return;
                 }
                 // A dialog that no test answers is closed after a while and fails the test.
@@ -149,7 +165,12 @@ namespace RSS2009NG.Tests
                 {
                     s_Unexpected = "unexpected dialog " + form.GetType().FullName + ": " + form.Text + " " + string.Join(" | ", All<Label>(form).Select(l => l.Text));
                     s_Seen.Remove(form);
-                    form.DialogResult = DialogResult.Cancel;
+                    s_Answered[form] = DateTime.Now;
+                    form.DialogResult = DialogResult.None;
+                    if (fileDialog)
+                        All<Button>(form).First(b => b.Text == "Cancel").PerformClick();
+                    else
+                        form.DialogResult = DialogResult.Cancel;
                 }
             }
         }

@@ -2,10 +2,14 @@ using System;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using BELVOVEX.Controls;
 using BELVOVEX.NET;
 
@@ -747,10 +751,244 @@ namespace RSS2009NG
         }
     }
 
-    // SKELETON: the other half (issue "Add multi items").
-    protected void AddToProjectProcess() { throw new NotImplementedException(); }
-    protected void AddSitemapUrlProcess() { throw new NotImplementedException(); }
-    private void OnClickImportFromXml( object sender, EventArgs e ) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Runs on its own thread over the fixed list in m_StrColl. Every change of a control goes to
+    /// the form's thread; a Stop clears m_Working and has already switched the controls back, so
+    /// the loop just ends. A page that cannot be fetched is skipped and counted.
+    /// </summary>
+    protected void AddToProjectProcess()
+    {
+        int added = 0, failed = 0, start = 0;
+        string title = null, description = null, page = null;
+        Match match = null;
+        // The check boxes are locked while working, so they are read once.
+        bool collectInfo = checkBoxCollectChannelInfo.Checked;
+
+        if ( checkBoxClearItemsBeforeAdd.Checked )
+        {
+            Invoke( new ChannelDelegate( ClearItems ) );
+        }
+
+        for ( int i = 0 ; i < m_StrColl.Count && m_Working ; i++ )
+        {
+            string url = m_StrColl[ i ];
+            // ValidateInputUrls left the list box as the URLs of m_StrColl, each ending with
+            // "\r\n", so the current one starts after the previous ones.
+            int selStart = start;
+            start += url.Length + 2;
+            BeginInvoke( new ChannelDelegate( delegate
+            {
+                textBox.Select( selStart, url.Length );
+                Message msg = Message.Create( Handle, WM_TEXTBOX_HSCROLL, IntPtr.Zero, IntPtr.Zero );
+                WndProc( ref msg );
+            } ) );
+
+            title = url;
+            description = string.Empty;
+            if ( collectInfo )
+            {
+                try
+                {
+                    page = DownloadPage( url );
+                }
+                catch ( Exception )
+                {
+                    failed++;
+                    continue;
+                }
+
+                match = s_TitleRegex.Match( page );
+                if ( match.Success && match.Groups[ 1 ].Value.Trim().Length != 0 )
+                    title = match.Groups[ 1 ].Value.Trim();
+
+                match = s_DescriptionRegex.Match( page );
+                if ( match.Success )
+                    description = match.Groups[ 1 ].Value.Trim();
+            }
+
+            // A Stop pressed while the page was loading drops that page.
+            if ( !m_Working )
+                break;
+
+            Invoke( new ItemDelegate( AddItemElement ), url, title, description );
+            added++;
+
+            string statistic = string.Format( LangDic.GetText( "str_MultiItemsStatistic" ), added, m_StrColl.Count, failed );
+            BeginInvoke( new ChannelDelegate( delegate { labelStstistic.Text = statistic; } ) );
+        }
+
+        string result = string.Format( LangDic.GetText( "str_MultiItemsStatistic" ), added, m_StrColl.Count, failed );
+        BeginInvoke( new ChannelDelegate( delegate
+        {
+            // EnableControls clears the statistics, so they are written after it.
+            if ( m_Working )
+                EnableControls( false );
+            labelStstistic.Text = result;
+        } ) );
+    }
+
+    /// <summary>
+    /// Drops the existing items of the channel together with their errors.
+    /// </summary>
+    protected void ClearItems()
+    {
+        TreeNode root = RSSType.MainTreeView.Nodes[0];
+        foreach ( TreeNode tn in root.Nodes )
+        {
+            RSSType.DeleteErrorsFromList( tn.Tag as DataKey );
+        }
+        RSSType.MainTreeView.SelectedNode = root;
+        root.Nodes.Clear();
+    }
+
+    /// <summary>
+    /// Reads a page through the framework's default proxy. The charset of the answer's header
+    /// wins over the one the page declares; a page that names none is read as UTF-8.
+    /// </summary>
+    protected static string DownloadPage( string url )
+    {
+        byte[] data = null;
+        string contentType = null;
+        Encoding encoding = Encoding.UTF8;
+
+        using ( WebClient client = new WebClient() )
+        {
+            data = client.DownloadData( url );
+            contentType = client.ResponseHeaders[ HttpResponseHeader.ContentType ];
+        }
+
+        Match match = s_CharsetRegex.Match( contentType ?? string.Empty );
+        if ( !match.Success )
+            match = s_CharsetRegex.Match( Encoding.ASCII.GetString( data ) );
+        if ( match.Success )
+        {
+            try
+            {
+                encoding = Encoding.GetEncoding( match.Groups[ 1 ].Value );
+            }
+            catch ( ArgumentException )
+            {
+            }
+        }
+        return encoding.GetString( data );
+    }
+
+    /// <summary>
+    /// Runs on its own thread: downloads the sitemap and fills the list box on the form's thread.
+    /// A Stop cannot break off the download, so what it brings after a Stop is dropped.
+    /// </summary>
+    protected void AddSitemapUrlProcess()
+    {
+        string strRet = null;
+        Exception error = null;
+
+        try
+        {
+            using ( WebClient client = new WebClient() )
+            using ( Stream stream = client.OpenRead( textBoxImportSitemapUrl.Text.Trim() ) )
+            {
+                strRet = ReadSitemap( stream );
+            }
+        }
+        catch ( Exception ex )
+        {
+            error = ex;
+        }
+
+        BeginInvoke( new ChannelDelegate( delegate
+        {
+            if ( !m_Working )
+                return;
+
+            EnableSitemapUrlControls( false );
+            if ( error != null )
+            {
+                MsgBox.Show( LangDic.GetText( "str_WrongSitemap" ) + error.Message,
+                        "RSSChannelWriter", MessageBoxButtons.OK, MessageBoxIcon.Information );
+                return;
+            }
+            textBox.Clear();
+            textBox.Text = strRet;
+        } ) );
+    }
+
+    private void OnClickImportFromXml( object sender, EventArgs e )
+    {
+        openFileDialog.Title = "Import From .xml";
+        openFileDialog.Filter = "Sitemap|*.xml";
+
+        if ( openFileDialog.ShowDialog() != DialogResult.OK )
+            return;
+
+        string strRet = null;
+        try
+        {
+            using ( Stream stream = File.OpenRead( openFileDialog.FileName ) )
+            {
+                strRet = ReadSitemap( stream );
+            }
+        }
+        catch ( Exception ex )
+        {
+            MsgBox.Show( LangDic.GetText( "str_WrongSitemap" ) + ex.Message,
+                    "RSSChannelWriter", MessageBoxButtons.OK, MessageBoxIcon.Information );
+            return;
+        }
+
+        textBox.Clear();
+        textBox.Text = strRet;
+    }
+
+    /// <summary>
+    /// The loc of every url entry whose lastmod lies in the min/max dates and that passes the
+    /// include and exclude filters as in OnClickImportFromTxt, one per line. An entry without a
+    /// readable lastmod is not held to the dates.
+    /// </summary>
+    protected string ReadSitemap( Stream stream )
+    {
+        XmlDocument document = new XmlDocument();
+        XmlElement loc = null, lastmod = null;
+        DateTime date;
+        string url = null;
+        string strRet = string.Empty;
+
+        document.Load( stream );
+
+        bool isIncludeEmpty = string.IsNullOrEmpty( textBoxInclude.Text );
+        bool isExcludeEmpty = string.IsNullOrEmpty( textBoxExclude.Text );
+        DateTime minDate = dateTimePickerMinDate.Value;
+        DateTime maxDate = dateTimePickerMaxDate.Value;
+
+        foreach ( XmlNode node in document.DocumentElement.ChildNodes )
+        {
+            if ( node.LocalName != "url" )
+                continue;
+
+            loc = RSSType.FindChild( node, "loc", node.Prefix );
+            if ( loc == null )
+                continue;
+            url = loc.InnerText.Trim();
+
+            lastmod = RSSType.FindChild( node, "lastmod", node.Prefix );
+            if ( lastmod != null && DateTime.TryParse( lastmod.InnerText.Trim(), CultureInfo.InvariantCulture, DateTimeStyles.None, out date ) )
+            {
+                if ( date < minDate || date > maxDate )
+                    continue;
+            }
+
+            if ( !isIncludeEmpty && !CheckFilter( url, textBoxInclude.Text, checkBoxIncludeUseAsRegEx.Checked, true ) )
+                continue;
+
+            if ( !isExcludeEmpty && CheckFilter( url, textBoxExclude.Text, checkBoxExcludeUseAsRegEx.Checked, false ) )
+                continue;
+
+            if ( !string.IsNullOrEmpty( url ) )
+            {
+                strRet += url + "\r\n";
+            }
+        }
+        return strRet;
+    }
 
     private void OnTextChanged( object sender, EventArgs e )
     {
@@ -758,6 +996,7 @@ namespace RSS2009NG
     }
     protected static Regex s_TitleRegex = new Regex( @"<title>((.*?)(\n?.*?)+)</title>", RegexOptions.IgnoreCase | RegexOptions.Multiline );
     protected static Regex s_DescriptionRegex = new Regex( @"<meta\sname=""description""\scontent=""(.*?)""", RegexOptions.IgnoreCase | RegexOptions.Multiline );
+    protected static Regex s_CharsetRegex = new Regex( @"charset=[""']?([\w-]+)", RegexOptions.IgnoreCase );
 
     /// <summary>
     /// Each picker bounds the other, so the minimum can never pass the maximum; both handlers set

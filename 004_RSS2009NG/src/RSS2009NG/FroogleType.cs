@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using BELVOVEX.NET;
 
 
@@ -26,6 +28,229 @@ namespace RSS2009NG
             m_ItemControl = new ItemFroogleComps();
 
             m_NameDic.Add("g", @"http://base.google.com/ns/1.0");
+        }
+
+        /// <summary>
+        /// The mirror of PostLoadItem: writes the g fields of the active subtype from the same
+        /// subkeys, in the same order, so a written feed loads back into the same values.
+        /// </summary>
+        public override void PostBuildItem(XmlDocument doc, XmlElement item, DataKey rssItem)
+        {
+            DataKey froogleKey = GetOrEmpty(rssItem, "FeedItemFroogleComps");
+            DataKey req = GetOrEmpty(froogleKey, "ReqComps");
+            DataKey rec = GetOrEmpty(froogleKey, "RecComps");
+            DataKey opt = GetOrEmpty(froogleKey, "OptComps");
+
+            switch (m_FroogleType)
+            {
+                case (int)FroogleSubTypes.EventsAndActivites:
+                    {
+                        CreateFroogleStringElement(req, "location", item, doc);
+                        CreateFroogleDateTimeRangeElement(req, "event_date_range", "none", item, doc);
+
+                        CreateFroogleStringElement(rec, "event_type", item, doc);
+                        CreateFroogleStringElement(rec, "venue_name", item, doc);
+
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateFroogleStringElement(opt, "performer", item, doc);
+                        CreateFroogleStringElement(opt, "venue_description", item, doc);
+                        CreateFroogleStringElement(opt, "venue_type", item, doc);
+                        CreateFroogleStringElement(opt, "venue_website", item, doc);
+                        CreateFroogleDoubleElement(opt, "price", item, doc);
+                        CreateExpirationDateElement(opt, "expiration_date", "checkBoxExpirationDate", item, doc);
+                        CreateListElement(opt, "price_type", GetPriceTypeByIndex, item, doc);
+                        CreateImageLinkElement(opt, "image_link", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.Housing:
+                    {
+                        CreateListElement(req, "listing_type", GetListingTypeByIndex, item, doc);
+                        CreateFroogleDoubleElement(req, "price", item, doc);
+                        CreateFroogleStringElement(req, "location", item, doc);
+
+                        CreateFroogleDoubleElement(rec, "bathrooms", item, doc);
+                        CreateFroogleIntElement(rec, "bedrooms", item, doc);
+                        CreateFroogleStringElement(rec, "broker", item, doc);
+                        CreateFroogleStringElement(rec, "id", item, doc);
+                        CreateImageLinkElement(rec, "image_link", item, doc);
+                        CreateListElement(rec, "listing_status", GetListingStatusByIndex, item, doc);
+                        CreateFroogleStringElement(rec, "mls_listing_id", item, doc);
+                        CreateFroogleStringElement(rec, "mls_name", item, doc);
+                        CreateListElement(rec, "price_type", GetPriceTypeByIndex, item, doc);
+                        CreateListElement(rec, "property_type", GetPropertyTypeByIndex, item, doc);
+                        CreateListElement(rec, "provider_class", GetProviderTypeByIndex, item, doc);
+                        CreateFroogleIntElement(rec, "year", item, doc);
+
+                        CreateFroogleStringElement(opt, "agent", item, doc);
+                        CreateFroogleIntUnitElement(opt, "area", "UnitArea", item, doc);
+                        CreateExpirationDateElement(opt, "expiration_date", "checkBoxExpirationDate", item, doc);
+                        CreateFroogleStringElement(opt, "feature", item, doc);
+                        CreateFroogleIntElement(opt, "hoa_dues", item, doc);
+                        CreateFroogleIntUnitElement(opt, "lot_size", "UnitLot", item, doc);
+                        CreateFroogleStringElement(opt, "model", item, doc);
+                        CreateFroogleDateTimeRangeElement(opt, "open_house_date_range", "checkBoxHousingDate", item, doc);
+                        CreateFroogleDoubleElement(opt, "property_taxes", item, doc);
+                        CreateFroogleStringElement(opt, "school", item, doc);
+                        CreateFroogleStringElement(opt, "school_district", item, doc);
+                        CreateListElement(opt, "style", GetHousingStyleByIndex, item, doc);
+                        CreateFroogleStringElement(opt, "zoning", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.Jobs:
+                    {
+                        CreateFroogleStringElement(req, "employer", item, doc);
+                        CreateFroogleStringElement(req, "job_function", item, doc);
+                        CreateFroogleStringElement(req, "location", item, doc);
+
+                        CreateFroogleStringElement(rec, "education", item, doc);
+                        CreateFroogleStringElement(rec, "job_industry", item, doc);
+                        CreateFroogleStringElement(rec, "job_type", item, doc);
+                        CreateExpirationDateElement(rec, "publish_date", "checkBoxPublishDate", item, doc);
+                        CreateFroogleIntElement(rec, "salary", item, doc);
+
+                        CreateExpirationDateElement(opt, "expiration_date", "checkBoxExpirationDate", item, doc);
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateImageLinkElement(opt, "image_link", item, doc);
+                        CreateFroogleStringElement(opt, "immigration_status", item, doc);
+                        CreateListElement(opt, "salary_type", GetSalaryTypeByIndex, item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.Products:
+                    {
+                        CreateFroogleStringElement(req, "id", item, doc);
+                        CreateFroogleDoubleElement(req, "price", item, doc);
+                        CreateFroogleStringElement(req, "condition", item, doc);
+
+                        CreateFroogleStringElement(rec, "brand", item, doc);
+                        CreateImageLinkElement(rec, "image_link", item, doc);
+                        CreateFroogleStringElement(rec, "isbn", item, doc);
+                        CreateFroogleStringElement(rec, "mpn", item, doc);
+                        CreateFroogleStringElement(rec, "upc", item, doc);
+                        CreateFroogleDoubleUnitElement(rec, "weight", "Unit", item, doc);
+
+                        // The repeated groups exist only once a feed has filled them.
+                        if (rec.GetSubKey("product_type") != null)
+                            CreateFroogleProductElement(rec, "product_type", item, doc);
+                        if (opt.GetSubKey("Taxes") != null)
+                            CreateTaxElement(opt, item, doc);
+                        if (opt.GetSubKey("Shipping") != null)
+                            CreateShippingElement(opt, item, doc);
+
+                        CreateFroogleStringElement(opt, "color", item, doc);
+                        CreateFroogleDoubleUnitElement(opt, "height", "HeightUnit", item, doc);
+                        CreateFroogleDoubleUnitElement(opt, "length", "LengthUnit", item, doc);
+                        CreateFroogleDoubleUnitElement(opt, "width", "WidthUnit", item, doc);
+                        CreateFroogleIntElement(opt, "year", item, doc);
+                        CreateFroogleIntElement(opt, "quantity", item, doc);
+                        CreateFroogleStringElement(opt, "payment_notes", item, doc);
+                        CreateFroogleStringElement(opt, "model_number", item, doc);
+                        CreateExpirationDateElement(opt, "expiration_date", "checkBoxExpirationDate", item, doc);
+                        CreateListElement(opt, "price_type", GetPriceTypeByIndex, item, doc);
+                        CreateFroogleStringElement(opt, "size", item, doc);
+                        CreateImageLinkElement(opt, "payment_accepted", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.Vehicles:
+                    {
+                        CreateFroogleStringElement(req, "condition", item, doc);
+                        CreateFroogleStringElement(req, "location", item, doc);
+                        CreateFroogleStringElement(req, "make", item, doc);
+                        CreateFroogleStringElement(req, "model", item, doc);
+                        CreateFroogleDoubleElement(req, "price", item, doc);
+                        CreateFroogleIntElement(req, "year", item, doc);
+
+                        CreateFroogleStringElement(rec, "color", item, doc);
+                        CreateImageLinkElement(rec, "image_link", item, doc);
+                        CreateFroogleIntElement(rec, "mileage", item, doc);
+                        CreateListElement(rec, "price_type", GetPriceTypeByIndex, item, doc);
+                        CreateFroogleStringElement(rec, "vehicle_type", item, doc);
+                        CreateFroogleStringElement(rec, "vin", item, doc);
+
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateFroogleIntElement(opt, "quantity", item, doc);
+                        CreateExpirationDateElement(opt, "expiration_date", "checkBoxExpirationDate", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.Recipes:
+                    {
+                        CreateFroogleStringElement(req, "main_ingredient", item, doc);
+                        CreateFroogleIntElement(req, "servings", item, doc);
+
+                        CreateFroogleIntElement(rec, "cooking_time", item, doc);
+                        CreateFroogleStringElement(rec, "course", item, doc);
+                        CreateFroogleStringElement(rec, "cuisine", item, doc);
+                        CreateFroogleStringElement(rec, "id", item, doc);
+                        CreateImageLinkElement(rec, "image_link", item, doc);
+                        CreateFroogleStringElement(rec, "meal_type", item, doc);
+                        CreateFroogleIntElement(rec, "preparation_time", item, doc);
+
+                        CreateFroogleIntElement(opt, "calories", item, doc);
+                        CreateFroogleIntElement(opt, "cholesterol", item, doc);
+                        CreateFroogleIntElement(opt, "fiber", item, doc);
+                        CreateFroogleIntElement(opt, "protein", item, doc);
+                        CreateFroogleIntElement(opt, "saturated_fat", item, doc);
+                        CreateFroogleIntElement(opt, "sodium", item, doc);
+                        CreateFroogleIntElement(opt, "total_carbs", item, doc);
+                        CreateFroogleIntElement(opt, "total_fat", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.Reviews:
+                    {
+                        CreateFroogleStringElement(req, "name_of_item_reviewed", item, doc);
+                        CreateFroogleStringElement(req, "rating", item, doc);
+
+                        CreateFroogleStringElement(rec, "author", item, doc);
+                        CreateFroogleStringElement(rec, "review_type", item, doc);
+                        CreateExpirationDateElement(rec, "publish_date", "checkBoxRewiewPubDate", item, doc);
+
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateImageLinkElement(opt, "image_link", item, doc);
+                        CreateFroogleStringElement(opt, "location", item, doc);
+                        CreateListElement(opt, "reviewer_type", GetReviewerTypeByIndex, item, doc);
+                        CreateFroogleStringElement(opt, "url_of_item_reviewed", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.ReferanceArticles:
+                    {
+                        CreateFroogleStringElement(req, "author", item, doc);
+                        CreateFroogleStringElement(req, "publication_name", item, doc);
+
+                        CreateFroogleStringElement(rec, "publication_volume", item, doc);
+                        CreateExpirationDateElement(rec, "publish_date", "checkBoxArticlePublishDate", item, doc);
+
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateImageLinkElement(opt, "image_link", item, doc);
+                        CreateFroogleIntElement(opt, "pages", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.NewsAndArticles:
+                    {
+                        CreateFroogleStringElement(req, "news_source", item, doc);
+                        CreateExpirationDateElement(req, "publish_date", null, item, doc);
+
+                        CreateFroogleStringElement(rec, "author", item, doc);
+
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateImageLinkElement(opt, "image_link", item, doc);
+                        CreateFroogleIntElement(opt, "pages", item, doc);
+                        break;
+                    }
+                case (int)FroogleSubTypes.CourseSchedules:
+                    {
+                        CreateFroogleDateTimeRangeElement(req, "course_date_range", "none", item, doc);
+                        CreateFroogleStringElement(req, "course_times", item, doc);
+
+                        CreateFroogleStringElement(rec, "course_number", item, doc);
+                        CreateFroogleStringElement(rec, "subject", item, doc);
+                        CreateFroogleStringElement(rec, "university", item, doc);
+                        CreateFroogleStringElement(rec, "location", item, doc);
+
+                        CreateFroogleStringElement(opt, "id", item, doc);
+                        CreateImageLinkElement(opt, "image_link", item, doc);
+                        CreateExpirationDateElement(opt, "expiration_date", "checkBoxExpirationDate", item, doc);
+                        break;
+                    }
+            }
         }
 
         /// <summary>
@@ -132,7 +357,7 @@ namespace RSS2009NG
                         SetString(rec, "isbn", node);
                         SetString(rec, "mpn", node);
                         SetString(rec, "upc", node);
-                        SetNumberUnit(rec, "weight", node, "Unit");
+                        SetDoubleUnit(rec, "weight", node, "Unit");
 
                         SetFroogleProductsType(node, rec);
                         // Tax and shipping repeat per item, so they are loaded as numbered groups
@@ -442,6 +667,55 @@ namespace RSS2009NG
         }
 
         /// <summary>
+        /// Writes the date of an optional field only while its "Enable" box is checked; a null
+        /// checkBoxName marks a required date, written whenever it is set.
+        /// </summary>
+        public void CreateExpirationDateElement(DataKey dataFrom, string elementName, string checkBoxName,
+                                            XmlElement appendTo, XmlDocument xmlDocument)
+        {
+            if ((checkBoxName == null) || dataFrom.GetBool(checkBoxName, false))
+            {
+                CreateDateTimeElement(dataFrom, elementName, appendTo, xmlDocument);
+            }
+        }
+
+        /// <summary>
+        /// Writes the range as g:start and g:end inside the tagName element, gated like
+        /// CreateExpirationDateElement but with "none" for a range that has no enable box; a
+        /// range with neither date set is left out.
+        /// </summary>
+        public void CreateFroogleDateTimeRangeElement(DataKey dataFrom, string tagName, string checkBoxName,
+                                            XmlElement appendTo, XmlDocument xmlDocument)
+        {
+            if ((checkBoxName != "none") && !dataFrom.GetBool(checkBoxName, false))
+            {
+                return;
+            }
+            if (!(dataFrom.GetValue("start") is DateTime) && !(dataFrom.GetValue("end") is DateTime))
+            {
+                return;
+            }
+            XmlElement rangeElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
+            appendTo.AppendChild(rangeElement);
+            CreateDateTimeElement(dataFrom, "start", rangeElement, xmlDocument);
+            CreateDateTimeElement(dataFrom, "end", rangeElement, xmlDocument);
+        }
+
+        /// <summary>
+        /// Writes the list entry that the stored index stands for, through the list's
+        /// Get...ByIndex map; index 0 (or -1) is no choice and writes nothing.
+        /// </summary>
+        public void CreateListElement(DataKey dataFrom, string tagName, Converter<int, string> getByIndex,
+                                            XmlElement appendTo, XmlDocument xmlDocument)
+        {
+            int index = dataFrom.GetInt(tagName, 0);
+            if (index > 0)
+            {
+                AppendElement(tagName, getByIndex(index), appendTo, xmlDocument, "g", m_NamespaceURL);
+            }
+        }
+
+        /// <summary>
         /// Writes one g element per comma-terminated part of the stored list, e.g. "a.jpg,b.jpg,"
         /// gives two elements.
         /// </summary>
@@ -601,36 +875,18 @@ namespace RSS2009NG
         protected ValueType ConvertToFroogleDateTime(string inputValue)
         {
             DateTime froogleDateTime = new DateTime();
-            string str = null;
-            string[] str1 =null;
-            TimeZone LocalZone = TimeZone.CurrentTimeZone;
-
-            // Local UTC offset as text, e.g. "03:00:00", is split on ':' into hours and minutes.
-            TimeSpan LocalSpan = LocalZone.GetUtcOffset(DateTime.Now);
-
-            str = LocalSpan.ToString();
-            str1 = str.Split(new char[] { ':' });
 
             //2007-05-22T16:52:02
             if (inputValue.Length == 19)
             {
+                // The time as written, the form that CreateDateTimeElement writes.
                 froogleDateTime = XmlConvert.ToDateTime(inputValue, "yyyy-MM-ddTHH:mm:ss");
-
-                ///локальное время
-                froogleDateTime = froogleDateTime.AddHours(int.Parse("+08"));
-                froogleDateTime = froogleDateTime.AddHours(int.Parse(str1[0]));
-                froogleDateTime = froogleDateTime.AddMinutes(int.Parse(str1[1]));
             }
             //2007-05-24T15:07:43-08:00
             if (inputValue.Length == 25)
             {
+                // XmlConvert applies the offset and gives local time.
                 froogleDateTime = XmlConvert.ToDateTime(inputValue, "yyyy-MM-ddTHH:mm:sszzzzz");
-
-                // Offset input gets only the eight hours on top of the offset handling in
-                // XmlConvert.
-                froogleDateTime = froogleDateTime.AddHours(int.Parse("+08"));
-
-
             }
             if (inputValue.Length == 10)
             {
@@ -802,23 +1058,251 @@ namespace RSS2009NG
             return reviewerType;
         }
 
-        // SKELETON: the load helpers that PostLoadItem calls (issue "Google Base").
-        protected void SetExpirationDate(XmlNode node, DataKey key, string name, string checkBoxName) { throw new NotImplementedException(); }
-        protected void SetImageLink(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetPriceType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetListingType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetListingStatus(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetPropertyType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetProviderClass(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetHousingStyle(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetReviewerType(XmlNode node, DataKey key, string name) { throw new NotImplementedException(); }
-        protected void SetNumberUnit(DataKey key, string name, XmlNode node, string unitName) { throw new NotImplementedException(); }
-        protected void SetDoubleUnit(DataKey key, string name, XmlNode node, string unitName) { throw new NotImplementedException(); }
-        protected void SetFroogleProductsType(XmlNode node, DataKey key) { throw new NotImplementedException(); }
-        protected void SetTax(XmlNode node, DataKey key) { throw new NotImplementedException(); }
-        protected void SetShipping(XmlNode node, DataKey key) { throw new NotImplementedException(); }
-        protected void SetFroogleDateTimeRangeElement(DataKey key, string prefix, XmlNode node, string name, string checkBoxName) { throw new NotImplementedException(); }
-        protected void CheckCourseTimes(DataKey key, string name, string errText, int errType, DataKey sendData) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Reads a date back as a DateTime under name and checks its "Enable" box; a null
+        /// checkBoxName is a required date with no box. A form ConvertToFroogleDateTime does not
+        /// read leaves the value unset.
+        /// </summary>
+        protected void SetExpirationDate(XmlNode node, DataKey key, string name, string checkBoxName)
+        {
+            XmlElement element = FindChild(node, name, "g");
+            if (element == null)
+            {
+                return;
+            }
+            DateTime date = (DateTime)ConvertToFroogleDateTime(element.InnerText.Trim());
+            if (date == DateTime.MinValue)
+            {
+                return;
+            }
+            key.SetDateTime(name, date);
+            if (checkBoxName != null)
+            {
+                key.SetBool(checkBoxName, true);
+            }
+        }
+
+        /// <summary>
+        /// Joins every repeated element of that name into the comma-terminated list that
+        /// CreateImageLinkElement writes, e.g. "a.jpg,b.jpg,".
+        /// </summary>
+        protected void SetImageLink(XmlNode node, DataKey key, string name)
+        {
+            string links = "";
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                XmlElement element = child as XmlElement;
+                if ((element != null) && (element.LocalName == name) && (element.Prefix == "g"))
+                {
+                    links += element.InnerText.Trim() + ",";
+                }
+            }
+            if (links.Length > 0)
+            {
+                key.SetString(name, links);
+            }
+        }
+
+        protected void SetPriceType(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetPriceTypeByIndex);
+        }
+
+        protected void SetListingType(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetListingTypeByIndex);
+        }
+
+        protected void SetListingStatus(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetListingStatusByIndex);
+        }
+
+        protected void SetPropertyType(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetPropertyTypeByIndex);
+        }
+
+        protected void SetProviderClass(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetProviderTypeByIndex);
+        }
+
+        protected void SetHousingStyle(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetHousingStyleByIndex);
+        }
+
+        protected void SetReviewerType(XmlNode node, DataKey key, string name)
+        {
+            SetListIndex(node, key, name, GetReviewerTypeByIndex);
+        }
+
+        /// <summary>
+        /// Stores the 1-based index whose map entry matches the text, ignoring case; a text that
+        /// is not in the list stores nothing, so the list stays at no choice.
+        /// </summary>
+        protected void SetListIndex(XmlNode node, DataKey key, string name, Converter<int, string> getByIndex)
+        {
+            XmlElement element = FindChild(node, name, "g");
+            if (element == null)
+            {
+                return;
+            }
+            string text = element.InnerText.Trim();
+            try
+            {
+                for (int index = 1; ; ++index)
+                {
+                    if (string.Equals(getByIndex(index), text, StringComparison.OrdinalIgnoreCase))
+                    {
+                        key.SetInt(name, index);
+                        return;
+                    }
+                }
+            }
+            catch (IndexOutOfRangeException)
+            {
+                // Each map throws past its last entry, which ends the search.
+            }
+        }
+
+        /// <summary>
+        /// "1200 sqft" gives 1200 under name and "sqft" under unitName, the mirror of
+        /// CreateFroogleIntUnitElement.
+        /// </summary>
+        protected void SetNumberUnit(DataKey key, string name, XmlNode node, string unitName)
+        {
+            string unit;
+            string number = SplitUnit(node, name, out unit);
+            int value;
+            if ((number != null) && int.TryParse(number, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+            {
+                key.SetInt(name, value);
+                key.SetString(unitName, unit);
+            }
+        }
+
+        protected void SetDoubleUnit(DataKey key, string name, XmlNode node, string unitName)
+        {
+            string unit;
+            string number = SplitUnit(node, name, out unit);
+            double value;
+            if ((number != null) && double.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            {
+                key.SetDouble(name, value);
+                key.SetString(unitName, unit);
+            }
+        }
+
+        /// <summary>
+        /// The number before the first blank and the unit after it; null when the element is
+        /// missing.
+        /// </summary>
+        protected string SplitUnit(XmlNode node, string name, out string unit)
+        {
+            XmlElement element = FindChild(node, name, "g");
+            unit = "";
+            if (element == null)
+            {
+                return null;
+            }
+            string text = element.InnerText.Trim();
+            int blank = text.IndexOf(' ');
+            if (blank < 0)
+            {
+                return text;
+            }
+            unit = text.Substring(blank + 1).Trim();
+            return text.Substring(0, blank);
+        }
+
+        /// <summary>
+        /// Each g:product_type becomes a value "0", "1"… of the product_type subkey, as
+        /// CreateFroogleProductElement reads them.
+        /// </summary>
+        protected void SetFroogleProductsType(XmlNode node, DataKey key)
+        {
+            DataKey productKey = null;
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                XmlElement element = child as XmlElement;
+                if ((element != null) && (element.LocalName == "product_type") && (element.Prefix == "g"))
+                {
+                    if (productKey == null)
+                    {
+                        productKey = key.CreateSubKey("product_type");
+                    }
+                    productKey.SetString(productKey.ValueCount.ToString(), element.InnerText.Trim());
+                }
+            }
+        }
+
+        protected void SetTax(XmlNode node, DataKey key)
+        {
+            SetTaxShipping(node, key, "tax", "Taxes", new string[] { "country", "region", "rate", "tax_ship" });
+        }
+
+        protected void SetShipping(XmlNode node, DataKey key)
+        {
+            SetTaxShipping(node, key, "shipping", "Shipping", new string[] { "country", "region", "service", "price" });
+        }
+
+        /// <summary>
+        /// Each g:tax or g:shipping becomes a numbered subkey "0", "1"… of keyName holding its
+        /// fields as strings, the shape CreateTaxElement and CreateShippingElement read.
+        /// </summary>
+        protected void SetTaxShipping(XmlNode node, DataKey key, string tagName, string keyName, string[] fields)
+        {
+            DataKey groupKey = null;
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                XmlElement element = child as XmlElement;
+                if ((element != null) && (element.LocalName == tagName) && (element.Prefix == "g"))
+                {
+                    if (groupKey == null)
+                    {
+                        groupKey = key.CreateSubKey(keyName);
+                    }
+                    DataKey numberKey = groupKey.CreateSubKey(groupKey.SubKeyCount.ToString());
+                    for (int j = 0; j < fields.Length; ++j)
+                    {
+                        SetString(numberKey, fields[j], element);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads g:start and g:end of the range into "start" and "end" and checks the range's
+        /// enable box; "none" is a required range with no box.
+        /// </summary>
+        protected void SetFroogleDateTimeRangeElement(DataKey key, string prefix, XmlNode node, string name, string checkBoxName)
+        {
+            XmlElement rangeElement = FindChild(node, name, prefix);
+            if (rangeElement == null)
+            {
+                return;
+            }
+            SetExpirationDate(rangeElement, key, "start", null);
+            SetExpirationDate(rangeElement, key, "end", null);
+            if (checkBoxName != "none")
+            {
+                key.SetBool(checkBoxName, true);
+            }
+        }
+
+        /// <summary>
+        /// Course times are days and a time span, e.g. "MWF 08:00-09:00", several of them
+        /// separated by commas; an empty value fails as well.
+        /// </summary>
+        protected void CheckCourseTimes(DataKey key, string name, string errText, int errType, DataKey sendData)
+        {
+            if (!s_CourseTimesRegex.IsMatch(key.GetString(name, "")))
+            {
+                RSSType.AddErrorsToList(errType, sendData, LangDic.GetText(errText), name);
+            }
+        }
 
         ////////    Переменные, Константы
         public enum FroogleSubTypes
@@ -842,5 +1326,6 @@ namespace RSS2009NG
         /// </summary>
         public static Dictionary<string, string> m_MadeInDic = new Dictionary<string, string>();
         protected int m_FroogleType;
+        protected static Regex s_CourseTimesRegex = new Regex(@"^\s*[A-Za-z]+\s+\d{1,2}:\d{2}\s*-\s*\d{1,2}:\d{2}(\s*,\s*[A-Za-z]+\s+\d{1,2}:\d{2}\s*-\s*\d{1,2}:\d{2})*\s*$");
     }
 }

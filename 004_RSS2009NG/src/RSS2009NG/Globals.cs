@@ -14,7 +14,7 @@ namespace RSS2009NG
         /// </summary>
         public static string GetPath(string fileName)
         {
-            return Path.Combine(Path.GetDirectoryName(typeof(Globals).Assembly.Location), fileName);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
         }
 
         /// <summary>

@@ -211,9 +211,8 @@ namespace RSS2009NG
             // The item tree sits under the item tool strip, with the root node that every project
             // fills.
             treeView = new TreeView();
-            treeView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            treeView.Location = new Point(0, toolStripItems.Height);
-            treeView.Size = new Size(splitContainer.Panel1.Width, splitContainer.Panel1.Height - toolStripItems.Height);
+            treeView.Dock = DockStyle.Fill;
+            toolStripItems.Dock = DockStyle.Top;
             treeView.Name = "treeView";
             treeView.HideSelection = false;
             treeView.ImageList = imageList;
@@ -223,6 +222,7 @@ namespace RSS2009NG
             treeView.Enter += new EventHandler(OnFocusEnter);
             treeView.Leave += new EventHandler(OnFocusLeave);
             splitContainer.Panel1.Controls.Add(treeView);
+            treeView.BringToFront();
             treeView.Nodes.Add(LangDic.GetString("Str_UntitledFeed", "text"));
             tabControl1.ImageList = imageErrorList;
             tabControlInformation.ImageList = imageErrorList;
@@ -1212,6 +1212,9 @@ namespace RSS2009NG
             var True = true;
             if (treeView.SelectedNode.Parent != null && treeView.Focused == True)
             {
+                // Mono selects nothing once the selected node is removed, so the node that Windows
+                // selects then (the next item, else the one before, else the channel) is set here.
+                TreeNode nextNode = this.treeView.SelectedNode.NextNode ?? this.treeView.SelectedNode.PrevNode ?? this.treeView.SelectedNode.Parent;
                 if (Settings.GetBool("ABD") == true)
                 {
                     if (MsgBox.Show(LangDic.GetText("msg_DeleteItem"), "msg_RCW", ibs.Question, ibutton.YesNo) == DialogResult.Yes)
@@ -1220,6 +1223,7 @@ namespace RSS2009NG
                         // still reachable through the Tag.
                         RSSType.DeleteErrorsFromList(this.treeView.SelectedNode.Tag as DataKey);
                         this.treeView.SelectedNode.Remove();
+                        this.treeView.SelectedNode = nextNode;
                         IPlugin.Modified = true;
                     }
                 }
@@ -1227,6 +1231,7 @@ namespace RSS2009NG
                 {
                     RSSType.DeleteErrorsFromList(this.treeView.SelectedNode.Tag as DataKey);
                     this.treeView.SelectedNode.Remove();
+                    this.treeView.SelectedNode = nextNode;
                     IPlugin.Modified = true;
                 }
             }
@@ -1726,8 +1731,8 @@ namespace RSS2009NG
         }
 
         /// <summary>
-        /// The downloaded feed opens as a new, untitled project; a failed download has already
-        /// been reported by the dialog and changes nothing here.
+        /// The downloaded feed opens as a new, untitled project, and its temporary file goes; a
+        /// failed download has already been reported by the dialog and changes nothing here.
         /// </summary>
         private void OnClickOpenFileFromInet(object sender, EventArgs e)
         {
@@ -1740,6 +1745,7 @@ namespace RSS2009NG
                 return;
             }
             ImportFeed(m_OpenFileFromInet.FileName, null);
+            File.Delete(m_OpenFileFromInet.FileName);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Net;
 using System.Windows.Forms;
 using BELVOVEX.NET;
 using BELVOVEX.Controls;
@@ -50,8 +51,31 @@ namespace RSS2009NG
             return true;
         }
 
-        // SKELETON: applies the saved proxy settings (issue "Options").
-        public static void Proxy() { }
+        #endregion
+
+        #region proxy
+
+        /// <summary>
+        /// Applies the saved proxy settings to every web request of the program (downloads,
+        /// uploads, pings and the registration use the framework's default proxy). With the proxy
+        /// off the requests go back to the system's own proxy settings.
+        /// </summary>
+        public static void Proxy()
+        {
+            WebProxy proxy = null;
+
+            if (!Settings.GetBool("useProxy"))
+            {
+                WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
+                return;
+            }
+
+            proxy = new WebProxy(Settings.GetString("pServer"), Settings.GetInt("pPort"));
+            // Without a login the proxy is asked without credentials.
+            if (!String.IsNullOrEmpty(Settings.GetString("pLogin")))
+                proxy.Credentials = new NetworkCredential(Settings.GetString("pLogin"), Settings.GetString("pPass"));
+            WebRequest.DefaultWebProxy = proxy;
+        }
 
         #endregion
 

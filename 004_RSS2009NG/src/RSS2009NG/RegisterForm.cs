@@ -54,7 +54,7 @@ namespace RSS2009NG
             // silently.
             if (m_This.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                MsgBox.Show(BELVOVEX.NET.LangDic.GetText("strRegOK"), "SitemapWriterPro", MessageBoxButtons.OK, MsgBoxIcon.Information);
+                MsgBox.Show(BELVOVEX.NET.LangDic.GetText("strRegOK"), "msg_RCW", MessageBoxButtons.OK, MsgBoxIcon.Information);
             }
         }
 
@@ -265,7 +265,7 @@ namespace RSS2009NG
             }
 
             // The dialog stays open after an error so the key can be corrected and retried.
-            MsgBox.Show(BELVOVEX.NET.LangDic.GetText(msg), "SitemapWriterPro", MessageBoxButtons.OK, MsgBoxIcon.Information);
+            MsgBox.Show(BELVOVEX.NET.LangDic.GetText(msg), "msg_RCW", MessageBoxButtons.OK, MsgBoxIcon.Information);
         }
         #endregion
 

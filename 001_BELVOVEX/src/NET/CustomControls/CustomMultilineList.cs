@@ -45,13 +45,16 @@ namespace BELVOVEX.NET.CustomControls
                     // A new brush is made on every paint of a selected cell.
                     e.Graphics.FillRectangle( new SolidBrush( SystemColors.MenuHighlight ), rect );
                     // ForeColor is written onto the subitem itself, so it is restored to the list
-                    // colour whenever the cell is drawn unselected.
-                    e.SubItem.ForeColor = Color.White;
+                    // colour whenever the cell is drawn unselected. It is written only when it
+                    // changes: under Mono every write repaints the item, which would paint forever.
+                    if( e.SubItem.ForeColor != Color.White )
+                        e.SubItem.ForeColor = Color.White;
                 }
                 else
                 {
                     Color Color = this.ForeColor;
-                    e.SubItem.ForeColor = Color;
+                    if( e.SubItem.ForeColor != Color )
+                        e.SubItem.ForeColor = Color;
                 }
 
                 // WordBreak wraps only within the cell bounds; row height is not changed, so lines
