@@ -19,17 +19,15 @@ namespace RSS2009NG.Tests
         const string Password = "rcwftp-pass";
         const string Folder = "/srv/rcwftp/feeds";
 
-        static bool ServerAnswers()
+        static void RequireServer()
         {
             try
             {
-                using (new TcpClient("127.0.0.1", Port))
-                    return true;
+                using (new TcpClient("127.0.0.1", Port)) { }
             }
             catch (SocketException)
             {
-                Console.Error.WriteLine("FtpTests: no FTP server on 127.0.0.1:" + Port + ", test not run; start it with tests/RSS2009NG.Tests/ftp-server.sh (as root)");
-                return false;
+                Assert.Fail("no FTP server on 127.0.0.1:" + Port + "; start it with tests/RSS2009NG.Tests/ftp-server.sh (as root)");
             }
         }
 
@@ -66,8 +64,7 @@ namespace RSS2009NG.Tests
         [Fact]
         public void TheFeedReachesTheServerAndTheSettingsOutliveARestart()
         {
-            if (!ServerAnswers())
-                return;
+            RequireServer();
             string name = "rcw-" + Guid.NewGuid().ToString("N") + ".xml";
             string fields = null;
             byte[] sent = null;
@@ -136,8 +133,8 @@ namespace RSS2009NG.Tests
         [Fact]
         public void AWrongPasswordShowsTheServersRefusal()
         {
-            if (ServerAnswers())
-                UploadFails(Port, "wrong", "530 Login incorrect");
+            RequireServer();
+            UploadFails(Port, "wrong", "530 Login incorrect");
         }
 
         [Fact]

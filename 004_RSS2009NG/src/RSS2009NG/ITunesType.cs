@@ -151,6 +151,76 @@ namespace RSS2009NG
         }
 
         /// <summary>
+        /// The mirror of PostBuildChannel: the itunes tags of an opened feed go back into
+        /// "FeedChanneliTunesComps", the categories as the checked state of the tree's nodes.
+        /// </summary>
+        public override void PostLoadChannel(XmlElement rssChannelElement, DataKey root)
+        {
+            DataKey iTunesDataKey = root.GetSubKey("FeedChanneliTunesComps");
+            XmlElement element;
+            TreeNode category, subCategory;
+
+            if (iTunesDataKey == null)
+            {
+                iTunesDataKey = root.CreateSubKey("FeedChanneliTunesComps");
+            }
+            SetString(iTunesDataKey, "summary", rssChannelElement);
+            SetString(iTunesDataKey, "subtitle", rssChannelElement);
+            SetString(iTunesDataKey, "keywords", rssChannelElement);
+            SetString(iTunesDataKey, "author", rssChannelElement);
+            SetString(iTunesDataKey, "new-feed-url", rssChannelElement);
+
+            element = FindChild(rssChannelElement, "image", "itunes");
+            if (element != null)
+            {
+                iTunesDataKey.SetString("image", element.GetAttribute("href"));
+            }
+            element = FindChild(rssChannelElement, "block", "itunes");
+            if (element != null && GetBEByString(element.InnerText.Trim()) > 0)
+            {
+                iTunesDataKey.SetInt("block", GetBEByString(element.InnerText.Trim()));
+            }
+            element = FindChild(rssChannelElement, "explicit", "itunes");
+            if (element != null && GetBEByString(element.InnerText.Trim()) > 0)
+            {
+                iTunesDataKey.SetInt("explicit", GetBEByString(element.InnerText.Trim()));
+            }
+            element = FindChild(rssChannelElement, "owner", "itunes");
+            if (element != null)
+            {
+                SetString(iTunesDataKey, "name", element);
+                SetString(iTunesDataKey, "email", element);
+            }
+
+            foreach (XmlNode node in rssChannelElement.ChildNodes)
+            {
+                element = node as XmlElement;
+                if (element == null || element.LocalName != "category" || element.Prefix != "itunes")
+                {
+                    continue;
+                }
+                category = ChanneliTunesComps.FindCategory(ChanneliTunesComps.TreeViewiTunes.Nodes, element.GetAttribute("text"));
+                if (category == null)
+                {
+                    continue;
+                }
+                iTunesDataKey.SetBool(category.Tag as string, true);
+                foreach (XmlNode subNode in element.ChildNodes)
+                {
+                    XmlElement subElement = subNode as XmlElement;
+                    if (subElement != null && subElement.LocalName == "category")
+                    {
+                        subCategory = ChanneliTunesComps.FindCategory(category.Nodes, subElement.GetAttribute("text"));
+                        if (subCategory != null)
+                        {
+                            iTunesDataKey.SetBool(subCategory.Tag as string, true);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Turns a stored combo index into the block value; any other index, 0 included, gives an
         /// empty string.
         /// </summary>

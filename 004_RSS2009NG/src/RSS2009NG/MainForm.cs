@@ -1069,6 +1069,8 @@ namespace RSS2009NG
                 DisableEnableMenuStripItems(true);
                 InitializeAndAddPlugins(m_CreateNewProject.SelectedFactory);
             }
+            // Mono selects another node while the old tree is removed; nothing is selected here.
+            this.treeView.SelectedNode = null;
             this.treeView.Nodes.Clear();
             this.treeView.Nodes.Add(LangDic.GetString("Str_UntitledFeed", "text"));
             dataKey = new DataKey();
