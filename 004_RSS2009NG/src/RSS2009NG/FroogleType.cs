@@ -1089,13 +1089,9 @@ namespace RSS2009NG
         protected void SetImageLink(XmlNode node, DataKey key, string name)
         {
             string links = "";
-            foreach (XmlNode child in node.ChildNodes)
+            foreach (XmlElement element in FindChildren(node, name, "g"))
             {
-                XmlElement element = child as XmlElement;
-                if ((element != null) && (element.LocalName == name) && (element.Prefix == "g"))
-                {
-                    links += element.InnerText.Trim() + ",";
-                }
+                links += element.InnerText.Trim() + ",";
             }
             if (links.Length > 0)
             {
@@ -1224,17 +1220,13 @@ namespace RSS2009NG
         protected void SetFroogleProductsType(XmlNode node, DataKey key)
         {
             DataKey productKey = null;
-            foreach (XmlNode child in node.ChildNodes)
+            foreach (XmlElement element in FindChildren(node, "product_type", "g"))
             {
-                XmlElement element = child as XmlElement;
-                if ((element != null) && (element.LocalName == "product_type") && (element.Prefix == "g"))
+                if (productKey == null)
                 {
-                    if (productKey == null)
-                    {
-                        productKey = key.CreateSubKey("product_type");
-                    }
-                    productKey.SetString(productKey.ValueCount.ToString(), element.InnerText.Trim());
+                    productKey = key.CreateSubKey("product_type");
                 }
+                productKey.SetString(productKey.ValueCount.ToString(), element.InnerText.Trim());
             }
         }
 
@@ -1255,20 +1247,16 @@ namespace RSS2009NG
         protected void SetTaxShipping(XmlNode node, DataKey key, string tagName, string keyName, string[] fields)
         {
             DataKey groupKey = null;
-            foreach (XmlNode child in node.ChildNodes)
+            foreach (XmlElement element in FindChildren(node, tagName, "g"))
             {
-                XmlElement element = child as XmlElement;
-                if ((element != null) && (element.LocalName == tagName) && (element.Prefix == "g"))
+                if (groupKey == null)
                 {
-                    if (groupKey == null)
-                    {
-                        groupKey = key.CreateSubKey(keyName);
-                    }
-                    DataKey numberKey = groupKey.CreateSubKey(groupKey.SubKeyCount.ToString());
-                    for (int j = 0; j < fields.Length; ++j)
-                    {
-                        SetString(numberKey, fields[j], element);
-                    }
+                    groupKey = key.CreateSubKey(keyName);
+                }
+                DataKey numberKey = groupKey.CreateSubKey(groupKey.SubKeyCount.ToString());
+                for (int j = 0; j < fields.Length; ++j)
+                {
+                    SetString(numberKey, fields[j], element);
                 }
             }
         }

@@ -192,29 +192,20 @@ namespace RSS2009NG
                 SetString(iTunesDataKey, "email", element);
             }
 
-            foreach (XmlNode node in rssChannelElement.ChildNodes)
+            foreach (XmlElement categoryElement in FindChildren(rssChannelElement, "category", "itunes"))
             {
-                element = node as XmlElement;
-                if (element == null || element.LocalName != "category" || element.Prefix != "itunes")
-                {
-                    continue;
-                }
-                category = ChanneliTunesComps.FindCategory(ChanneliTunesComps.TreeViewiTunes.Nodes, element.GetAttribute("text"));
+                category = ChanneliTunesComps.FindCategory(ChanneliTunesComps.TreeViewiTunes.Nodes, categoryElement.GetAttribute("text"));
                 if (category == null)
                 {
                     continue;
                 }
                 iTunesDataKey.SetBool(category.Tag as string, true);
-                foreach (XmlNode subNode in element.ChildNodes)
+                foreach (XmlElement subElement in FindChildren(categoryElement, "category", "itunes"))
                 {
-                    XmlElement subElement = subNode as XmlElement;
-                    if (subElement != null && subElement.LocalName == "category")
+                    subCategory = ChanneliTunesComps.FindCategory(category.Nodes, subElement.GetAttribute("text"));
+                    if (subCategory != null)
                     {
-                        subCategory = ChanneliTunesComps.FindCategory(category.Nodes, subElement.GetAttribute("text"));
-                        if (subCategory != null)
-                        {
-                            iTunesDataKey.SetBool(subCategory.Tag as string, true);
-                        }
+                        iTunesDataKey.SetBool(subCategory.Tag as string, true);
                     }
                 }
             }

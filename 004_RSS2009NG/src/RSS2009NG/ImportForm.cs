@@ -71,7 +71,7 @@ namespace RSS2009NG
         public List<DataKey> Items(RSSType rssType)
         {
             List<DataKey> itemKeys = new List<DataKey>();
-            foreach (XmlElement itemElement in ItemElements())
+            foreach (XmlElement itemElement in RSSType.FindChildren(m_ChannelElement, "item", null))
             {
                 DataKey itemKey = new DataKey();
                 DataKey reqKey;
@@ -97,19 +97,6 @@ namespace RSS2009NG
                 itemKeys.Add(itemKey);
             }
             return itemKeys;
-        }
-
-        protected List<XmlElement> ItemElements()
-        {
-            List<XmlElement> items = new List<XmlElement>();
-            foreach (XmlNode node in m_ChannelElement.ChildNodes)
-            {
-                if (node is XmlElement && node.Name == "item")
-                {
-                    items.Add((XmlElement)node);
-                }
-            }
-            return items;
         }
 
         /// <summary>
@@ -148,7 +135,7 @@ namespace RSS2009NG
                 {
                     return 3;
                 }
-                items = ItemElements();
+                items = RSSType.FindChildren(m_ChannelElement, "item", null);
                 if (items.Count > 0 && items.TrueForAll(item => RSSType.FindChild(item, "enclosure", null) != null))
                 {
                     return 1;

@@ -386,13 +386,24 @@ namespace RSS2009NG
 
         public static XmlElement FindChild(XmlNode node, string name, string prefix)
         {
+            List<XmlElement> elements = FindChildren(node, name, prefix);
+            return (elements.Count > 0) ? elements[0] : null;
+        }
+
+        /// <summary>
+        /// Every child element of that name, in the prefix's namespace when a prefix is given, in
+        /// the document's order.
+        /// </summary>
+        public static List<XmlElement> FindChildren(XmlNode node, string name, string prefix)
+        {
+            List<XmlElement> elements = new List<XmlElement>();
             foreach (XmlNode child in node.ChildNodes)
             {
                 XmlElement element = child as XmlElement;
                 if (element != null && element.LocalName == name && element.Prefix == (prefix ?? ""))
-                    return element;
+                    elements.Add(element);
             }
-            return null;
+            return elements;
         }
 
         /// <summary>
