@@ -1,50 +1,24 @@
-using System.Drawing;
-using System.Windows.Forms;
 using BELVOVEX.NET;
 
 namespace RSS2009NG
 {
     #region ItemiTunesComps
     /// <summary>
-    /// The item page of the iTunes type. The type reads nothing of an item's own, so the page has
-    /// no fields; it keeps the item's "FeedItemiTunesComps" key.
+    /// The item page of the iTunes type. The type reads nothing of an item's own, so the page is
+    /// the empty custom page under its own name, keeping the item's "FeedItemiTunesComps" key.
     /// </summary>
-    public class ItemiTunesComps : UserControl, IPlugin
+    public class ItemiTunesComps : ItemCustomComps
     {
-        protected DataKey m_RootKey;
-        private System.ComponentModel.Container components;
-
-        /// <summary>
-        /// Initialize the User intrface 
-        /// </summary>
         public ItemiTunesComps()
         {
-            try
-            {
-                InitializeComponent();
-                LangDic.ApplyLanguage(this, null);
-            }
-            catch
-            {
-                base.Dispose(true);
-                throw;
-            }
-        }//--------------------------------------------------------------------------
-
-        /// <summary>
-        /// Check data validity and save
-        /// </summary>
-        /// <returns></returns>
-        public virtual bool ValidateAndSave()
-        {
-            Module1.SavePluginData(this, m_RootKey);
-            return true;
-        }//--------------------------------------------------------------------------
+            Name = "ItemiTunesComps";
+            LangDic.ApplyLanguage(this, null);
+        }
 
         /// <summary>
         /// Set the data key for storage of extended properties
         /// </summary>
-        public virtual DataKey RootKey
+        public override DataKey RootKey
         {
             set
             {
@@ -56,43 +30,6 @@ namespace RSS2009NG
                 Module1.LoadPluginData(this, m_RootKey);
             }
         } // RootKey
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                    if (components != null)
-                        components.Dispose();
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                base.Dispose(false);
-            }
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            // 
-            // ItemiTunesComps
-            // 
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.BackColor = Color.White;
-            this.Name = "ItemiTunesComps";
-            this.Size = new Size(688, 289);
-            this.ResumeLayout(false);
-        }
     }
     #endregion
 }
