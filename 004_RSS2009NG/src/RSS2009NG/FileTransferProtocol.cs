@@ -53,13 +53,8 @@ namespace RSS2009NG
             {
                 return;
             }
-            textBoxFtpServer.Text = key.GetString("server", "");
-            numericUpDownFtpPort.Value = key.GetInt("port", 21);
-            textBoxFtpUser.Text = key.GetString("user", "");
-            textBoxFtpPassword.Text = key.GetString("password", "");
-            textBoxFtpFolder.Text = key.GetString("folder", "");
-            textBoxFtpFileName.Text = key.GetString("file", "rss.xml");
-            checkBoxFtpPassive.Checked = key.GetBool("passive", true);
+            // The fields keep their values under their Tags, as the pages do.
+            Module1.LoadPluginData(panel, key);
         }
 
         /// <summary>
@@ -68,14 +63,7 @@ namespace RSS2009NG
         /// </summary>
         public void SaveSettings()
         {
-            DataKey key = Settings.CreateKey("FTP");
-            key.SetString("server", textBoxFtpServer.Text);
-            key.SetInt("port", (int)numericUpDownFtpPort.Value);
-            key.SetString("user", textBoxFtpUser.Text);
-            key.SetString("password", textBoxFtpPassword.Text);
-            key.SetString("folder", textBoxFtpFolder.Text);
-            key.SetString("file", textBoxFtpFileName.Text);
-            key.SetBool("passive", checkBoxFtpPassive.Checked);
+            Module1.SavePluginData(panel, Settings.CreateKey("FTP"));
         }
 
         #endregion
@@ -306,6 +294,7 @@ namespace RSS2009NG
             // 
             textBoxFtpServer.Location = new Point(110, 3);
             textBoxFtpServer.Name = "textBoxFtpServer";
+            textBoxFtpServer.Tag = "server";
             textBoxFtpServer.Size = new Size(287, 20);
             textBoxFtpServer.TabIndex = 0;
             // 
@@ -322,6 +311,7 @@ namespace RSS2009NG
             numericUpDownFtpPort.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             numericUpDownFtpPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
             numericUpDownFtpPort.Name = "numericUpDownFtpPort";
+            numericUpDownFtpPort.Tag = "port";
             numericUpDownFtpPort.Size = new Size(80, 20);
             numericUpDownFtpPort.TabIndex = 1;
             numericUpDownFtpPort.Value = new decimal(new int[] { 21, 0, 0, 0 });
@@ -337,6 +327,7 @@ namespace RSS2009NG
             // 
             textBoxFtpUser.Location = new Point(110, 55);
             textBoxFtpUser.Name = "textBoxFtpUser";
+            textBoxFtpUser.Tag = "user";
             textBoxFtpUser.Size = new Size(287, 20);
             textBoxFtpUser.TabIndex = 2;
             // 
@@ -351,6 +342,7 @@ namespace RSS2009NG
             // 
             textBoxFtpPassword.Location = new Point(110, 81);
             textBoxFtpPassword.Name = "textBoxFtpPassword";
+            textBoxFtpPassword.Tag = "password";
             textBoxFtpPassword.PasswordChar = '*';
             textBoxFtpPassword.Size = new Size(287, 20);
             textBoxFtpPassword.TabIndex = 3;
@@ -366,6 +358,7 @@ namespace RSS2009NG
             // 
             textBoxFtpFolder.Location = new Point(110, 107);
             textBoxFtpFolder.Name = "textBoxFtpFolder";
+            textBoxFtpFolder.Tag = "folder";
             textBoxFtpFolder.Size = new Size(287, 20);
             textBoxFtpFolder.TabIndex = 4;
             // 
@@ -380,6 +373,7 @@ namespace RSS2009NG
             // 
             textBoxFtpFileName.Location = new Point(110, 133);
             textBoxFtpFileName.Name = "textBoxFtpFileName";
+            textBoxFtpFileName.Tag = "file";
             textBoxFtpFileName.Size = new Size(287, 20);
             textBoxFtpFileName.TabIndex = 5;
             textBoxFtpFileName.Text = "rss.xml";
@@ -390,6 +384,7 @@ namespace RSS2009NG
             checkBoxFtpPassive.Checked = true;
             checkBoxFtpPassive.Location = new Point(110, 161);
             checkBoxFtpPassive.Name = "checkBoxFtpPassive";
+            checkBoxFtpPassive.Tag = "passive";
             checkBoxFtpPassive.TabIndex = 6;
             checkBoxFtpPassive.Text = "Passive mode";
             checkBoxFtpPassive.UseVisualStyleBackColor = false;
