@@ -109,20 +109,54 @@ namespace RSS2009NG.Tests
                     Ui.AnswerMessage(DialogResult.Yes);
                     Ui.Click(app.Form, "deleteItemToolStripMenuItem");
                     Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, titles());
+                }
+            });
+        }
 
+        [Fact]
+        public void FindNextGoesThroughTheMatchesAndWrapsToTheFirst()
+        {
+            Ui.Run(() =>
+            {
+                using (TestApp app = new TestApp())
+                {
+                    app.NewProject(0);
+                    Fill(app, "Alpha", "Alpine", "Beta");
                     Tabs(app, "tabControl1").SelectedIndex = 1;
                     TextBox search = Ui.Field<TextBox>(app.Form, "textBoxSearch");
-                    search.Text = "a";
-                    Ui.Click(app.Form, "buttonFindNext");
-                    Assert.Equal("Alpha", app.Tree.SelectedNode.Text);
-                    Ui.Click(app.Form, "buttonFindNext");
-                    Assert.Equal("Beta", app.Tree.SelectedNode.Text);
-                    search.Text = "gam";
-                    Ui.Click(app.Form, "buttonFindNext");
-                    Assert.Equal("Gamma", app.Tree.SelectedNode.Text);
-                    search.Text = "nothing";
-                    Ui.Click(app.Form, "buttonFindNext");
-                    Assert.Equal("Gamma", app.Tree.SelectedNode.Text);
+                    Func<string, string> find = text =>
+                    {
+                        search.Text = text;
+                        Ui.Click(app.Form, "buttonFindNext");
+                        return app.Tree.SelectedNode.Text;
+                    };
+                    // Past a last item that does not match, and past a last one that does.
+                    Assert.Equal(new[] { "Alpha", "Alpine", "Alpha", "Alpine" }, new[] { "alp", "alp", "alp", "alp" }.Select(find).ToArray());
+                    Assert.Equal(new[] { "Alpha", "Alpine", "Beta", "Alpha" }, new[] { "a", "a", "a", "a" }.Select(find).ToArray());
+                    Assert.Equal("Alpha", find("nothing"));
+                }
+            });
+        }
+
+        [Fact]
+        public void EditsOnATabThatIsLeftAreKeptWhenTheNodeChanges()
+        {
+            Ui.Run(() =>
+            {
+                using (TestApp app = new TestApp())
+                {
+                    app.NewProject(2);
+                    Fill(app, "Alpha", "Gamma");
+                    Type(app, "tabControlItems", "description", "About gamma");
+                    Tabs(app, "tabControlItems").SelectedIndex = 1;
+                    app.Tree.SelectedNode = app.Tree.Nodes[0].Nodes[0];
+                    Assert.Equal("About gamma", ((DataKey)app.Tree.Nodes[0].Nodes[1].Tag).GetSubKey("FeedItemReqComps").GetString("description"));
+
+                    app.Tree.SelectedNode = app.Tree.Nodes[0];
+                    Type(app, "tabControlChannel", "title", "Other feed");
+                    Tabs(app, "tabControlChannel").SelectedIndex = 1;
+                    app.Tree.SelectedNode = app.Tree.Nodes[0].Nodes[0];
+                    Assert.Equal("Other feed", ((DataKey)app.Tree.Nodes[0].Tag).GetSubKey("FeedChannelReqComps").GetString("title"));
                 }
             });
         }

@@ -140,6 +140,11 @@ namespace RSS2009NG.Tests
                     {
                         app.NewProject(2);
                         Assert.Equal("", Checked());
+                        // Opened from an item's iTunes tab, with the focus in the tree.
+                        Ui.Click(app.Form, "addNewItemToolStripMenuItem");
+                        Ui.Field<TabControl>(app.Form, "tabControlItems").SelectedIndex = 3;
+                        app.Tree.Focus();
+                        Ui.AnswerMessage(DialogResult.No);
                         Ui.AnswerFile(file);
                         Ui.Click(app.Form, "OpenFile");
                         AssertFilled(app);

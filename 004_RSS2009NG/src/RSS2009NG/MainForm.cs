@@ -464,10 +464,16 @@ namespace RSS2009NG
         }
 
         /// <summary>
-        /// An .rcwp file opens as a project; any other file is read as an RSS feed.
+        /// An .rcwp file opens as a project; any other file is read as an RSS feed. A file that does
+        /// not exist is reported, and nothing opens.
         /// </summary>
         public void OpenDocument(string fileName)
         {
+            if (!File.Exists(fileName))
+            {
+                MsgBox.Show(LangDic.GetText("msg_FileNotFound") + fileName, "msg_RCW", ibs.Warning, ibutton.OK);
+                return;
+            }
             if (Path.GetExtension(fileName).ToLower() == ".rcwp")
             {
                 OpenProject(fileName);
@@ -1331,7 +1337,11 @@ namespace RSS2009NG
         {
             Color color;
             color = Color.Beige;
-            this.treeView.SelectedNode.BackColor = color;
+            // Mono also moves the focus while an opening rebuilds the tabs, when no node is selected.
+            if ((this.treeView.SelectedNode != null))
+            {
+                this.treeView.SelectedNode.BackColor = color;
+            }
         }
 
         /// <summary>
@@ -1595,6 +1605,7 @@ namespace RSS2009NG
                         {
                             Module1.tw = 0;
                             Module1.tv = false;
+                            continue;
                         }
                         else
                         {
@@ -2940,11 +2951,23 @@ namespace RSS2009NG
         #endregion
         #region Private event methods
 
+        /// <summary>
+        /// The page on the tab being left saves itself, while a node of its kind is loaded; nothing
+        /// is saved with no project open or while the pages load a node.
+        /// </summary>
         private void OnChannelTabDeselecting(object sender, TabControlCancelEventArgs e)
         {
+            if ((m_CanModify == true) && (this.treeView.SelectedNode != null) && (this.treeView.SelectedNode.Tag != null) && (this.treeView.SelectedNode.Parent == null))
+            {
+                (e.TabPage.Controls[0] as IPlugin).ValidateAndSave();
+            }
         }
         private void OnItemTabDeselecting(object sender, TabControlCancelEventArgs e)
         {
+            if ((m_CanModify == true) && (this.treeView.SelectedNode != null) && (this.treeView.SelectedNode.Tag != null) && (this.treeView.SelectedNode.Parent != null))
+            {
+                (e.TabPage.Controls[0] as IPlugin).ValidateAndSave();
+            }
         }
         #endregion
         #endregion
