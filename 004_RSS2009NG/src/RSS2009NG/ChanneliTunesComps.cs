@@ -21,8 +21,10 @@ namespace RSS2009NG
         /// <summary>
         /// The iTunes categories with their subcategories; ITunesType writes the checked ones.
         /// A node's Tag is its key in the channel's data: the category, or "category/subcategory".
+        /// Each page builds its own, so a page of a later window never shows one disposed with an
+        /// earlier window.
         /// </summary>
-        public static TreeView TreeViewiTunes = new TreeView();
+        public static TreeView TreeViewiTunes;
 
         private TableLayoutPanel tableLayoutPanel1;
 
@@ -194,22 +196,20 @@ namespace RSS2009NG
             labelCategories.Location = new System.Drawing.Point(456, 9);
             labelCategories.Name = "labelCategories";
             labelCategories.Text = "Categories";
+            TreeViewiTunes = new TreeView();
             TreeViewiTunes.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
             TreeViewiTunes.CheckBoxes = true;
             TreeViewiTunes.Location = new System.Drawing.Point(456, 28);
             TreeViewiTunes.Name = "treeViewiTunes";
             TreeViewiTunes.Size = new System.Drawing.Size(270, 426);
             TreeViewiTunes.TabIndex = 1;
-            if (TreeViewiTunes.Nodes.Count == 0)
+            foreach (string[] category in s_Categories)
             {
-                foreach (string[] category in s_Categories)
+                TreeNode node = TreeViewiTunes.Nodes.Add(category[0]);
+                node.Tag = category[0];
+                for (int i = 1; i < category.Length; ++i)
                 {
-                    TreeNode node = TreeViewiTunes.Nodes.Add(category[0]);
-                    node.Tag = category[0];
-                    for (int i = 1; i < category.Length; ++i)
-                    {
-                        node.Nodes.Add(category[i]).Tag = category[0] + "/" + category[i];
-                    }
+                    node.Nodes.Add(category[i]).Tag = category[0] + "/" + category[i];
                 }
             }
             base.AutoScaleDimensions = new SizeF(6f, 13f);
