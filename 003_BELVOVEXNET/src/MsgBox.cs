@@ -111,12 +111,26 @@ namespace BELVOVEX.NET
             layout.AutoSize = true;
             Controls.Add(layout);
 
+            // The icon is a picture beside the text.
+            FlowLayoutPanel top = new FlowLayoutPanel();
+            top.AutoSize = true;
+            layout.Controls.Add(top);
+            Icon shown = IconOf(icon);
+            if (shown != null)
+            {
+                PictureBox picture = new PictureBox();
+                picture.Name = "pictureIcon";
+                picture.Image = shown.ToBitmap();
+                picture.SizeMode = PictureBoxSizeMode.AutoSize;
+                top.Controls.Add(picture);
+            }
+
             Label message = new Label();
             message.Name = "labelMessage";
-            message.Text = (icon == MessageBoxIcon.None ? "" : icon.ToString() + ": ") + text;
+            message.Text = text;
             message.AutoSize = true;
             message.MaximumSize = new Size(420, 0);
-            layout.Controls.Add(message);
+            top.Controls.Add(message);
 
             FlowLayoutPanel row = new FlowLayoutPanel();
             row.AutoSize = true;
@@ -132,6 +146,18 @@ namespace BELVOVEX.NET
                     AcceptButton = button;
                 if (result == DialogResult.Cancel || result == DialogResult.No || buttons == MessageBoxButtons.OK)
                     CancelButton = button;
+            }
+        }
+
+        protected static Icon IconOf(MessageBoxIcon icon)
+        {
+            switch (icon)
+            {
+                case MessageBoxIcon.Error: return SystemIcons.Error;
+                case MessageBoxIcon.Question: return SystemIcons.Question;
+                case MessageBoxIcon.Warning: return SystemIcons.Warning;
+                case MessageBoxIcon.Information: return SystemIcons.Information;
+                default: return null;
             }
         }
 

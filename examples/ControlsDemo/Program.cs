@@ -20,8 +20,8 @@ static class Program
         form.BackColor = Color.White;
 
         BELVOVEX.Controls.CustomSitemapPanel panel = new BELVOVEX.Controls.CustomSitemapPanel();
-        panel.Dock = DockStyle.Top;
-        panel.Height = 60;
+        // As in the program's forms: the panel fills the form and holds the other controls.
+        panel.Dock = DockStyle.Fill;
         panel.TitleText = LangDic.GetText("Options");
         panel.DescriptionText = LangDic.GetText("msg_Language");
 
@@ -47,7 +47,8 @@ static class Program
         BELVOVEX.Controls.GradientToolTip toolTip = new BELVOVEX.Controls.GradientToolTip();
         toolTip.SetToolTip(fadeButton, LangDic.GetText("msg_RCW"));
 
-        form.Controls.AddRange(new Control[] { panel, fadeButton, customButton, progressBar, textBox });
+        panel.Controls.AddRange(new Control[] { fadeButton, customButton, progressBar, textBox });
+        form.Controls.Add(panel);
         Application.Run(form);
     }
 }

@@ -210,7 +210,7 @@ namespace RSS2009NG.Tests
 
                     Ui.AnswerFile(feed);
                     Ui.AnswerMessage(DialogResult.No);
-                    Ui.AnswerMessage(DialogResult.No, text => Assert.Equal("Warning: The feed has 1 error(s) and 0 warning(s). Write it anyway?", text));
+                    Ui.AnswerMessage(DialogResult.No, text => Assert.Equal("The feed has 1 error(s) and 0 warning(s). Write it anyway?", text));
                     Ui.Click(app.Form, "saveCurrentProjectAsToolStripMenuItem");
                     Assert.False(File.Exists(feed));
 

@@ -146,7 +146,7 @@ namespace RSS2009NG.Tests
         }
 
         [Fact]
-        public void ImportFromSitemapUrlFillsTheListOnItsThread()
+        public void ImportFromSitemapUrlFillsTheListOnItsThreadWithEveryEntryWhileTheDatesAreUntouched()
         {
             Ui.Run(() =>
             {
@@ -157,11 +157,11 @@ namespace RSS2009NG.Tests
                     app.NewProject(0);
                     string list = Dialog(app, dialog =>
                     {
-                        Filters(dialog, "radioButtonImportFromUrl", "news", false, "");
+                        Ui.Field<RadioButton>(dialog, "radioButtonImportFromUrl").Checked = true;
                         Ui.Field<TextBox>(dialog, "textBoxImportSitemapUrl").Text = site.Url + "sitemap.xml";
                         Ui.Click(dialog, "buttonImport");
                     });
-                    Assert.Equal(site.Url + "news/1.html\r\n", list);
+                    Assert.Equal(string.Concat(new[] { "news/1", "news/2", "about", "News/3", "news/4" }.Select(page => site.Url + page + ".html\r\n")), list);
                 }
             });
         }

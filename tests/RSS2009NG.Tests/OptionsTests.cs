@@ -52,6 +52,27 @@ namespace RSS2009NG.Tests
         }
 
         [Fact]
+        public void AProxyPortThatNoAddressHoldsLeavesTheRequestsDirectAndTheStartWorking()
+        {
+            Uri page = new Uri("http://feeds.example/rss.xml");
+            Ui.Run(() =>
+            {
+                using (TestApp app = new TestApp())
+                {
+                    SetOptions(app, o =>
+                    {
+                        Ui.Find<CheckBox>(o, "useProxy").Checked = true;
+                        Ui.Find<TextBox>(o, "pServer").Text = "proxy.example";
+                        Ui.Find<NumericUpDown>(o, "pPort").Value = 70000;
+                    });
+                    Assert.Equal(70000, Settings.GetInt("pPort"));
+                }
+                using (TestApp app = new TestApp(k => k.Load(TestApp.SettingsFile)))
+                    Assert.Equal(page, WebRequest.DefaultWebProxy.GetProxy(page));
+            });
+        }
+
+        [Fact]
         public void ProxyWithoutServerIsRefusedAndWithOneCarriesTheRequests()
         {
             TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);

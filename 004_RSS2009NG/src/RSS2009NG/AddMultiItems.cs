@@ -478,6 +478,8 @@ namespace RSS2009NG
         dateTimePickerMaxDate.Name = "dateTimePickerMaxDate";
         dateTimePickerMaxDate.Size = new Size( 180, 20 );
         dateTimePickerMaxDate.TabIndex = 10;
+        // The dates start at the widest range, so that only the user's dates narrow the import.
+        dateTimePickerMaxDate.Value = DateTimePicker.MaximumDateTime;
         dateTimePickerMaxDate.ValueChanged += new EventHandler( OnValueChangedMaxDate );
         // 
         // textBoxInclude
@@ -510,6 +512,7 @@ namespace RSS2009NG
         dateTimePickerMinDate.Name = "dateTimePickerMinDate";
         dateTimePickerMinDate.Size = new Size( 180, 20 );
         dateTimePickerMinDate.TabIndex = 9;
+        dateTimePickerMinDate.Value = DateTimePicker.MinimumDateTime;
         dateTimePickerMinDate.ValueChanged += new EventHandler( OnValueChangedMinDate );
         // 
         // textBoxExclude

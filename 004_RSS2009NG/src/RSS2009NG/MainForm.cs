@@ -204,7 +204,8 @@ namespace RSS2009NG
 
             m_Bunner = new LogoBunner();
             m_Bunner.Show();
-            m_Bunner.Update();
+            // The banner paints its text before the main window is built.
+            Application.DoEvents();
 
             InitializeComponent();
 

@@ -58,19 +58,21 @@ namespace RSS2009NG
         /// <summary>
         /// Applies the saved proxy settings to every web request of the program (downloads,
         /// uploads, pings and the registration use the framework's default proxy). With the proxy
-        /// off the requests go back to the system's own proxy settings.
+        /// off, or a server and port that make no address (such as port 70000), the requests go
+        /// back to the system's own proxy settings.
         /// </summary>
         public static void Proxy()
         {
             WebProxy proxy = null;
+            Uri address = null;
 
-            if (!Settings.GetBool("useProxy"))
+            if (!Settings.GetBool("useProxy") || !Uri.TryCreate("http://" + Settings.GetString("pServer") + ":" + Settings.GetInt("pPort"), UriKind.Absolute, out address))
             {
                 WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
                 return;
             }
 
-            proxy = new WebProxy(Settings.GetString("pServer"), Settings.GetInt("pPort"));
+            proxy = new WebProxy(address);
             // Without a login the proxy is asked without credentials.
             if (!String.IsNullOrEmpty(Settings.GetString("pLogin")))
                 proxy.Credentials = new NetworkCredential(Settings.GetString("pLogin"), Settings.GetString("pPass"));

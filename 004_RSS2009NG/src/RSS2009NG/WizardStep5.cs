@@ -99,6 +99,7 @@ namespace RSS2009NG
             this.labelAutocomplateFinished.Size = new System.Drawing.Size(333, 145);
             this.labelAutocomplateFinished.TabIndex = 5;
             this.labelAutocomplateFinished.Text = "label1";
+            this.labelAutocomplateFinished.UseMnemonic = false;
             // 
             // buttonAutoComplate
             // 

@@ -80,6 +80,7 @@ namespace RSS2009NG {
       this.labelAutocomplateFinished.Size = new System.Drawing.Size(333, 130);
       this.labelAutocomplateFinished.TabIndex = 6;
       this.labelAutocomplateFinished.Text = "label1";
+      this.labelAutocomplateFinished.UseMnemonic = false;
       // 
       // buttonAutoComplate
       // 
