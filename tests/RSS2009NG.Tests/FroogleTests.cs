@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -212,6 +213,111 @@ namespace RSS2009NG.Tests
                     for (int i = 0; i < 2; i++)
                         AssertSame(written[i], FroogleKey(app.Tree.Nodes[0].Nodes[i], "ReqComps"));
                 }
+            });
+        }
+
+        [Fact]
+        public void ProductFieldsGoFromThePageToTheFeedAndBack()
+        {
+            Ui.Run(() =>
+            {
+                string project, feed;
+                DataKey[] written;
+                using (TestApp app = new TestApp())
+                {
+                    app.NewProject(3, (int)Sub.Products);
+                    foreach (string id in new[] { "p1", "p2" })
+                    {
+                        Ui.Click(app.Form, "addNewItemToolStripMenuItem");
+                        Text(Page<ItemReqComps>(app), "title", "Product " + id);
+                        Text(Page<FroogleProductsReqComps>(app), "id", id);
+                        Ui.Find<NumericUpDown>(Page<FroogleProductsReqComps>(app), "price").Value = 12.5m;
+                        Text(Page<FroogleProductsReqComps>(app), "condition", id == "p1" ? "new" : "");
+                    }
+
+                    // The empty condition is FroogleType's error, and a click on it brings up the field.
+                    Ui.Click(app.Form, "validateFeedToolStripMenuItem");
+                    app.Tree.SelectedNode = app.Tree.Nodes[0].Nodes[0];
+                    var rows = Errors(app).Where(r => r.ErrorDataKey != app.Tree.Nodes[0].Tag).ToList();
+                    Assert.Equal(new[] { "1 condition The product has no condition." }, rows.Select(r => RSSType.GetTreeViewNodeIndex(r.ErrorDataKey) + " " + r.ControlName + " " + r.Message));
+                    app.ErrorList.Items[Errors(app).ToList().IndexOf(rows[0])].Selected = true;
+                    Ui.Call(app.Form, "OnClickErrorList", null, EventArgs.Empty);
+                    Application.DoEvents();
+                    TextBox condition = Ui.Find<TextBox>(Page<FroogleProductsReqComps>(app), "condition");
+                    Assert.True(condition.Focused);
+                    condition.Text = "used";
+                    Ui.Click(app.Form, "validateFeedToolStripMenuItem");
+                    Assert.DoesNotContain(Errors(app), r => r.ErrorDataKey != app.Tree.Nodes[0].Tag);
+
+                    project = SaveAs(app, ".rcwp");
+                    feed = SaveAs(app, ".xml");
+                    written = app.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => FroogleKey(n, "ReqComps")).ToArray();
+                }
+                XmlDocument doc = new XmlDocument();
+                doc.Load(feed);
+                XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+                ns.AddNamespace("g", G);
+                Assert.Equal(new[] { "p1 12.5 new", "p2 12.5 used" }, doc.SelectNodes("/rss/channel/item").Cast<XmlNode>()
+                    .Select(i => string.Join(" ", new[] { "id", "price", "condition" }.Select(n => i.SelectSingleNode("g:" + n, ns).InnerText))));
+
+                // The project and the written feed open with the same values.
+                foreach (string file in new[] { project, feed })
+                    using (TestApp app = new TestApp())
+                    {
+                        if (file == feed)
+                            Ui.Answer<FroogleFeedTypesChooser>(d => { d.comboBoxFroogleTypes.SelectedIndex = (int)Sub.Products; Ui.Click(d, "buttonFroogleTypesOk"); });
+                        Ui.AnswerFile(file);
+                        Ui.Click(app.Form, "OpenFile");
+                        File.Delete(file);
+                        for (int i = 0; i < 2; i++)
+                            foreach (string name in new[] { "id", "price", "condition" })
+                                Assert.Equal(written[i].GetValue(name), FroogleKey(app.Tree.Nodes[0].Nodes[i], "ReqComps").GetValue(name));
+                        app.Tree.SelectedNode = app.Tree.Nodes[0].Nodes[1];
+                        Assert.Equal("used", Ui.Find<TextBox>(Page<FroogleProductsReqComps>(app), "condition").Text);
+                    }
+            });
+        }
+
+        [Fact]
+        public void EverySubTypeShowsItsRequiredFields()
+        {
+            // In the order of FroogleSubTypes: the values FroogleType requires of each sub-type.
+            string[][] required =
+            {
+                new[] { "location", "start", "end" },
+                new[] { "listing_type", "price", "location" },
+                new[] { "employer", "job_function", "location" },
+                new[] { "id", "price", "condition" },
+                new[] { "condition", "location", "make", "model", "price", "year" },
+                new[] { "main_ingredient", "servings" },
+                new[] { "name_of_item_reviewed", "rating" },
+                new[] { "author", "publication_name" },
+                new[] { "news_source", "publish_date" },
+                new[] { "start", "end", "course_times" },
+            };
+            Ui.Run(() =>
+            {
+                var missing = new List<string>();
+                foreach (Sub subType in Enum.GetValues(typeof(Sub)))
+                    using (TestApp app = new TestApp())
+                    {
+                        app.NewProject(3, (int)subType);
+                        Ui.Click(app.Form, "addNewItemToolStripMenuItem");
+                        TabPage page = Ui.Field<TabControl>(Page<ItemFroogleComps>(app), "tabControlFroogle").TabPages.Cast<TabPage>().FirstOrDefault();
+                        if (page == null || page.Text != "Required")
+                            missing.Add(subType + ": no required page");
+                        else
+                        {
+                            missing.AddRange(required[(int)subType].Where(n => !Ui.All<Control>(page).Any(c => (c.Tag as string) == n)).Select(n => subType + ": " + n));
+                            missing.AddRange(Ui.All<Control>(page).Where(c => (c is Label || c is GroupBox) && c.Text == "").Select(c => subType + ": no text in " + c.Name));
+                        }
+
+                        // Each error of the empty item names a field that a click brings up.
+                        Ui.Click(app.Form, "validateFeedToolStripMenuItem");
+                        missing.AddRange(Errors(app).Where(r => r.ErrorDataKey != app.Tree.Nodes[0].Tag && RSSType.SelectErrorControl(Ui.Field<TabControl>(app.Form, "tabControlItems"), r) == null)
+                            .Select(r => subType + ": error " + r.ControlName));
+                    }
+                Assert.Empty(missing);
             });
         }
 

@@ -8,7 +8,7 @@ namespace RSS2009NG
 {
     /// <summary>
     /// The Google item page: one tab for each page that the chosen sub-type has, each editing the
-    /// item's "FeedItemFroogleComps" key. Sub-types without pages show no tab.
+    /// item's "FeedItemFroogleComps" key.
     /// </summary>
     public class ItemFroogleComps : UserControl, IPlugin
     {
@@ -34,6 +34,16 @@ namespace RSS2009NG
 
         private FroogleCourseSchedulesReqComps m_CourseSchedulesReqComps;
 
+        private FroogleEventsReqComps m_EventsReqComps;
+
+        private FroogleProductsReqComps m_ProductsReqComps;
+
+        private FroogleReviewsReqComps m_ReviewsReqComps;
+
+        private FroogleReferenceArticlesReqComps m_ReferenceArticlesReqComps;
+
+        private FroogleNewsReqComps m_NewsReqComps;
+
         private IContainer components;
 
         public ItemFroogleComps()
@@ -52,8 +62,14 @@ namespace RSS2009NG
                 m_RecipesReqComps = new FroogleRecipesReqComps();
                 m_RecipesRecComps = new FroogleRecipesRecComps();
                 m_CourseSchedulesReqComps = new FroogleCourseSchedulesReqComps();
+                m_EventsReqComps = new FroogleEventsReqComps();
+                m_ProductsReqComps = new FroogleProductsReqComps();
+                m_ReviewsReqComps = new FroogleReviewsReqComps();
+                m_ReferenceArticlesReqComps = new FroogleReferenceArticlesReqComps();
+                m_NewsReqComps = new FroogleNewsReqComps();
                 foreach (UserControl page in new UserControl[] { m_JobsReqComps, m_JobsRecComps, m_HousingReqComps,
-                    m_VehiclesReqComps, m_RecipesReqComps, m_RecipesRecComps, m_CourseSchedulesReqComps })
+                    m_VehiclesReqComps, m_RecipesReqComps, m_RecipesRecComps, m_CourseSchedulesReqComps,
+                    m_EventsReqComps, m_ProductsReqComps, m_ReviewsReqComps, m_ReferenceArticlesReqComps, m_NewsReqComps })
                 {
                     TabPage tabPage = new TabPage();
                     tabPage.Name = page.Name;
@@ -138,6 +154,21 @@ namespace RSS2009NG
                     case (int)FroogleType.FroogleSubTypes.CourseSchedules:
                         ShowPages(m_CourseSchedulesReqComps);
                         break;
+                    case (int)FroogleType.FroogleSubTypes.EventsAndActivites:
+                        ShowPages(m_EventsReqComps);
+                        break;
+                    case (int)FroogleType.FroogleSubTypes.Products:
+                        ShowPages(m_ProductsReqComps);
+                        break;
+                    case (int)FroogleType.FroogleSubTypes.Reviews:
+                        ShowPages(m_ReviewsReqComps);
+                        break;
+                    case (int)FroogleType.FroogleSubTypes.ReferanceArticles:
+                        ShowPages(m_ReferenceArticlesReqComps);
+                        break;
+                    case (int)FroogleType.FroogleSubTypes.NewsAndArticles:
+                        ShowPages(m_NewsReqComps);
+                        break;
                 }
             }
         }
@@ -167,11 +198,14 @@ namespace RSS2009NG
                 {
                     components.Dispose();
                 }
-                // The pages of other sub-types are off the tab control, so they are disposed here.
+                // The pages of other sub-types are off the tab control, so they are disposed here;
+                // the shown ones go with the tab control (taking one off it while it holds the
+                // focus throws under Mono).
                 foreach (UserControl page in new UserControl[] { m_JobsReqComps, m_JobsRecComps, m_HousingReqComps,
-                    m_VehiclesReqComps, m_RecipesReqComps, m_RecipesRecComps, m_CourseSchedulesReqComps })
+                    m_VehiclesReqComps, m_RecipesReqComps, m_RecipesRecComps, m_CourseSchedulesReqComps,
+                    m_EventsReqComps, m_ProductsReqComps, m_ReviewsReqComps, m_ReferenceArticlesReqComps, m_NewsReqComps })
                 {
-                    if ((page != null) && (page.Parent != null))
+                    if ((page != null) && (page.Parent != null) && (page.Parent.Parent == null))
                     {
                         page.Parent.Dispose();
                     }
