@@ -108,11 +108,13 @@ namespace BELVOVEX.NET
 
             FlowLayoutPanel layout = new FlowLayoutPanel();
             layout.FlowDirection = FlowDirection.TopDown;
+            layout.WrapContents = false;
             layout.AutoSize = true;
             Controls.Add(layout);
 
             // The icon is a picture beside the text.
             FlowLayoutPanel top = new FlowLayoutPanel();
+            top.WrapContents = false;
             top.AutoSize = true;
             layout.Controls.Add(top);
             Icon shown = IconOf(icon);
