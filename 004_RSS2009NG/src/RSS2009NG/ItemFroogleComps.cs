@@ -44,6 +44,11 @@ namespace RSS2009NG
 
         private FroogleNewsReqComps m_NewsReqComps;
 
+        /// <summary>
+        /// Every sub-type's pages, each on its own tab page whether shown or not.
+        /// </summary>
+        private UserControl[] m_Pages;
+
         private IContainer components;
 
         public ItemFroogleComps()
@@ -67,9 +72,10 @@ namespace RSS2009NG
                 m_ReviewsReqComps = new FroogleReviewsReqComps();
                 m_ReferenceArticlesReqComps = new FroogleReferenceArticlesReqComps();
                 m_NewsReqComps = new FroogleNewsReqComps();
-                foreach (UserControl page in new UserControl[] { m_JobsReqComps, m_JobsRecComps, m_HousingReqComps,
+                m_Pages = new UserControl[] { m_JobsReqComps, m_JobsRecComps, m_HousingReqComps,
                     m_VehiclesReqComps, m_RecipesReqComps, m_RecipesRecComps, m_CourseSchedulesReqComps,
-                    m_EventsReqComps, m_ProductsReqComps, m_ReviewsReqComps, m_ReferenceArticlesReqComps, m_NewsReqComps })
+                    m_EventsReqComps, m_ProductsReqComps, m_ReviewsReqComps, m_ReferenceArticlesReqComps, m_NewsReqComps };
+                foreach (UserControl page in m_Pages)
                 {
                     TabPage tabPage = new TabPage();
                     tabPage.Name = page.Name;
@@ -201,11 +207,9 @@ namespace RSS2009NG
                 // The pages of other sub-types are off the tab control, so they are disposed here;
                 // the shown ones go with the tab control (taking one off it while it holds the
                 // focus throws under Mono).
-                foreach (UserControl page in new UserControl[] { m_JobsReqComps, m_JobsRecComps, m_HousingReqComps,
-                    m_VehiclesReqComps, m_RecipesReqComps, m_RecipesRecComps, m_CourseSchedulesReqComps,
-                    m_EventsReqComps, m_ProductsReqComps, m_ReviewsReqComps, m_ReferenceArticlesReqComps, m_NewsReqComps })
+                foreach (UserControl page in m_Pages ?? new UserControl[0])
                 {
-                    if ((page != null) && (page.Parent != null) && (page.Parent.Parent == null))
+                    if ((page.Parent != null) && (page.Parent.Parent == null))
                     {
                         page.Parent.Dispose();
                     }
