@@ -1,5 +1,5 @@
 // Stand-in for the vendor's licence server, for Help > Register (Protection.Registration).
-// Usage: LicenceServer.exe http://127.0.0.1:<port>/register
+// Usage: LicenceServer.exe http://localhost:8087/register
 // It takes the form that the program posts (key, id, version, language, from) and refuses every
 // registration: any key gets WRONGREGKEY, a request without a key gets CRITICALERROR. It never
 // answers OK, so no copy is ever registered through it. It runs until it is stopped.
@@ -16,7 +16,7 @@ namespace Stubs
         {
             if (args.Length != 1)
             {
-                Console.Error.WriteLine("usage: LicenceServer.exe http://127.0.0.1:<port>/register");
+                Console.Error.WriteLine("usage: LicenceServer.exe http://localhost:8087/register");
                 return 2;
             }
 

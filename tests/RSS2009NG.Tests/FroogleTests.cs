@@ -265,7 +265,17 @@ namespace RSS2009NG.Tests
                     using (TestApp app = new TestApp())
                     {
                         if (file == feed)
+                        {
+                            // Opened with the focus in a field of the Google Base page.
+                            app.NewProject(3, (int)Sub.Products);
+                            Ui.Click(app.Form, "addNewItemToolStripMenuItem");
+                            Ui.Field<TabControl>(app.Form, "tabControlItems").SelectedIndex = 3;
+                            TextBox id = Ui.Find<TextBox>(Page<FroogleProductsReqComps>(app), "id");
+                            id.Focus();
+                            Assert.True(id.Focused);
+                            Ui.AnswerMessage(DialogResult.No);
                             Ui.Answer<FroogleFeedTypesChooser>(d => { d.comboBoxFroogleTypes.SelectedIndex = (int)Sub.Products; Ui.Click(d, "buttonFroogleTypesOk"); });
+                        }
                         Ui.AnswerFile(file);
                         Ui.Click(app.Form, "OpenFile");
                         File.Delete(file);

@@ -503,12 +503,15 @@ namespace RSS2009NG
                 return false;
             }
             typeIndex = m_ImportForm.TypeIndex;
+            if (typeIndex == 3 && m_FroogleFeedTypesChooser.ShowDialog() != DialogResult.OK)
+            {
+                return false;
+            }
+            // As in File > New, the old type's tabs go first: the sub-type rebuilds the Google
+            // pages, which under Mono fails while the focus is in one of them.
+            InitializeAndAddPlugins(typeIndex);
             if (typeIndex == 3)
             {
-                if (m_FroogleFeedTypesChooser.ShowDialog() != DialogResult.OK)
-                {
-                    return false;
-                }
                 (m_RSSTypes[typeIndex] as FroogleType).FroogleSelectedType = m_FroogleFeedTypesChooser.comboBoxFroogleTypes.SelectedIndex;
             }
             channelKey = m_ImportForm.Channel(m_RSSTypes[typeIndex]);
@@ -519,7 +522,6 @@ namespace RSS2009NG
             this.treeView.Nodes[0].Nodes.Clear();
             RSSType.ns = channelKey.GetSubKey("NS");
             m_RSSTypes[typeIndex].Init(channelKey);
-            InitializeAndAddPlugins(typeIndex);
             this.treeView.Nodes[0].Tag = channelKey;
             for (I = 0; (I < this.tabControlChannel.TabPages.Count); I++)
             {
