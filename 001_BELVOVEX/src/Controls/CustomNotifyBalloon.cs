@@ -51,12 +51,12 @@ namespace BELVOVEX.Controls
             m_BufferImage = new Bitmap( 250, 130 );
             
             System.IO.Stream iostream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Ballon_Info.png");
+            // GDI+ reads an image's stream for as long as the image lives, so the streams stay
+            // open.
             this.m_Image = Image.FromStream( iostream );
-            iostream.Close();
            
             iostream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Close.png");
             this.m_CloseImage = Image.FromStream( iostream );
-            iostream.Close();
             
             // Close button sits 5 pixels from the right edge and is centred vertically on y = 12,
             // inside the 25-pixel header band.
@@ -147,6 +147,8 @@ namespace BELVOVEX.Controls
                     bufferGraphics.DrawImage( m_CloseImage, m_CloseRectangle );
         
                     windowGraphics.DrawImage( m_BufferImage, 0, 0, m_BufferImage.Width, m_BufferImage.Height );
+                    bufferGraphics.Dispose();
+                    windowGraphics.Dispose();
                 }
                 break;
             

@@ -314,6 +314,8 @@ namespace BELVOVEX.Controls
                     }
 					break;
 			}
+			sbBack?.Dispose();
+			llbLinear?.Dispose();
 
 			//Draw the text
 			if(this.m_ShowTheText)
@@ -337,6 +339,8 @@ namespace BELVOVEX.Controls
 				// The raw Value is shown with a percent sign, so it is a true percentage only when
 				// Minimum is 0 and Maximum is 100.
 				g.DrawString(string.Format("{0}%", this.Value), this.Font, bsFore, rectangleF, stringFormaterForeground);
+				bsFore.Dispose();
+				stringFormaterForeground.Dispose();
 			}
 		}
 

@@ -133,6 +133,7 @@ namespace BELVOVEX.Controls
                 this.m_DownPanelRectangle = new Rectangle(this.ClientRectangle.X, 14, this.ClientRectangle.Width, 14);
                 // The brush is rebuilt so the band follows the new width; colour and mode setters
                 // rebuild it the same way.
+                this.m_DownPanelGradientBrush.Dispose();
                 this.m_DownPanelGradientBrush = new LinearGradientBrush(this.m_DownPanelRectangle, this.m_GragientColor1, this.m_GragientColor2, this.m_LinearGradientMode);
             }
             this.Invalidate();
@@ -157,6 +158,7 @@ namespace BELVOVEX.Controls
 			set
 			{
                 this.m_LinePenColor = value;
+                this.m_LinePen.Dispose();
                 this.m_LinePen = new Pen(m_LinePenColor);
                 this.Invalidate();
 			}
@@ -175,6 +177,7 @@ namespace BELVOVEX.Controls
 			set
 			{
                 this.m_GragientColor1 = value;
+                this.m_DownPanelGradientBrush.Dispose();
                 this.m_DownPanelGradientBrush = new LinearGradientBrush(this.m_DownPanelRectangle, this.m_GragientColor1, this.m_GragientColor2, this.m_LinearGradientMode);
                 this.Invalidate();
 			}
@@ -193,6 +196,7 @@ namespace BELVOVEX.Controls
 			set
 			{
                 this.m_GragientColor2 = value;
+                this.m_DownPanelGradientBrush.Dispose();
                 this.m_DownPanelGradientBrush = new LinearGradientBrush(this.m_DownPanelRectangle, this.m_GragientColor1, this.m_GragientColor2, this.m_LinearGradientMode);
                 this.Invalidate();
 			}
@@ -211,6 +215,7 @@ namespace BELVOVEX.Controls
 			set
 			{
                 this.m_LinearGradientMode = value;
+                this.m_DownPanelGradientBrush.Dispose();
                 this.m_DownPanelGradientBrush = new LinearGradientBrush(this.m_DownPanelRectangle, this.m_GragientColor1, this.m_GragientColor2, this.m_LinearGradientMode);
                 this.Invalidate();
 			}
@@ -297,6 +302,7 @@ namespace BELVOVEX.Controls
 			set
 			{
                 this.m_TitleTextColor = value;
+                this.m_TitleTextBrush.Dispose();
                 this.m_TitleTextBrush = new SolidBrush(this.m_TitleTextColor);
                 this.Invalidate();
 			}
@@ -315,6 +321,7 @@ namespace BELVOVEX.Controls
 			set
 			{
                 this.m_DescriptionTextColor = value;
+                this.m_DescriptionTextBrush.Dispose();
                 this.m_DescriptionTextBrush = new SolidBrush(this.m_DescriptionTextColor);
                 this.Invalidate();
 			}

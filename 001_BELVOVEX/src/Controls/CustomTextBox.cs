@@ -243,6 +243,7 @@ namespace BELVOVEX.Controls
             G = this.CreateGraphics();
             // The hint is drawn on the control's back colour.
             TextRenderer.DrawText(G, m_WaterText, m_WatreTextFont, rect, m_WaterTextColor, this.BackColor, flags);
+            G.Dispose();
         }
     }
 }

@@ -214,6 +214,7 @@ namespace BELVOVEX.Controls
             set
             {
                 this.m_ShowBase = value;
+                this.m_TempShowBase = value;
                 this.Invalidate();
             }
         }
@@ -478,8 +479,8 @@ namespace BELVOVEX.Controls
                     B0 = ColorPress.B;
                     Color stroke = ColorPressStroke;
                     m_ColorStroke = stroke;
-                    // This forces the custom look while pressed. Only case 2 saves the previous
-                    // value in m_TempShowBase.
+                    // This forces the custom look while pressed. The setting itself stays in
+                    // m_TempShowBase.
                     m_ShowBase = EShowBase.Yes;
                     Point pos = Cursor.Position;
                     Point position = PointToClient(pos);
@@ -493,9 +494,8 @@ namespace BELVOVEX.Controls
                 case 2:
                     Color onStroke = ColorOnStroke;
                     m_ColorStroke = onStroke;
-                    // The setting is saved before it is forced to Yes, so UpdateLeave can put it
-                    // back. Until the first hover, m_TempShowBase holds its default (Yes).
-                    m_TempShowBase = m_ShowBase;
+                    // The ShowBase setter keeps the setting in m_TempShowBase, so UpdateLeave can
+                    // put it back after it is forced to Yes here.
                     m_ShowBase = EShowBase.Yes;
                     Point cursor = Cursor.Position;
                     Point clientCursor = PointToClient(cursor);
@@ -515,12 +515,11 @@ namespace BELVOVEX.Controls
 
                 case 3:
                     // The focused look is the base colour made 50 darker in each channel. A
-                    // channel below 50 gives a negative value, and Color.FromArgb throws on that
-                    // in FillGradients.
-                    R0 = (ColorBase.R - 50);
-                    G0 = (ColorBase.G - 50);
-                    B0 = (ColorBase.B - 50);
-                    A0 = (ColorBase.A - 50);
+                    // channel below 50 stops at 0, as Color.FromArgb takes no negative value.
+                    R0 = Math.Max(ColorBase.R - 50, 0);
+                    G0 = Math.Max(ColorBase.G - 50, 0);
+                    B0 = Math.Max(ColorBase.B - 50, 0);
+                    A0 = Math.Max(ColorBase.A - 50, 0);
                     Color baseStroke = this.ColorBaseStroke;
                     this.m_ColorStroke = baseStroke;
                     this.m_ShowBase = EShowBase.Yes;
@@ -537,6 +536,7 @@ namespace BELVOVEX.Controls
                     break;
             }
             this.FillGradients(gr, pa);
+            pa.Dispose();
             this.DrawString(gr);
         }
 
@@ -714,6 +714,16 @@ namespace BELVOVEX.Controls
             }
             this.Invalidate();
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.m_Timer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void FillGradients(Graphics gr, GraphicsPath pa)
         {
             Rectangle @re = new Rectangle();
@@ -769,6 +779,7 @@ namespace BELVOVEX.Controls
                 cb.Positions = pos;
                 bg.InterpolationColors = cb;
                 gr.FillPath(bg, pa);
+                bg.Dispose();
                 // The highlight band covers the top third of the control. The radius is made 1
                 // smaller while the path is built and then restored, so the band sits inside the
                 // outer corners.
@@ -776,6 +787,7 @@ namespace BELVOVEX.Controls
                 Point @pt = new Point(0, 0);
                 Rectangle @re1 = new Rectangle(pt, sz);
                 re = re1;
+                pa.Dispose();
                 pa = new GraphicsPath();
                 int @r = this.m_Radius;
                 this.m_Radius = @r - 1;
@@ -785,7 +797,7 @@ namespace BELVOVEX.Controls
                 if (this.A0 > 80)
                 {
                     Color @clrShadow = Color.FromArgb(60, 0xff, 0xff, 0xff);
-                    gr.FillPath(new SolidBrush(clrShadow), pa);
+                    using (SolidBrush brush = new SolidBrush(clrShadow)) gr.FillPath(brush, pa);
                 }
                 this.m_Radius = @r;
                 if (this.m_ButtonStyleIndex == 1)
@@ -794,30 +806,34 @@ namespace BELVOVEX.Controls
                     // states. That extra height runs past the bottom of the region.
                     Rectangle @reavoir = new Rectangle(1, 1, this.Width - 2, this.Height);
                     re = @reavoir;
+                    pa.Dispose();
                     pa = new GraphicsPath();
                     DrawShadow(re, pa);
                     Color @clr11 = Color.FromArgb(50, 20, 20, 20);
-                    gr.DrawPath(new Pen(@clr11, 2f), pa);
+                    using (Pen pen = new Pen(@clr11, 2f)) gr.DrawPath(pen, pa);
                 }
                 else
                 {
                     Rectangle @reavoir2 = new Rectangle(1, 1, this.Width - 2, this.Height - 1);
                     re = @reavoir2;
+                    pa.Dispose();
                     pa = new GraphicsPath();
                     DrawShadow(re, pa);
                     if (this.A0 > 80)
                     {
                         Color @clr12 = Color.FromArgb(100, 250, 250, 250);
-                        gr.DrawPath(new Pen(@clr12, 3f), pa);
+                        using (Pen pen = new Pen(@clr12, 3f)) gr.DrawPath(pen, pa);
                     }
                 }
                 Size @sz1 = new Size(this.Width - 1, this.Height - 1);
                 Point @pt1 = new Point(0, 0);
                 Rectangle @re11 = new Rectangle(pt1, sz1);
                 re = re11;
+                pa.Dispose();
                 pa = new GraphicsPath();
                 DrawArc(re, pa);
-                gr.DrawPath(new Pen(this.m_ColorStroke, 0.9f), pa);
+                using (Pen pen = new Pen(this.m_ColorStroke, 0.9f)) gr.DrawPath(pen, pa);
+                pa.Dispose();
             }
         }
         /// <summary>
@@ -833,7 +849,7 @@ namespace BELVOVEX.Controls
                 Rectangle heightRect = this.ClientRectangle;
                 Rectangle widthRect = this.ClientRectangle;
                 Color foreColor = this.ForeColor;
-                gr.DrawString(base.Text, this.Font, new SolidBrush(foreColor), (widthRect.Width - textWidth) / 2f, (heightRect.Height - textHeight) / 2f);
+                using (SolidBrush brush = new SolidBrush(foreColor)) gr.DrawString(base.Text, this.Font, brush, (widthRect.Width - textWidth) / 2f, (heightRect.Height - textHeight) / 2f);
             }
         }
 
@@ -973,6 +989,7 @@ namespace BELVOVEX.Controls
                 this.m_Mouse = false;
                 if (this.m_FadingSpeed == 0)
                 {
+                    this.A0 = this.m_BaseColor.A;
                     this.R0 = this.m_BaseColor.R;
                     this.G0 = this.m_BaseColor.G;
                     this.B0 = this.m_BaseColor.B;

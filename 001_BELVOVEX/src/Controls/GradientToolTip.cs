@@ -64,13 +64,12 @@ namespace BELVOVEX.Controls
                 m_ToolTipTitle = string.Empty;
 
                 // Resource names must match the embedded resource names exactly, or the stream is
-                // null and loading the image fails.
+                // null and loading the image fails. GDI+ reads an image's stream for as long as the
+                // image lives, so the streams stay open.
                 System.IO.Stream iostream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Error.png");
                 m_ErrorImage = Image.FromStream( iostream );
-                iostream.Close();
                 iostream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Info.png");
                 m_InfoImage = Image.FromStream( iostream );
-                iostream.Close();
 
                 base.Draw += new DrawToolTipEventHandler( OnDraw );
                 base.Popup += new PopupEventHandler( OnPopup );
@@ -158,7 +157,8 @@ namespace BELVOVEX.Controls
             rect = new Rectangle( 0, 0, Size3.Width, Size3.Height );
             
             // A new brush is built on every popup, so changes to the colours or gradient mode show
-            // at the next popup.
+            // at the next popup; the previous one is disposed.
+            m_GradientBrush?.Dispose();
             m_GradientBrush = new LinearGradientBrush( rect, m_UperColor, m_DownColor, m_GradientMode);
         }
 
@@ -223,6 +223,7 @@ namespace BELVOVEX.Controls
             {
                 m_BordersColor = value;
                 // A new pen is made on every change of the border colour.
+                m_BordersPen.Dispose();
                 m_BordersPen = new Pen( m_BordersColor );
             }
         }

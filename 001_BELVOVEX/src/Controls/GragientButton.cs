@@ -63,12 +63,21 @@ namespace BELVOVEX.Controls
 
         /// <summary>
         /// Polygons, clipping paths and gradient brushes all come from the client size, so both are
-        /// rebuilt before the base handler runs.
+        /// rebuilt, and the old ones disposed, before the base handler runs.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            m_MainClippingPath?.Dispose();
+            m_UpClippingPath?.Dispose();
+            m_DownClippingPath?.Dispose();
             InitializePolygons();
-            InitializeBrushes();
+            // A zero-sized rectangle cannot build a gradient brush, so while the button has no
+            // area the old brushes are kept.
+            if ((this.ClientRectangle.Width > 0) && (this.ClientRectangle.Height > 0))
+            {
+                Array.ForEach(m_PolygoneBrush, brush => brush?.Dispose());
+                InitializeBrushes();
+            }
 
             base.OnSizeChanged(e);
         }
@@ -96,20 +105,20 @@ namespace BELVOVEX.Controls
             base.OnMouseUp(mevent);
         }
 
-        /// <summary>
-        /// The base enter and leave handlers are not called, so Enter and Leave events are not
-        /// raised by this control.
-        /// </summary>
         protected override void OnEnter(EventArgs e)
         {
             m_ButtonStyleIndex = 3;
             Invalidate();
+
+            base.OnEnter(e);
         }
 
         protected override void OnLeave(EventArgs e)
         {
             m_ButtonStyleIndex = 0;
             Invalidate();
+
+            base.OnLeave(e);
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -134,8 +143,7 @@ namespace BELVOVEX.Controls
             m_ButtonStyleIndex = 2;
             Invalidate();
 
-            // The base hover handler is raised here instead of the base enter handler.
-            base.OnMouseHover(e);
+            base.OnMouseEnter(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
@@ -190,6 +198,7 @@ namespace BELVOVEX.Controls
         {
             Color ForeColorSetting = ForeColor;
             // The font brush is rebuilt from ForeColor so text picks up colour changes.
+            m_FontBrush.Dispose();
             m_FontBrush = new SolidBrush(ForeColorSetting);
             base.OnForeColorChanged(e);
         }
@@ -203,11 +212,11 @@ namespace BELVOVEX.Controls
                 m_ButtonStyleIndex = 4;
 
                 Color FontColor = Color.Gray;
+                m_FontBrush.Dispose();
                 m_FontBrush = new SolidBrush(FontColor);
 
                 Color BorderColor = Color.FromArgb(142, 142, 142);
-                // The border pen is not put back on re-enable, so the gray border stays after the
-                // button is enabled again.
+                m_BorderPolygonPen.Dispose();
                 m_BorderPolygonPen = new Pen(BorderColor);
             }
             else
@@ -215,7 +224,12 @@ namespace BELVOVEX.Controls
                 m_ButtonStyleIndex = 0;
 
                 Color ForeColorSetting = ForeColor;
+                m_FontBrush.Dispose();
                 m_FontBrush = new SolidBrush(ForeColorSetting);
+
+                Color BorderPolygonColor = Color.FromArgb(171, 204, 251);
+                m_BorderPolygonPen.Dispose();
+                m_BorderPolygonPen = new Pen(BorderPolygonColor);
             }
             Invalidate();
             base.OnEnabledChanged(e);

@@ -122,6 +122,7 @@ namespace BELVOVEX.Controls
                     e.Item.BackColor = m_OddColor;
                 }
             }
+            base.OnDrawItem(e);
         }
 
         protected override void OnEnter(EventArgs e)

@@ -60,6 +60,7 @@ namespace BELVOVEX.Controls
 			r.Intersect(region);
 
 			_g.Clip = r;
+			r.Dispose();
 		}
 
 		public UseClipping(Graphics g, GraphicsPath path)
@@ -72,11 +73,13 @@ namespace BELVOVEX.Controls
 			r.Intersect(path);
 
 			_g.Clip = r;
+			r.Dispose();
 		}
 
 		private void Restore()
 		{
 			_g.Clip = _old;
+			_old.Dispose();
 		}
 
 		#region IDisposable Members

@@ -100,7 +100,7 @@ namespace BELVOVEX.Methods
             m_ISO6392.Add("Bislama (bi)", "bi");
             m_ISO6392.Add("Bislama (bis)", "bis");
             m_ISO6392.Add("Braj (bra)", "bra");
-            m_ISO6392.Add("Breton (be)", "be");
+            m_ISO6392.Add("Breton (br)", "br");
             m_ISO6392.Add("Breton (bre)", "bre");
             m_ISO6392.Add("Buginese (bug)", "bug");
             m_ISO6392.Add("Bulgarian (bg)", "bg");

@@ -42,8 +42,7 @@ namespace BELVOVEX.NET.CustomControls
                 if( ( e.ItemState & ListViewItemStates.Selected ) != 0 )
                 {
                     Rectangle rect = e.Bounds;
-                    // A new brush is made on every paint of a selected cell.
-                    e.Graphics.FillRectangle( new SolidBrush( SystemColors.MenuHighlight ), rect );
+                    e.Graphics.FillRectangle( SystemBrushes.MenuHighlight, rect );
                     // ForeColor is written onto the subitem itself, so it is restored to the list
                     // colour whenever the cell is drawn unselected. It is written only when it
                     // changes: under Mono every write repaints the item, which would paint forever.
