@@ -119,7 +119,7 @@ namespace BELVOVEX.NET.CustomControls
 			// Hover always wins on entry, and the style saved here is restored on leave.
 			m_ButtonStyleIndex = (int)ButtonStyles.Hovered;
 			Invalidate();
-			base.OnMouseHover(e);
+			base.OnMouseEnter(e);
 		}
 
 		protected override void OnMouseLeave(EventArgs e)
@@ -134,20 +134,21 @@ namespace BELVOVEX.NET.CustomControls
 		{
 			m_ButtonStyleIndex = (int)ButtonStyles.Focused;
 			Invalidate();
-			base.OnMouseEnter(e);
+			base.OnEnter(e);
 		}
 
 		protected override void OnLeave(EventArgs e)
 		{
 			m_ButtonStyleIndex = (int)ButtonStyles.Normal;
 			Invalidate();
-			base.OnMouseLeave(e);
+			base.OnLeave(e);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)
 		{
 			// Disabling sets the grey brush and the Disabled style, and enabling resets to Normal
 			// with the current ForeColor.
+			m_SolidBrush.Dispose();
 			if(this.Enabled == false)
 			{
 				m_ButtonStyleIndex = (int)ButtonStyles.Disabled;
@@ -160,6 +161,18 @@ namespace BELVOVEX.NET.CustomControls
 			}
 			Invalidate();
 			base.OnEnabledChanged(e);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				m_SolidBrush.Dispose();
+				m_UpLevelPen.Dispose();
+				m_DownLevelPen.Dispose();
+				m_BoarderPen.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 	}
 }

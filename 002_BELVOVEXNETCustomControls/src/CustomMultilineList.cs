@@ -17,6 +17,13 @@ namespace BELVOVEX.NET.CustomControls
 			this.OwnerDraw = true;
 		}
 
+		protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+		{
+			// Only the cells are drawn by hand; the column headers use default drawing.
+			e.DrawDefault = true;
+			base.OnDrawColumnHeader(e);
+		}
+
 		protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
 		{
 			// Only the second column is drawn by hand so its text can wrap. All other columns use
@@ -30,12 +37,14 @@ namespace BELVOVEX.NET.CustomControls
 				if ((e.ItemState & ListViewItemStates.Selected) != 0)
 				{
 					// Draw the background for a selected item.
-					e.Graphics.FillRectangle(new SolidBrush(SystemColors.MenuHighlight), e.Bounds);
+					e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, e.Bounds);
 					// The sub-item colour is set before DrawText, so the text colour matches the
-					// selection state.
-					e.SubItem.ForeColor = Color.White;
+					// selection state. It is set only when it changes: under Mono each set repaints the
+					// item, which would paint forever.
+					if (e.SubItem.ForeColor != Color.White)
+						e.SubItem.ForeColor = Color.White;
 				}
-				else
+				else if (e.SubItem.ForeColor != this.ForeColor)
 				{
 					e.SubItem.ForeColor = this.ForeColor;
 				}

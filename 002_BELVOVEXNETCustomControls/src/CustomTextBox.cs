@@ -56,10 +56,12 @@ namespace BELVOVEX.NET.CustomControls
 
 		protected override void OnMouseHover(EventArgs e)
 		{
+			base.OnMouseHover(e);
 		}
 
 		protected override void OnMouseLeave(EventArgs e)
 		{
+			base.OnMouseLeave(e);
 		}
 
 		protected override void OnEnter(EventArgs e)
@@ -106,8 +108,8 @@ namespace BELVOVEX.NET.CustomControls
 				{
 					// Painting the same string in white and then in the hint colour at the same
 					// point means the hint brush decides the final look.
-					base.CreateGraphics().DrawString(m_StartText, Font, Brushes.White, new PointF(0, 1));
-					base.CreateGraphics().DrawString(m_StartText, Font, m_Brush, new PointF(0, 1));
+					using(Graphics g = base.CreateGraphics()) g.DrawString(m_StartText, Font, Brushes.White, new PointF(0, 1));
+					using(Graphics g = base.CreateGraphics()) g.DrawString(m_StartText, Font, m_Brush, new PointF(0, 1));
 				}
 			}
 			return;
@@ -137,6 +139,7 @@ namespace BELVOVEX.NET.CustomControls
 				m_BrushColor = value;
 				// A new brush is made on each set, because the hint is drawn with the brush and
 				// not with the colour.
+				m_Brush.Dispose();
 				m_Brush = new SolidBrush(m_BrushColor);
 			}
 		}

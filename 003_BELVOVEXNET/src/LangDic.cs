@@ -32,7 +32,7 @@ namespace BELVOVEX.NET
                 // list empty.
                 BinaryReader rd;
                 m_LangHeaders.Clear();
-                FileStream fs = new FileStream(value, FileMode.Open, FileAccess.Read);
+                using FileStream fs = new FileStream(value, FileMode.Open, FileAccess.Read);
                 rd = new BinaryReader(fs);
                 rd.ReadUInt32();
                 rd.ReadUInt32();
@@ -120,7 +120,7 @@ namespace BELVOVEX.NET
                 string strItemName;
                 uint position = m_LangHeaders[value].m_Position;
                 m_Language = value;
-                FileStream fs = new FileStream(m_FileName, FileMode.Open, FileAccess.Read);
+                using FileStream fs = new FileStream(m_FileName, FileMode.Open, FileAccess.Read);
                 rd = new BinaryReader(fs);
                 // Each header holds an absolute byte offset from the start of the file to that
                 // language's item section.
