@@ -139,6 +139,29 @@ namespace RSS2009NG.Tests
         }
 
         [Fact]
+        public void AnEnclosureTakesTheLengthOfAFileOverABillionBytes()
+        {
+            string file = TestApp.TempFile(".mp3");
+            using (FileStream sparse = File.Create(file))
+                sparse.SetLength(1500000000);
+            Ui.Run(() =>
+            {
+                using (TestApp app = new TestApp())
+                {
+                    app.NewProject(1);
+                    Fill(app, "First");
+                    TabControl tabs = Tabs(app, "tabControlItems");
+                    tabs.SelectedIndex = 1;
+                    Ui.Find<CheckBox>(tabs, "checkBoxEnclosure").Checked = true;
+                    Ui.AnswerFile(file);
+                    Ui.Find<Button>(tabs, "buttonGetSizeAndMime").PerformClick();
+                    Assert.Equal(1500000000, Ui.Find<NumericUpDown>(tabs, "length").Value);
+                }
+            });
+            File.Delete(file);
+        }
+
+        [Fact]
         public void EditsOnATabThatIsLeftAreKeptWhenTheNodeChanges()
         {
             Ui.Run(() =>

@@ -106,8 +106,8 @@ namespace RSS2009NG.Tests
         }
 
         /// <summary>
-        /// The error is shown, the dialog stays open for another try, and the caller keeps the
-        /// generated file.
+        /// The error is shown, the dialog stays open for another try, and the generated file goes
+        /// when it is closed.
         /// </summary>
         static void UploadFails(int port, string password, string expected)
         {
@@ -123,8 +123,7 @@ namespace RSS2009NG.Tests
                         Ui.Answer<FileTransferProtocol>(dlg => dlg.DialogResult = DialogResult.Cancel);
                     });
                     Ui.Click(app.Form, "ToolsFTP");
-                    Assert.True(File.Exists(MainForm.GeneratedFileName));
-                    File.Delete(MainForm.GeneratedFileName);
+                    Assert.False(File.Exists(MainForm.GeneratedFileName));
                 }
             });
             Assert.False(File.Exists(Path.Combine(Folder, "refused.xml")));

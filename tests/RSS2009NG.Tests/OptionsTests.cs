@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using BELVOVEX.NET;
@@ -109,6 +110,45 @@ namespace RSS2009NG.Tests
                 }
             });
             proxy.Stop();
+        }
+
+        [Fact]
+        public void TheErrorReportKeepsTheSignsOfItsTextAndMail()
+        {
+            // The report's fixed server is reached through a proxy on this machine.
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            IWebProxy before = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)proxy.LocalEndpoint).Port);
+            Task<string> body = Task.Run(() =>
+            {
+                using (TcpClient client = proxy.AcceptTcpClient())
+                {
+                    StreamReader reader = new StreamReader(client.GetStream());
+                    int length = 0;
+                    for (string line; (line = reader.ReadLine()) != "";)
+                        if (line.StartsWith("Content-Length:"))
+                            length = int.Parse(line.Substring(15));
+                    char[] text = new char[length];
+                    reader.ReadBlock(text, 0, length);
+                    byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    client.GetStream().Write(answer, 0, answer.Length);
+                    return new string(text);
+                }
+            });
+            // The form closes itself once the report is sent, from its own thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            Ui.Run(() =>
+            {
+                using (SendErrorProc form = new SendErrorProc("a&b=c+d 100%", "me+rss@example.org"))
+                    form.ShowDialog();
+            });
+            Control.CheckForIllegalCrossThreadCalls = false;
+            WebRequest.DefaultWebProxy = before;
+            proxy.Stop();
+            var fields = body.Result.Split('&').Select(f => f.Split('=')).ToDictionary(f => f[0], f => WebUtility.UrlDecode(f[1]));
+            Assert.Equal("a&b=c+d 100%", fields["error"]);
+            Assert.Equal("me+rss@example.org", fields["mail"]);
         }
 
         [Fact]

@@ -108,6 +108,10 @@ namespace RSS2009NG.Tests
             {
                 ComboBox name = All<ComboBox>(f).First(c => c.DropDownStyle != ComboBoxStyle.DropDownList && !(c.GetType().Name.Contains("Dir")));
                 name.Text = path;
+                // Mono's dialog draws the folder's images on a thread that waits for this one, and
+                // closing waits for that thread: the drawing is let through first.
+                DateTime drawn = DateTime.Now.AddMilliseconds(500);
+                WaitFor(() => DateTime.Now > drawn);
                 All<Button>(f).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
             });
         }

@@ -79,6 +79,7 @@ namespace RSS2009NG
             {
                 text = registryKey.GetValue("Content Type").ToString();
             }
+            registryKey?.Close();
             return text;
         }
 
@@ -265,7 +266,7 @@ namespace RSS2009NG
             labelFileSize.Text = "File size";
             numericUpDownFileSize.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             numericUpDownFileSize.Location = new System.Drawing.Point(3, 16);
-            numericUpDownFileSize.Maximum = new decimal(new int[4] { 1000000000, 0, 0, 0 });
+            numericUpDownFileSize.Maximum = new decimal(new int[4] { 2147483647, 0, 0, 0 });
             numericUpDownFileSize.Name = "numericUpDownFileSize";
             numericUpDownFileSize.Size = new System.Drawing.Size(421, 20);
             numericUpDownFileSize.TabIndex = 0;
@@ -327,10 +328,10 @@ namespace RSS2009NG
                 }
                 else
                 {
-                    // Length is in bytes; a file over 1,000,000,000 bytes exceeds Maximum and the
-                    // assignment throws.
+                    // Length is in bytes. The project stores it as an int, the field's Maximum, so
+                    // a larger file gets that Maximum, as LoadPluginData does.
                     decimal value3 = fileInfo.Length;
-                    numericUpDownFileSize.Value = value3;
+                    numericUpDownFileSize.Value = Math.Min(value3, numericUpDownFileSize.Maximum);
                 }
             }
         }

@@ -670,9 +670,8 @@ namespace RSS2009NG
             string typeID = null;
             DataKey channelKey = null;
             DataKey itemKey = null;
-            FileStream fileStream = null;
             BinaryWriter writer = null;
-            fileStream = new FileStream(fileName, FileMode.Create);
+            using FileStream fileStream = new FileStream(fileName, FileMode.Create);
             writer = new BinaryWriter(fileStream);
             typeID = m_RSSType.ID;
             // The count is taken from the tree before any key is written, so the header always
@@ -708,9 +707,8 @@ namespace RSS2009NG
             DataKey itemKey = null;
             DataKey reqCompsKey = null;
             TreeNode itemNode = null;
-            FileStream fileStream = null;
             BinaryReader reader = null;
-            fileStream = new FileStream(fileName, FileMode.Open);
+            using FileStream fileStream = new FileStream(fileName, FileMode.Open);
             reader = new BinaryReader(fileStream);
             // The signature and version are read only to move past them. Their values are not
             // checked.
@@ -1375,11 +1373,13 @@ namespace RSS2009NG
                 }
             }
             // GetTempFileName creates a ".tmp" file. Because the extension is then changed, the
-            // feed is written to a different path.
+            // feed is written to a different path. Both go once the preview is closed.
             GeneratedFileName = System.IO.Path.GetTempFileName();
             GeneratedFileName = Path.ChangeExtension(GeneratedFileName, ".xml");
             m_RSSType.GenerateRSS(this.treeView, GeneratedFileName);
             m_RSSPreview.ShowDialog();
+            System.IO.File.Delete(GeneratedFileName);
+            System.IO.File.Delete(Path.ChangeExtension(GeneratedFileName, ".tmp"));
         }
 
         private void OnClickOptions(object sender, EventArgs e)
@@ -1409,6 +1409,8 @@ namespace RSS2009NG
 			GeneratedFileName = Path.ChangeExtension(GeneratedFileName, ".html");
 			m_RSSType.GenerateHTML(this.treeView, GeneratedFileName);
 			m_RSSPreview.ShowDialog();
+			System.IO.File.Delete(GeneratedFileName);
+			System.IO.File.Delete(Path.ChangeExtension(GeneratedFileName, ".tmp"));
         }
 
         private void OnClickMenuStripExit(object sender, EventArgs e)
@@ -1417,8 +1419,8 @@ namespace RSS2009NG
         }
 
         /// <summary>
-        /// The upload dialog sends GeneratedFileName. The temp file is deleted only when that
-        /// dialog returns OK.
+        /// The upload dialog sends GeneratedFileName. The temp files are deleted however that
+        /// dialog returns.
         /// </summary>
         private void OnClickFileTransferProtocol(object sender, EventArgs e)
         {
@@ -1430,10 +1432,9 @@ namespace RSS2009NG
             GeneratedFileName = System.IO.Path.GetTempFileName();
             GeneratedFileName = Path.ChangeExtension(GeneratedFileName, ".xml");
             this.m_RSSType.GenerateRSS(this.treeView, GeneratedFileName);
-            if ((this.m_FileTransferProtocol.ShowDialog() == DialogResult.OK))
-            {
-                System.IO.File.Delete(GeneratedFileName);
-            }
+            this.m_FileTransferProtocol.ShowDialog();
+            System.IO.File.Delete(GeneratedFileName);
+            System.IO.File.Delete(Path.ChangeExtension(GeneratedFileName, ".tmp"));
         }
 
         private void OnClickWizard(object sender, EventArgs e)

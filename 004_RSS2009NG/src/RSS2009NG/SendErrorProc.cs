@@ -69,9 +69,9 @@ namespace RSS2009NG
         postData = string.Format("banali={0}&sid={1}&error={2}&ver={3}&mail={4}",
           Protection.RegKey, 
           Protection.SystemID, 
-          m_ErrorText,
+          WebUtility.UrlEncode(m_ErrorText),
           Protection.Version,
-          m_Mail);
+          WebUtility.UrlEncode(m_Mail));
 
         encoder = new UTF8Encoding();
 
@@ -82,22 +82,26 @@ namespace RSS2009NG
         // but two bytes.
         req.ContentLength = byte1.Length;
 
-        stream = req.GetRequestStream();
-        stream.Write(byte1, 0, byte1.Length);
-        stream.Close();
+        using (stream = req.GetRequestStream())
+          stream.Write(byte1, 0, byte1.Length);
+        req.GetResponse().Close();
 
         // The flag must be cleared before Close, or OnFormClosing cancels this close.
         m_Working = false;
-        this.Close();
+        // This runs on the worker thread; the form is closed on its own thread.
+        this.Invoke(new MethodInvoker(this.Close));
       }
       catch (System.Exception ex)
       {
         error = ex;
-        MsgBox.Show(LangDic.GetText("URLException") + error.Message,
-          "str_Error", MsgBox.BUTTONS.MB_OK, MsgBox.ICONS.MB_ICONERROR);
-        // Also cleared on failure, so the form can still close after the error box.
-        m_Working = false;
-        this.Close();  
+        this.Invoke(new MethodInvoker(delegate
+        {
+          MsgBox.Show(LangDic.GetText("URLException") + error.Message,
+            "str_Error", MsgBox.BUTTONS.MB_OK, MsgBox.ICONS.MB_ICONERROR);
+          // Also cleared on failure, so the form can still close after the error box.
+          m_Working = false;
+          this.Close();
+        }));
       }
     }
 

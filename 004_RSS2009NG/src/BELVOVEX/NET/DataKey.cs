@@ -144,25 +144,25 @@ namespace BELVOVEX.NET
             {
                   object value = null;
                   value = GetValue(oldValueName);
-                  // A missing name, or one stored with a null value, leaves the dictionary
-                  // unchanged.
-                  if( null ==  value)
+                  // A missing name, one stored with a null value, or the same name leaves the
+                  // dictionary unchanged.
+                  if( null ==  value || oldValueName == newValueName)
                         return;
-                  values.Remove(oldValueName);
-                  // Throws if newValueName already exists, after the old entry has already been
-                  // removed, so the value is lost in that case.
+                  // Throws if newValueName already exists, before the old entry is removed, so
+                  // the value is kept in that case.
                   values.Add(newValueName, value);
+                  values.Remove(oldValueName);
             }
             public void RenameSubKey(string oldKeyName, string newKeyName)
             {
                   DataKey subKey = null;
                   subKey = GetSubKey(oldKeyName);
-                  if( null ==  subKey)
+                  if( null ==  subKey || oldKeyName == newKeyName)
                         return;
-                  subKeys.Remove(oldKeyName);
-                  // Same rule as RenameValue: an existing newKeyName throws after the old entry is
-                  // gone.
+                  // Same rule as RenameValue: an existing newKeyName throws while the old entry is
+                  // still there.
                   subKeys.Add(newKeyName, subKey);
+                  subKeys.Remove(oldKeyName);
             }
             public void Reset()
             {
@@ -319,10 +319,9 @@ namespace BELVOVEX.NET
             public void Save(string fileName)
             {
                   BinaryWriter bw = null;
-                  FileStream fileStream = null;
                   bw = null;
                   // FileMode.Create truncates an existing file before writing.
-                  fileStream = new FileStream(fileName, FileMode.Create);
+                  using FileStream fileStream = new FileStream(fileName, FileMode.Create);
                   bw = new BinaryWriter(fileStream);
                   Save(bw,true);
                   bw.Close();
@@ -331,13 +330,12 @@ namespace BELVOVEX.NET
             public void Load(string fileName)
             {
                   BinaryReader br = null;
-                  FileStream fileStream = null;
                   br = null;
                   // Only the file overload clears first; Load with a BinaryReader adds into the
                   // current dictionaries and throws on any name already present.
                   values.Clear();
                   subKeys.Clear();
-                   fileStream = new FileStream(fileName, FileMode.Open); 
+                   using FileStream fileStream = new FileStream(fileName, FileMode.Open); 
                   br = new BinaryReader(fileStream);
                   Load(br,true);
                   br.Close();
