@@ -68,11 +68,11 @@ internal partial class Module1
     {
       if (!Module1.IteratorIsValid((std._Iterator_base_aux*) _this))
         _invalid_parameter_noinfo();
-      *(uint*) ((long) _this + 4L) = *(uint*) Module1.ElementRightLink((std.ElementValueList._Node*) *(uint*) ((long) _this + 4L));
-      // After stepping right, landing on the word at +20 of the owning container counts as an
-      // error, so this increment must not be used to reach that position.
+      // An iterator already on the word at +20 of the owning container, the end position, cannot
+      // be advanced; stepping right onto it is allowed.
       if (*(uint*) ((long) _this + 4L) == *(uint*) ((long) Module1.GetIteratorContainer((std._Iterator_base_aux*) _this) + 20L))
         _invalid_parameter_noinfo();
+      *(uint*) ((long) _this + 4L) = *(uint*) Module1.ElementRightLink((std.ElementValueList._Node*) *(uint*) ((long) _this + 4L));
       return _this;
     }
 
@@ -87,12 +87,11 @@ internal partial class Module1
     {
       if (!Module1.IteratorIsValid((std._Iterator_base_aux*) _this))
         _invalid_parameter_noinfo();
-      *(uint*) ((long) _this + 4L) = *(uint*) Module1.RightLink((std.NameList._Node*) *(uint*) ((long) _this + 4L));
-      // Same rule as the element iterator: stepping onto the position held at +20 of the container
-      // is reported through _invalid_parameter_noinfo, after the pointer has already been
-      // overwritten.
+      // Same rule as the element iterator: advancing from the position held at +20 of the
+      // container is reported through _invalid_parameter_noinfo, before the pointer is overwritten.
       if (*(uint*) ((long) _this + 4L) == *(uint*) ((long) Module1.GetIteratorContainer((std._Iterator_base_aux*) _this) + 20L))
         _invalid_parameter_noinfo();
+      *(uint*) ((long) _this + 4L) = *(uint*) Module1.RightLink((std.NameList._Node*) *(uint*) ((long) _this + 4L));
       return _this;
     }
 

@@ -84,9 +84,8 @@ internal partial class Module1 {
         NumericUpDown NUD = control as NumericUpDown;
 
         if (NUD != null) {
-            // Only exactly two decimal places is stored as a double; any other precision is
-            // truncated to an int, e.g. 3.7 with one place saves 3.
-            if (NUD.DecimalPlaces == 2) {
+            // A field with decimal places is stored as a double; a whole-number field as an int.
+            if (NUD.DecimalPlaces != 0) {
                 //小数点のパース方法によって数値が変わってしまう
                 dataKey.SetDouble(strTag, Decimal.ToDouble(NUD.Value));
             }
@@ -149,7 +148,7 @@ internal partial class Module1 {
             NumericUpDown NUD = control as NumericUpDown;
 
             if (NUD != null) {
-                decimal value = (NUD.DecimalPlaces == 2) ? (decimal)dataKey.GetDouble(strTag, 0) : dataKey.GetInt(strTag, 0);
+                decimal value = (NUD.DecimalPlaces != 0) ? (decimal)dataKey.GetDouble(strTag, 0) : dataKey.GetInt(strTag, 0);
                 NUD.Value = Math.Max(NUD.Minimum, Math.Min(NUD.Maximum, value));
             }
 

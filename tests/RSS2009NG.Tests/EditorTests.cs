@@ -46,7 +46,21 @@ namespace RSS2009NG.Tests
             {
                 using (TestApp app = new TestApp())
                 {
-                    app.NewProject(1);
+                    // A double-click beside the items, with none selected, leaves the dialog open.
+                    DialogResult doubleClick = DialogResult.None;
+                    Ui.Answer<CreateNewProject>(d =>
+                    {
+                        ListView list = Ui.Field<ListView>(d, "listView");
+                        list.SelectedItems.Clear();
+                        Application.DoEvents();
+                        Ui.Call(list, "OnDoubleClick", EventArgs.Empty);
+                        doubleClick = d.DialogResult;
+                        list.Items[1].Selected = true;
+                        Application.DoEvents();
+                        Ui.Click(d, "buttonOk");
+                    });
+                    Ui.Click(app.Form, "createNewProjectToolStripMenuItem");
+                    Assert.Equal(DialogResult.None, doubleClick);
                     Assert.Equal(new[] { "ChannelReqComps" }, Tabs(app, "tabControlChannel").TabPages.Cast<TabPage>().Select(p => p.Name));
                     Assert.Equal(new[] { "ItemReqComps", "ItemEnclosureComps", "ItemCustomComps" }, Tabs(app, "tabControlItems").TabPages.Cast<TabPage>().Select(p => p.Name));
                     Assert.False(ItemEnclosureComps.This.EnclousureCheckBox.Enabled);

@@ -96,11 +96,17 @@ namespace RSS2009NG.Tests
         {
             Ui.Run(() =>
             {
-                string feed = TestApp.TempFile(".xml");
+                string feed = TestApp.TempFile(".xml"), noName = TestApp.TempFile(".xml");
                 using (TestApp app = new TestApp())
                 {
                     Fill(app, "ann@example.com");
                     Ui.AnswerFile(feed);
+                    Ui.AnswerMessage(DialogResult.No);
+                    Ui.Click(app.Form, "saveCurrentProjectAsToolStripMenuItem");
+                    // The owner's e-mail without a name.
+                    app.Tree.SelectedNode = app.Tree.Nodes[0];
+                    Type(app, "name", "");
+                    Ui.AnswerFile(noName);
                     Ui.AnswerMessage(DialogResult.No);
                     Ui.Click(app.Form, "saveCurrentProjectAsToolStripMenuItem");
                 }
@@ -116,7 +122,11 @@ namespace RSS2009NG.Tests
                 Assert.Equal(new[] { "Arts", "Design", "Comedy" }, doc.SelectNodes("/rss/channel/itunes:category | /rss/channel/itunes:category/itunes:category", ns)
                     .Cast<XmlElement>().Select(e => e.GetAttribute("text")));
                 Assert.Equal("Arts", ((XmlElement)doc.SelectSingleNode("//itunes:category[@text='Design']", ns).ParentNode).GetAttribute("text"));
+                doc.Load(noName);
+                Assert.Equal("ann@example.com", text("itunes:owner/itunes:email"));
+                Assert.Null(text("itunes:owner/itunes:name"));
                 File.Delete(feed);
+                File.Delete(noName);
             });
         }
 

@@ -49,15 +49,22 @@ namespace RSS2009NG.Tests
                         Asked.Set();
                         Gate.Wait();
                     }
-                    if (Pages.TryGetValue(path, out page))
+                    try
                     {
-                        byte[] data = Encoding.UTF8.GetBytes(page);
-                        context.Response.ContentType = "text/html; charset=utf-8";
-                        context.Response.OutputStream.Write(data, 0, data.Length);
+                        if (Pages.TryGetValue(path, out page))
+                        {
+                            byte[] data = Encoding.UTF8.GetBytes(page);
+                            context.Response.ContentType = "text/html; charset=utf-8";
+                            context.Response.OutputStream.Write(data, 0, data.Length);
+                        }
+                        else
+                            context.Response.StatusCode = 404;
+                        context.Response.Close();
                     }
-                    else
-                        context.Response.StatusCode = 404;
-                    context.Response.Close();
+                    catch (IOException)
+                    {
+                        // The client has gone, e.g. a run ended while it waited.
+                    }
                 }
             }
 
@@ -265,8 +272,10 @@ namespace RSS2009NG.Tests
                 using (TestApp app = new TestApp())
                 {
                     site.Pages["/slow"] = site.Pages["/a.html"] = "<title>A</title>";
+                    site.Pages["/b.html"] = "<title>B</title>";
                     app.NewProject(0);
                     string button = null;
+                    string[] stopped = null;
                     Dialog(app, dialog =>
                     {
                         Add(dialog, site.Url + "slow\r\n" + site.Url + "a.html", true, false);
@@ -275,9 +284,19 @@ namespace RSS2009NG.Tests
                         button = Ui.Field<Button>(dialog, "buttonAddToProject").Text;
                         site.Gate.Set();
                         Ui.WaitFor(() => Ui.Field<Label>(dialog, "labelStstistic").Text != "");
+                        stopped = Items(app);
+                        // Stop and start again while the stopped run still waits for its page.
+                        site.Gate.Reset();
+                        site.Asked.Reset();
+                        Add(dialog, site.Url + "slow\r\n" + site.Url + "a.html", true, false);
+                        Ui.WaitFor(() => site.Asked.IsSet);
+                        Ui.Click(dialog, "buttonAddToProject");
+                        Add(dialog, site.Url + "b.html", true, false);
+                        site.Gate.Set();
                     });
                     Assert.Equal("Add to project", button);
-                    Assert.Empty(app.Tree.Nodes[0].Nodes);
+                    Assert.Empty(stopped);
+                    Assert.Equal(new[] { "B" }, Items(app));
                 }
             });
         }

@@ -23,6 +23,7 @@ namespace RSS2009NG
     protected Regex m_ExcludeRegex;
     protected Regex m_IncludeRegex;
     protected StringCollection m_StrColl;
+    protected Thread m_Thread;
 
     private CustomSitemapPanel customSitemapPanel;
     private FadeButton buttonAddToProject;
@@ -677,14 +678,28 @@ namespace RSS2009NG
     }
 
     /// <summary>
-    /// Closing is refused while a background run is active, so the thread never outlives its
-    /// controls.
+    /// Closing is refused while a background run is active, and a run that a Stop left behind is
+    /// ended, so the thread never outlives its controls.
     /// </summary>
     private void OnFormClosing( object sender, FormClosingEventArgs e )
     {
         if ( m_Working )
         {
             e.Cancel = true;
+        }
+        else EndThread();
+    }
+
+    /// <summary>
+    /// Ends the last run's thread, which after a Stop may still be fetching a page, before the
+    /// next run refills m_StrColl or the form closes.
+    /// </summary>
+    protected void EndThread()
+    {
+        if ( m_Thread != null )
+        {
+            m_Thread.Abort();
+            m_Thread.Join();
         }
     }
     private void OnClickImportFromTxt( object sender, EventArgs e )
@@ -732,7 +747,8 @@ namespace RSS2009NG
 
     /// <summary>
     /// The same button starts adding or, while m_Working is set, only switches the controls back;
-    /// the background thread is not stopped here and has to watch m_Working itself.
+    /// the background thread is not stopped here and has to watch m_Working itself. A thread that
+    /// a Stop left behind is ended before the next one starts.
     /// </summary>
     private void OnClickAddToProject( object sender, EventArgs e )
     {
@@ -741,7 +757,8 @@ namespace RSS2009NG
 
         if ( !m_Working )
         {
-            thread = new Thread( new ThreadStart( AddToProjectProcess ) );
+            EndThread();
+            m_Thread = thread = new Thread( new ThreadStart( AddToProjectProcess ) );
             // URLs are validated and the controls locked before the thread starts, so the thread
             // reads a fixed list in m_StrColl.
             ValidateInputUrls();
@@ -1032,7 +1049,8 @@ namespace RSS2009NG
         
         if ( !m_Working )
         {
-            thread = new Thread( new ThreadStart( AddSitemapUrlProcess ) );
+            EndThread();
+            m_Thread = thread = new Thread( new ThreadStart( AddSitemapUrlProcess ) );
             EnableSitemapUrlControls( true );
             thread.Start();
         }

@@ -285,11 +285,12 @@ namespace RSS2009NG
 		}
 
 		/// <summary>
-		/// A double-click closes the dialog with OK even when no item sits under the cursor.
+		/// A double-click closes the dialog with OK when an item is selected, as the OK button does.
 		/// </summary>
 		void OnDoubleClick(object sender, EventArgs e)
 		{
-			DialogResult = DialogResult.OK;
+			if (buttonOk.Enabled)
+				DialogResult = DialogResult.OK;
 		}
 		#endregion events
 

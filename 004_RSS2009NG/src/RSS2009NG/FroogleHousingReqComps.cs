@@ -115,6 +115,7 @@ namespace RSS2009NG
 			{
 				if( components != null )
 					components.Dispose();
+				m_SetLocation.Dispose();
 			}
 			base.Dispose( disposing );
 		}

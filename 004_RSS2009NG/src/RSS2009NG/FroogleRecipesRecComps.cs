@@ -71,6 +71,7 @@ namespace RSS2009NG {
 				try {
 					if(components!=null)
 						components.Dispose();
+					m_AddImagesLinks.Dispose();
 				} finally {
 					base.Dispose(true);
 				}

@@ -111,6 +111,7 @@ namespace RSS2009NG
                     // components throws.
                     if (components != null)
                         components.Dispose();
+                    m_SetLocation.Dispose();
                 }
                 finally
                 {

@@ -79,9 +79,8 @@ namespace RSS2009NG
                 explicitElement.InnerText = GetExplicitByIndex(iTunesDataKey.GetInt("explicit", 0));
             }
 
-            // The owner element is written when either name or owner is set, but its children are
-            // name and email.
-            if (!string.IsNullOrEmpty(iTunesDataKey.GetString("name","")) || !string.IsNullOrEmpty(iTunesDataKey.GetString("owner","")))
+            // The owner element is written when either of its children, name and email, is set.
+            if (!string.IsNullOrEmpty(iTunesDataKey.GetString("name","")) || !string.IsNullOrEmpty(iTunesDataKey.GetString("email","")))
             {
                 owner = rssDoc.CreateElement("itunes", "owner", m_NamespaceURL);
                 rssChannelElement.AppendChild(owner);

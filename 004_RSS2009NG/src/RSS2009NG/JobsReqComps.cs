@@ -214,6 +214,7 @@ namespace RSS2009NG
 				try
 				{
 					this.DisposeComponents();
+					this.m_SetLocation.Dispose();
 				}
 				finally
 				{

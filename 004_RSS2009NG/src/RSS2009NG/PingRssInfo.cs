@@ -123,6 +123,8 @@ namespace RSS2009NG
       this.buttonCancel = new BELVOVEX.Controls.FadeButton();
       this.customSitemapPanel = new BELVOVEX.Controls.CustomSitemapPanel();
       this.toolTip = new BELVOVEX.Controls.GradientToolTip();
+      this.components = new System.ComponentModel.Container();
+      this.components.Add(this.toolTip);
       this.SuspendLayout();
       //
       // textBoxPingEmail
@@ -410,7 +412,7 @@ namespace RSS2009NG
     private void OnTextChanged(object sender, EventArgs e)
     {
       // Any edit hides a pending "field empty" tooltip.
-      this.toolTip.Hide(this);
+      this.toolTip.Hide((Control)sender);
     }
 
     private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -422,6 +424,7 @@ namespace RSS2009NG
       // Replaces the designer tooltip at load, so the one ApplyLanguage used in the constructor is
       // no longer the one shown.
       this.toolTip = new BELVOVEX.Controls.GradientToolTip();
+      this.components.Add(this.toolTip);
       this.toolTip.BackColor = System.Drawing.Color.FromArgb(240, 249, 255);
       this.toolTip.ToolTipIcon = ToolTipIcon.Info;
       this.toolTip.ToolTipTitle = BELVOVEX.NET.LangDic.GetText("str_Info");

@@ -49,6 +49,13 @@ namespace RSS2009NG
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // Null when the constructor failed before making them.
+                m_TitleFont?.Dispose();
+                m_DescriptionFont?.Dispose();
+                m_Brush?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -176,7 +176,7 @@ namespace RSS2009NG
         {
             try
             {
-                AutocomplateBox dlg = new AutocomplateBox(this.textBoxLink.Text as string);
+                using AutocomplateBox dlg = new AutocomplateBox(this.textBoxLink.Text as string);
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {

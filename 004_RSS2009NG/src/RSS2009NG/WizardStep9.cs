@@ -163,7 +163,7 @@ namespace RSS2009NG {
 
       // The dialog gets the raw link text. It is only reachable after ValidateUrl has passed,
       // because the button is disabled otherwise.
-      autocomplateBox = new AutocomplateBox(this.textBoxLink.Text);
+      using (autocomplateBox = new AutocomplateBox(this.textBoxLink.Text))
       if (autocomplateBox.ShowDialog() == DialogResult.OK) {
         // The full title and description are stored here, and the shortening below only affects
         // the summary label.

@@ -88,9 +88,9 @@ namespace RSS2009NG
                   nud = c as NumericUpDown;
                   if (nud != null)
                   {
-                        // Setting Value throws if 0 or the stored number lies outside the field's
-                        // Minimum and Maximum. The return skips children, unlike SaveControl.
-                        nud.Value = key.GetInt(strControlID, 0);
+                        // 0 or the stored number is held to the field's Minimum and Maximum. The
+                        // return skips children, unlike SaveControl.
+                        nud.Value = System.Math.Max(nud.Minimum, System.Math.Min(nud.Maximum, key.GetInt(strControlID, 0)));
                         return;
                   }
 

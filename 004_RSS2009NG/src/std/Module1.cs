@@ -425,7 +425,8 @@ partial class Module1
     /// <summary>
     /// Resizes the owned buffer to nSize bytes and returns 1 on success or 0 on failure. The length
     /// at offset 4 is zeroed before reallocating, so no reader sees the new size before the memory
-    /// exists. If the reallocation fails, both length and position are left at 0.
+    /// exists. If the reallocation fails, the old buffer and its length are kept and the position
+    /// is left at 0.
     /// </summary>
     internal unsafe static
     uint ResizeBuffer(ES.MemoryStream* stream, uint nSize)
@@ -436,18 +437,21 @@ partial class Module1
         {
             (*(uint*)((byte*)stream + 8)) = nSize;
         }
+        uint oldSize = (*(uint*)((byte*)stream + 4));
         (*(uint*)((byte*)stream + 4)) = 0u;
         // A size of zero frees the buffer and leaves a null pointer rather than calling realloc
         // with zero.
         if (nSize != 0u)
         {
-            (*(void**)((byte*)stream + 12)) = realloc((*(void**)((byte*)stream + 12)), nSize);
-            if ((*(void**)((byte*)stream + 12)) == null)
+            void* buffer = realloc((*(void**)((byte*)stream + 12)), nSize);
+            if (buffer == null)
             {
+                (*(uint*)((byte*)stream + 4)) = oldSize;
                 (*(uint*)((byte*)stream + 8)) = 0u;
                 uint failed = 0u;
                 return failed;
             }
+            (*(void**)((byte*)stream + 12)) = buffer;
         }
         else
         {
