@@ -14,18 +14,13 @@ namespace RSS2009NG.Tests
     /// </summary>
     public class CustomControlsTests
     {
-        class Button002 : CustomButton
-        {
-            public void PointerEnters() => OnMouseEnter(EventArgs.Empty);
-        }
-
         [Fact]
         public void TheButtonRaisesTheEventsOfThePointerAndTheFocus()
         {
             Ui.Run(() =>
             {
                 var fired = new List<string>();
-                var button = new Button002();
+                var button = new CustomButton();
                 var other = new Button { Top = 40 };
                 button.MouseEnter += (s, e) => fired.Add("MouseEnter");
                 button.MouseHover += (s, e) => fired.Add("MouseHover");
@@ -38,7 +33,7 @@ namespace RSS2009NG.Tests
                     form.Show();
                     other.Focus();
                     Application.DoEvents();
-                    button.PointerEnters();
+                    Ui.Call(button, "OnMouseEnter", EventArgs.Empty);
                     button.Focus();
                     Application.DoEvents();
                     other.Focus();
