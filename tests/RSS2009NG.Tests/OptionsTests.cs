@@ -58,17 +58,8 @@ namespace RSS2009NG.Tests
             Uri page = new Uri("http://feeds.example/rss.xml");
             Ui.Run(() =>
             {
-                using (TestApp app = new TestApp())
-                {
-                    SetOptions(app, o =>
-                    {
-                        Ui.Find<CheckBox>(o, "useProxy").Checked = true;
-                        Ui.Find<TextBox>(o, "pServer").Text = "proxy.example";
-                        Ui.Find<NumericUpDown>(o, "pPort").Value = 70000;
-                    });
-                    Assert.Equal(70000, Settings.GetInt("pPort"));
-                }
-                using (TestApp app = new TestApp(k => k.Load(TestApp.SettingsFile)))
+                // The dialog holds no port above 65535, but a settings file may.
+                using (TestApp app = new TestApp(k => { k.SetBool("useProxy", true); k.SetString("pServer", "proxy.example"); k.SetInt("pPort", 70000); }))
                     Assert.Equal(page, WebRequest.DefaultWebProxy.GetProxy(page));
             });
         }

@@ -332,7 +332,7 @@ namespace RSS2009NG
             // numericUpDownPort
             // 
             numericUpDownPort.Location = new Point(69, 29);
-            numericUpDownPort.Maximum = new decimal(new int[] { 100000000, 0, 0, 0 });
+            numericUpDownPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
             numericUpDownPort.Name = "numericUpDownPort";
             numericUpDownPort.Size = new Size(366, 20);
             numericUpDownPort.TabIndex = 6;
