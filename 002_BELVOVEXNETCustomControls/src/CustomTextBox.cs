@@ -117,8 +117,7 @@ namespace BELVOVEX.NET.CustomControls
 
 		public bool ValidUrl(string Url)
 		{
-			var r = new Regex(@"http(s)?://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?");
-			return r.IsMatch(Url);
+			return new Regex(@"http(s)?://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?").IsMatch(Url);
 		}
 
 		[Category("Custom TextBox Properties"),
