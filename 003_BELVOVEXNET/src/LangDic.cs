@@ -187,7 +187,7 @@ namespace BELVOVEX.NET
             if (tn != null)
             {
                 // Unnamed nodes keep their text, but their children are still visited.
-                if (tn.Name != null && tn.Name.Length > 0 && new LangDic() != null)
+                if (tn.Name != null && tn.Name.Length > 0)
                 {
                     tn.Text = GetText(tn.Name);
                     // A node with no "tooltip" entry gets an empty tooltip, not its old one.
@@ -229,7 +229,7 @@ namespace BELVOVEX.NET
             if (menuItem != null)
             {
                 // Only the caption is translated for menu items; tooltips are left as they are.
-                if (menuItem.Name != null && menuItem.Name.Length > 0 && new LangDic() != null)
+                if (menuItem.Name != null && menuItem.Name.Length > 0)
                 {
                     // An item missing from the dictionary, or lacking "text", sets the caption to
                     // the empty string.
@@ -330,7 +330,7 @@ namespace BELVOVEX.NET
 
         public static void ApplyTooltip(Control control, ToolTip toolTip)
         {
-            if (toolTip != null && control != null && new LangDic() != null)
+            if (toolTip != null && control != null)
             {
                 string itemName = GetString(control.Name, "tooltip");
                 // An empty or missing tooltip leaves any tooltip already set on the control.
