@@ -30,10 +30,9 @@ namespace BELVOVEX.NET
                 // string, then one LangHeader per language. m_FileName is set only after the whole
                 // header has parsed, but headers are cleared first, so a failed read leaves the
                 // list empty.
-                BinaryReader rd;
                 m_LangHeaders.Clear();
                 using FileStream fs = new FileStream(value, FileMode.Open, FileAccess.Read);
-                rd = new BinaryReader(fs);
+                BinaryReader rd = new BinaryReader(fs);
                 rd.ReadUInt32();
                 rd.ReadUInt32();
                 uint nLngCount = rd.ReadUInt32();
@@ -67,8 +66,7 @@ namespace BELVOVEX.NET
             {
                 // Linear search by extension; an unknown value changes nothing and raises no
                 // error.
-                int n;
-                n = 0;
+                int n = 0;
                 while (n < m_LangHeaders.Count)
                 {
                     if (m_LangHeaders[n].m_LanguageExt.Equals(value))
@@ -91,8 +89,7 @@ namespace BELVOVEX.NET
             {
                 // Matches the display name exactly and case-sensitively; an unknown name leaves
                 // the current language in place.
-                int n;
-                n = 0;
+                int n = 0;
                 while (n < m_LangHeaders.Count)
                 {
                     if (m_LangHeaders[n].m_Language.Equals(value))
@@ -115,20 +112,18 @@ namespace BELVOVEX.NET
             // range throws before m_Language changes.
             set
             {
-                BinaryReader rd;
-                uint i;
                 string strItemName;
                 uint position = m_LangHeaders[value].m_Position;
                 m_Language = value;
                 using FileStream fs = new FileStream(m_FileName, FileMode.Open, FileAccess.Read);
-                rd = new BinaryReader(fs);
+                BinaryReader rd = new BinaryReader(fs);
                 // Each header holds an absolute byte offset from the start of the file to that
                 // language's item section.
                 fs.Seek(position, SeekOrigin.Begin);
                 // The old language's entries are cleared before reading, so a read that fails
                 // partway leaves a partial dictionary.
                 m_MainDic.Clear();
-                i = 0;
+                uint i = 0;
                 if (m_ItemCount > 0)
                 {
                     do
@@ -193,8 +188,7 @@ namespace BELVOVEX.NET
                     // A node with no "tooltip" entry gets an empty tooltip, not its old one.
                     tn.ToolTipText = GetString(tn.Name, "tooltip");
                 }
-                int n;
-                n = 0;
+                int n = 0;
                 if (tn.Nodes.Count > 0)
                 {
                     do
@@ -209,8 +203,7 @@ namespace BELVOVEX.NET
 
         public static void ApplyLanguage(MenuStrip menuStrip)
         {
-            int n;
-            n = 0;
+            int n = 0;
             if (menuStrip.Items.Count > 0)
             {
                 do
@@ -235,8 +228,7 @@ namespace BELVOVEX.NET
                     // the empty string.
                     menuItem.Text = GetText(menuItem.Name);
                 }
-                int n;
-                n = 0;
+                int n = 0;
                 if (menuItem.DropDownItems.Count > 0)
                 {
                     do
@@ -313,8 +305,7 @@ namespace BELVOVEX.NET
                     control.Text = GetText(control.Name);
                 }
             }
-            int n;
-            n = 0;
+            int n = 0;
             // Walks every nested control, so panels and tab controls are covered without being
             // listed above.
             if (control.Controls.Count > 0)
@@ -345,8 +336,7 @@ namespace BELVOVEX.NET
         {
             // The items are LangHeader objects; the list shows their ToString, the language name.
             comboBox.Items.Clear();
-            int n;
-            n = 0;
+            int n = 0;
             if (m_LangHeaders.Count > 0)
             {
                 do
