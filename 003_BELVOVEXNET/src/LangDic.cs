@@ -357,7 +357,7 @@ namespace BELVOVEX.NET
             {
                 return m_StrNull;
             }
-            String sRet = m_MainDic[itemName]["text"];
+            String sRet = m_MainDic[itemName][m_StrText];
             if (sRet != null)
             {
                 return sRet;
