@@ -60,7 +60,7 @@ namespace BELVOVEX.NET
         {
             get
             {
-                return m_LangHeaders[m_Language].m_LanguageExt;
+                return m_LangHeaders[m_LanguageIndex].m_LanguageExt;
             }
             set
             {
@@ -83,7 +83,7 @@ namespace BELVOVEX.NET
         {
             get
             {
-                return m_LangHeaders[m_Language].m_Language;
+                return m_LangHeaders[m_LanguageIndex].m_Language;
             }
             set
             {
@@ -106,15 +106,15 @@ namespace BELVOVEX.NET
         {
             get
             {
-                return m_Language;
+                return m_LanguageIndex;
             }
             // Reopens the file on every switch, so FileName must be set first. An index out of
-            // range throws before m_Language changes.
+            // range throws before m_LanguageIndex changes.
             set
             {
                 string strItemName;
                 uint position = m_LangHeaders[value].m_Position;
-                m_Language = value;
+                m_LanguageIndex = value;
                 using FileStream fs = new FileStream(m_FileName, FileMode.Open, FileAccess.Read);
                 BinaryReader rd = new BinaryReader(fs);
                 // Each header holds an absolute byte offset from the start of the file to that
@@ -402,7 +402,7 @@ namespace BELVOVEX.NET
         /// <summary>
         /// -1 until a language is chosen; reading Language or LanguageExt before then throws.
         /// </summary>
-        protected static int m_Language = -1;
+        protected static int m_LanguageIndex = -1;
 
         protected static string m_StrText = "text";
 
