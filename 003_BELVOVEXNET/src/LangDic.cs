@@ -323,11 +323,11 @@ namespace BELVOVEX.NET
         {
             if (toolTip != null && control != null)
             {
-                string itemName = GetString(control.Name, "tooltip");
+                string tooltipText = GetString(control.Name, "tooltip");
                 // An empty or missing tooltip leaves any tooltip already set on the control.
-                if (!String.IsNullOrEmpty(itemName))
+                if (!String.IsNullOrEmpty(tooltipText))
                 {
-                    toolTip.SetToolTip(control, itemName);
+                    toolTip.SetToolTip(control, tooltipText);
                 }
             }
         }
