@@ -51,7 +51,6 @@ namespace RSS2009NG
 		
 		private void InitializeComponent()
 		{
-			object[] array = null;
 			this.checkedListBoxSetHours = new CheckedListBox();
 			this.buttonCancel = new BELVOVEX.Controls.FadeButton();
 			this.buttonOk = new BELVOVEX.Controls.FadeButton();
@@ -63,33 +62,33 @@ namespace RSS2009NG
 			checkedListBox.CheckOnClick = true;
 			checkedListBox.ColumnWidth = 61;
 			checkedListBox.FormattingEnabled = true;
-			array = new object[24];
-            array[0] = "0";
-            array[1] = "1";
-            array[2] = "2";
-            array[3] = "3";
-            array[4] = "4";
-            array[5] = "5";
-			array[6] = "6";
-			array[7] = "7";
-			array[8] = "8";
-			array[9] = "9";
-			array[10] = "10";
-			array[11] = "11";
-			array[12] = "12";
-			array[13] = "13";
-			array[14] = "14";
-			array[15] = "15";
-			array[16] = "16";
-			array[17] = "17";
-			array[18] = "18";
-			array[19] = "19";
-			array[20] = "20";
-			array[21] = "21";
-			array[22] = "22";
-			array[23] = "23";
+			object[] hours = new object[24];
+            hours[0] = "0";
+            hours[1] = "1";
+            hours[2] = "2";
+            hours[3] = "3";
+            hours[4] = "4";
+            hours[5] = "5";
+			hours[6] = "6";
+			hours[7] = "7";
+			hours[8] = "8";
+			hours[9] = "9";
+			hours[10] = "10";
+			hours[11] = "11";
+			hours[12] = "12";
+			hours[13] = "13";
+			hours[14] = "14";
+			hours[15] = "15";
+			hours[16] = "16";
+			hours[17] = "17";
+			hours[18] = "18";
+			hours[19] = "19";
+			hours[20] = "20";
+			hours[21] = "21";
+			hours[22] = "22";
+			hours[23] = "23";
 			
-            checkedListBox.Items.AddRange(array);
+            checkedListBox.Items.AddRange(hours);
 			Point point = new Point(12, 55);
 			checkedListBox.Location = point;
 			checkedListBox.MultiColumn = true;
