@@ -32,11 +32,7 @@ namespace RSS2009NG
 		{
 			if (this.components != null)
 			{
-				IDisposable disposable = (IDisposable) this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 		
@@ -46,7 +42,6 @@ namespace RSS2009NG
 		public void SetHoursString(string str)
 		{
 			this.m_HoursString = str;
-			return;
 		}
 		
 		private void InitializeComponent()
@@ -224,9 +219,7 @@ namespace RSS2009NG
 			{
 				while (index < this.checkedListBoxSetHours.Items.Count)
 				{
-					CheckState state = this.checkedListBoxSetHours.GetItemCheckState(index);
-					CheckState checkState = CheckState.Checked;
-					if (state == checkState)
+					if (this.checkedListBoxSetHours.GetItemCheckState(index) == CheckState.Checked)
 					{
 						// Item i holds the text of hour i, so the index is the hour.
 						hour = index;
@@ -244,9 +237,7 @@ namespace RSS2009NG
 			{
                 while (index < this.checkedListBoxSetHours.Items.Count)
 				{
-					CheckState state = this.checkedListBoxSetHours.GetItemCheckState(index);
-					CheckState checkState = CheckState.Checked;
-					if (state == checkState)
+					if (this.checkedListBoxSetHours.GetItemCheckState(index) == CheckState.Checked)
 					{
                         this.checkedListBoxSetHours.SetItemCheckState(index, CheckState.Unchecked);
 					}
