@@ -45,18 +45,10 @@ namespace RSS2009NG
     {
       HttpWebRequest req = null;
       string postData;
-      byte[] byte1;
+      byte[] postBytes;
 
       Stream stream;
-      Exception error;
       UTF8Encoding encoder;
-
-      byte1 = null;
-      stream = null;
-      error = null;
-      encoder = null;
-
-      req = null;
 
       try
       {
@@ -75,15 +67,15 @@ namespace RSS2009NG
 
         encoder = new UTF8Encoding();
 
-        byte1 = encoder.GetBytes(postData);
+        postBytes = encoder.GetBytes(postData);
 
         req.ContentType = "application/x-www-form-urlencoded";
         // This is the UTF-8 byte count, not the character count. For example, "é" is one character
         // but two bytes.
-        req.ContentLength = byte1.Length;
+        req.ContentLength = postBytes.Length;
 
         using (stream = req.GetRequestStream())
-          stream.Write(byte1, 0, byte1.Length);
+          stream.Write(postBytes, 0, postBytes.Length);
         req.GetResponse().Close();
 
         // The flag must be cleared before Close, or OnFormClosing cancels this close.
@@ -93,10 +85,9 @@ namespace RSS2009NG
       }
       catch (System.Exception ex)
       {
-        error = ex;
         this.Invoke(new MethodInvoker(delegate
         {
-          MsgBox.Show(LangDic.GetText("URLException") + error.Message,
+          MsgBox.Show(LangDic.GetText("URLException") + ex.Message,
             "str_Error", MsgBox.BUTTONS.MB_OK, MsgBox.ICONS.MB_ICONERROR);
           // Also cleared on failure, so the form can still close after the error box.
           m_Working = false;
