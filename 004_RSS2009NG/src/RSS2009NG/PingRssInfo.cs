@@ -387,12 +387,10 @@ namespace RSS2009NG
 
     private void OnClickOk(object sender, EventArgs e)
     {
-      TextBox[] txtFields = null;
-      Label[] lblFields = null;
       // Both arrays must stay in the same order: index i pairs each text box with the label whose
       // Name keys the error message.
-      txtFields = new TextBox[] { this.textBoxPingURL, this.textBoxPingTitle, this.textBoxPingSiteURL, this.textBoxPingDesc, this.textBoxPingCategory, this.textBoxPingName, this.textBoxPingEmail };
-      lblFields = new Label[] { this.labelURL, this.labelTitle, this.labelSiteURL, this.labelDescription, this.labelCategory, this.labelName, this.labelEmail };
+      TextBox[] txtFields = new TextBox[] { this.textBoxPingURL, this.textBoxPingTitle, this.textBoxPingSiteURL, this.textBoxPingDesc, this.textBoxPingCategory, this.textBoxPingName, this.textBoxPingEmail };
+      Label[] lblFields = new Label[] { this.labelURL, this.labelTitle, this.labelSiteURL, this.labelDescription, this.labelCategory, this.labelName, this.labelEmail };
       for (int i = 0; i < txtFields.Length; i++)
       {
         // Whitespace-only text counts as filled; only an empty box blocks closing.
