@@ -100,7 +100,7 @@ namespace RSS2009NG {
             this.customSitemapPanel.TabIndex = 13;
             this.customSitemapPanel.TitleText = "";
             this.customSitemapPanel.TitleTextColor = Color.Black;
-            this.customSitemapPanel.TitleTextFont = new System.Drawing.Font("Microsoft Sans Serif", 13.25F, ((FontStyle)((FontStyle.Bold | FontStyle.Italic))), System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.customSitemapPanel.TitleTextFont = new System.Drawing.Font("Microsoft Sans Serif", 13.25F, FontStyle.Bold | FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 
             // 
             // textBoxHyperLink
