@@ -32,11 +32,7 @@ namespace RSS2009NG
 		{
 			if (this.components != null)
 			{
-				IDisposable disposable = (IDisposable) this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 		
@@ -46,12 +42,10 @@ namespace RSS2009NG
 		public void SetHoursString(string str)
 		{
 			this.m_HoursString = str;
-			return;
 		}
 		
 		private void InitializeComponent()
 		{
-			object[] array = null;
 			this.checkedListBoxSetHours = new CheckedListBox();
 			this.buttonCancel = new BELVOVEX.Controls.FadeButton();
 			this.buttonOk = new BELVOVEX.Controls.FadeButton();
@@ -63,61 +57,50 @@ namespace RSS2009NG
 			checkedListBox.CheckOnClick = true;
 			checkedListBox.ColumnWidth = 61;
 			checkedListBox.FormattingEnabled = true;
-			array = new object[24];
-            array[0] = "0";
-            array[1] = "1";
-            array[2] = "2";
-            array[3] = "3";
-            array[4] = "4";
-            array[5] = "5";
-			array[6] = "6";
-			array[7] = "7";
-			array[8] = "8";
-			array[9] = "9";
-			array[10] = "10";
-			array[11] = "11";
-			array[12] = "12";
-			array[13] = "13";
-			array[14] = "14";
-			array[15] = "15";
-			array[16] = "16";
-			array[17] = "17";
-			array[18] = "18";
-			array[19] = "19";
-			array[20] = "20";
-			array[21] = "21";
-			array[22] = "22";
-			array[23] = "23";
+			object[] hours = new object[24];
+            hours[0] = "0";
+            hours[1] = "1";
+            hours[2] = "2";
+            hours[3] = "3";
+            hours[4] = "4";
+            hours[5] = "5";
+			hours[6] = "6";
+			hours[7] = "7";
+			hours[8] = "8";
+			hours[9] = "9";
+			hours[10] = "10";
+			hours[11] = "11";
+			hours[12] = "12";
+			hours[13] = "13";
+			hours[14] = "14";
+			hours[15] = "15";
+			hours[16] = "16";
+			hours[17] = "17";
+			hours[18] = "18";
+			hours[19] = "19";
+			hours[20] = "20";
+			hours[21] = "21";
+			hours[22] = "22";
+			hours[23] = "23";
 			
-            checkedListBox.Items.AddRange(array);
-			Point point = new Point(12, 55);
-			checkedListBox.Location = point;
+            checkedListBox.Items.AddRange(hours);
+			checkedListBox.Location = new Point(12, 55);
 			checkedListBox.MultiColumn = true;
 			checkedListBox.Name = "checkedListBoxSetHours";
-			Size size = new Size(309, 79);
-			checkedListBox.Size = size;
+			checkedListBox.Size = new Size(309, 79);
 			checkedListBox.TabIndex = 0;
 
 
 			BELVOVEX.Controls.FadeButton button = this.buttonCancel;
-			Color colorTransparent = Color.Transparent;
-			button.BackColor = colorTransparent;
-			Color colorBase = Color.FromArgb(186, 209, 239);
-			button.ColorBase = colorBase;
-			Color colorBaseStroke = Color.FromArgb(100, 59, 66, 76);
-			button.ColorBaseStroke = colorBaseStroke;
-			Color colorDisable = Color.FromArgb(157, 157, 157);
-			button.ColorDisabled = colorDisable;
-			Color colorDisableStroke = Color.FromArgb(100, 76, 76, 76);
-			button.ColorDisabledStroke = colorDisableStroke;
-			Color colorOn = Color.FromArgb(255, 213, 89);
-			button.ColorOn = colorOn;
-			Color colorOnStroke = Color.FromArgb(100, 76, 63, 26);
-			button.ColorOnStroke = colorOnStroke;
-			Color colorPress = Color.FromArgb(255, 127, 0);
-			button.ColorPress = colorPress;
-			Color colorPressStroke = Color.FromArgb(100, 153, 76, 0);
-			button.ColorPressStroke = colorPressStroke;
+			button.BackColor = Color.Transparent;
+			button.ColorBase = Color.FromArgb(186, 209, 239);
+			button.ColorBaseStroke = Color.FromArgb(100, 59, 66, 76);
+			button.ColorDisabled = Color.FromArgb(157, 157, 157);
+			button.ColorDisabledStroke = Color.FromArgb(100, 76, 76, 76);
+			button.ColorOn = Color.FromArgb(255, 213, 89);
+			button.ColorOnStroke = Color.FromArgb(100, 76, 63, 26);
+			button.ColorPress = Color.FromArgb(255, 127, 0);
+			button.ColorPressStroke = Color.FromArgb(100, 153, 76, 0);
 			button.DialogResult = DialogResult.Cancel;
 			button.FadingSpeed = 15;
 			button.FlatAppearance.BorderSize = 0;
@@ -125,36 +108,25 @@ namespace RSS2009NG
 			button.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
 			button.IsPressed = false;
 			button.KeepPress = false;
-			Point location = new Point(246, 140);
-			button.Location = location;
+			button.Location = new Point(246, 140);
 			button.Name = "buttonCancel";
 			button.Radius = 10;
 			button.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
-			Size pressedSize = new Size(75, 23);
-			button.Size = pressedSize;
+			button.Size = new Size(75, 23);
 			button.TabIndex = 2;
 			button.Text = "Cancel";
 			button.UseVisualStyleBackColor = true;
 
 			BELVOVEX.Controls.FadeButton button2 = this.buttonOk;
-			Color colorTransparent2 = Color.Transparent;
-			button2.BackColor = colorTransparent2;
-			Color colorBase2 = Color.FromArgb(186, 209, 239);
-			button2.ColorBase = colorBase2;
-			Color colorBaseStroke2 = Color.FromArgb(100, 59, 66, 76);
-			button2.ColorBaseStroke = colorBaseStroke2;
-			Color colorDisable2 = Color.FromArgb(157, 157, 157);
-			button2.ColorDisabled = colorDisable2;
-			Color colorDisableStroke2 = Color.FromArgb(100, 76, 76, 76);
-			button2.ColorDisabledStroke = colorDisableStroke2;
-			Color colorOn2 = Color.FromArgb(255, 213, 89);
-			button2.ColorOn = colorOn2;
-			Color colorOnStroke2 = Color.FromArgb(100, 76, 63, 26);
-			button2.ColorOnStroke = colorOnStroke2;
-			Color colorPress2 = Color.FromArgb(255, 127, 0);
-			button2.ColorPress = colorPress2;
-			Color colorPressStroke2 = Color.FromArgb(100, 153, 76, 0);
-			button2.ColorPressStroke = colorPressStroke2;
+			button2.BackColor = Color.Transparent;
+			button2.ColorBase = Color.FromArgb(186, 209, 239);
+			button2.ColorBaseStroke = Color.FromArgb(100, 59, 66, 76);
+			button2.ColorDisabled = Color.FromArgb(157, 157, 157);
+			button2.ColorDisabledStroke = Color.FromArgb(100, 76, 76, 76);
+			button2.ColorOn = Color.FromArgb(255, 213, 89);
+			button2.ColorOnStroke = Color.FromArgb(100, 76, 63, 26);
+			button2.ColorPress = Color.FromArgb(255, 127, 0);
+			button2.ColorPressStroke = Color.FromArgb(100, 153, 76, 0);
 			button2.DialogResult = DialogResult.OK;
 			button2.FadingSpeed = 15;
 			button2.FlatAppearance.BorderSize = 0;
@@ -162,86 +134,63 @@ namespace RSS2009NG
 			button2.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
 			button2.IsPressed = false;
 			button2.KeepPress = false;
-			Point location2 = new Point(165, 140);
-			button2.Location = location2;
+			button2.Location = new Point(165, 140);
 			button2.Name = "buttonOk";
 			button2.Radius = 10;
 			button2.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
-			Size pressedSize2 = new Size(75, 23);
-			button2.Size = pressedSize2;
+			button2.Size = new Size(75, 23);
 			button2.TabIndex = 1;
 			button2.Text = "Ok";
 			button2.UseVisualStyleBackColor = true;
 			button2.Click += new EventHandler(this.OnClickOk);
 			
 			BELVOVEX.Controls.FadeButton button3 = this.buttonUncheckAll;
-			Color colorTransparent3 = Color.Transparent;
-			button3.BackColor = colorTransparent3;
-			Color colorBase3 = Color.FromArgb(186, 209, 239);
-			button3.ColorBase = colorBase3;
-			Color colorBaseStroke3 = Color.FromArgb(100, 59, 66, 76);
-			button3.ColorBaseStroke = colorBaseStroke3;
-			Color colorDisable3 = Color.FromArgb(157, 157, 157);
-			button3.ColorDisabled = colorDisable3;
-			Color colorDisableStroke3 = Color.FromArgb(100, 76, 76, 76);
-			button3.ColorDisabledStroke = colorDisableStroke3;
-			Color colorOn3 = Color.FromArgb(255, 213, 89);
-			button3.ColorOn = colorOn3;
-			Color colorOnStroke3 = Color.FromArgb(100, 76, 63, 26);
-			button3.ColorOnStroke = colorOnStroke3;
-			Color colorPress3 = Color.FromArgb(255, 127, 0);
-			button3.ColorPress = colorPress3;
-			Color colorPressStroke3 = Color.FromArgb(100, 153, 76, 0);
-			button3.ColorPressStroke = colorPressStroke3;
+			button3.BackColor = Color.Transparent;
+			button3.ColorBase = Color.FromArgb(186, 209, 239);
+			button3.ColorBaseStroke = Color.FromArgb(100, 59, 66, 76);
+			button3.ColorDisabled = Color.FromArgb(157, 157, 157);
+			button3.ColorDisabledStroke = Color.FromArgb(100, 76, 76, 76);
+			button3.ColorOn = Color.FromArgb(255, 213, 89);
+			button3.ColorOnStroke = Color.FromArgb(100, 76, 63, 26);
+			button3.ColorPress = Color.FromArgb(255, 127, 0);
+			button3.ColorPressStroke = Color.FromArgb(100, 153, 76, 0);
 			button3.FadingSpeed = 15;
 			button3.FlatAppearance.BorderSize = 0;
 			button3.FlatStyle = FlatStyle.Flat;
 			button3.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
 			button3.IsPressed = false;
 			button3.KeepPress = false;
-			Point location3 = new Point(12, 140);
-			button3.Location = location3;
+			button3.Location = new Point(12, 140);
 			button3.Name = "buttonUncheckAll";
 			button3.Radius = 10;
 			button3.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.Yes;
-			Size pressedSize3 = new Size(118, 23);
-			button3.Size = pressedSize3;
+			button3.Size = new Size(118, 23);
 			button3.TabIndex = 3;
 			button3.Text = "Uncheck all";
 			button3.UseVisualStyleBackColor = true;
 			button3.Click += new EventHandler(this.OnClickUncheckAll);
 
             this.customSitemapPanel.DescriptionText = "";
-            Color descriptionTextColor = Color.Black;
-            this.customSitemapPanel.DescriptionTextColor = descriptionTextColor;
+            this.customSitemapPanel.DescriptionTextColor = Color.Black;
             this.customSitemapPanel.DescriptionTextFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
             this.customSitemapPanel.Dock = DockStyle.Fill;
             this.customSitemapPanel.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Horizontal;
-            Color gradientColor1 = Color.FromArgb(244, 248, 254);
-            this.customSitemapPanel.GragientColor1 = gradientColor1;
-            Color gradientColor2 = Color.FromArgb(217, 232, 253);
-            this.customSitemapPanel.GragientColor2 = gradientColor2;
-            Color linePenColor = Color.Black;
-            this.customSitemapPanel.LinePenColor = linePenColor;
-            Point panelLocation = new Point(0, 0);
-            this.customSitemapPanel.Location = panelLocation;
+            this.customSitemapPanel.GragientColor1 = Color.FromArgb(244, 248, 254);
+            this.customSitemapPanel.GragientColor2 = Color.FromArgb(217, 232, 253);
+            this.customSitemapPanel.LinePenColor = Color.Black;
+            this.customSitemapPanel.Location = new Point(0, 0);
             this.customSitemapPanel.Name = "customSitemapPanel";
-            Size panelSize = new Size(333, 186);
-            this.customSitemapPanel.Size = panelSize;
+            this.customSitemapPanel.Size = new Size(333, 186);
             this.customSitemapPanel.TabIndex = 0;
             this.customSitemapPanel.TitleText = "";
-            Color titleTextColor = Color.Black;
-            this.customSitemapPanel.TitleTextColor = titleTextColor;
+            this.customSitemapPanel.TitleTextColor = Color.Black;
             this.customSitemapPanel.TitleTextFont = new Font("Microsoft Sans Serif", 13.25f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 204);
             base.AcceptButton = this.buttonOk;
-            SizeF autoScaleDimensions = new SizeF(6f, 13f);
-            this.AutoScaleDimensions = autoScaleDimensions;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            Color formBackColor = Color.White;
-            this.BackColor = formBackColor;
+            this.BackColor = Color.White;
             base.CancelButton = this.buttonCancel;
-            Size clientSize = new Size(333, 186);
-            base.ClientSize = clientSize;
+            base.ClientSize = new Size(333, 186);
             base.Controls.Add(this.buttonUncheckAll);
             base.Controls.Add(this.buttonOk);
             base.Controls.Add(this.buttonCancel);
@@ -270,9 +219,7 @@ namespace RSS2009NG
 			{
 				while (index < this.checkedListBoxSetHours.Items.Count)
 				{
-					CheckState state = this.checkedListBoxSetHours.GetItemCheckState(index);
-					CheckState checkState = CheckState.Checked;
-					if (state == checkState)
+					if (this.checkedListBoxSetHours.GetItemCheckState(index) == CheckState.Checked)
 					{
 						// Item i holds the text of hour i, so the index is the hour.
 						hour = index;
@@ -290,9 +237,7 @@ namespace RSS2009NG
 			{
                 while (index < this.checkedListBoxSetHours.Items.Count)
 				{
-					CheckState state = this.checkedListBoxSetHours.GetItemCheckState(index);
-					CheckState checkState = CheckState.Checked;
-					if (state == checkState)
+					if (this.checkedListBoxSetHours.GetItemCheckState(index) == CheckState.Checked)
 					{
                         this.checkedListBoxSetHours.SetItemCheckState(index, CheckState.Unchecked);
 					}
