@@ -23,7 +23,7 @@ partial class Module1
     internal unsafe static
     void FillProtectActionGroupsUninitialized(ES.Protection.ProtectActionGroup** _First, uint _Count, ES.Protection.ProtectActionGroup** _Val, std.NativeRecordFive* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag rangeTag)
     {
-        blg(_First, _Count, _Val);
+        FillProtectActionGroups(_First, _Count, _Val);
     }
 
     /// <summary>
@@ -155,7 +155,7 @@ partial class Module1
     internal unsafe static
     void ConstructProtectAction(std.NativeTransferA* allocator, ES.Protection.PROTECTACTION* _Ptr, ES.Protection.PROTECTACTION* _Val)
     {
-        blo(_Ptr, _Val);
+        ConstructProtectActionCopy(_Ptr, _Val);
     }
 
     internal unsafe static
@@ -167,7 +167,7 @@ partial class Module1
     internal unsafe static
     void ConstructListPosition(std.NativeRecordEight* allocator, stdext.ListContainer._List_position* _Ptr, stdext.ListContainer._List_position* _Val)
     {
-        blq(_Ptr, _Val);
+        ConstructListPositionCopy(_Ptr, _Val);
     }
 
     internal unsafe static
@@ -179,7 +179,7 @@ partial class Module1
     internal unsafe static
     ES.Protection.PROTECTACTION* MoveProtectActions(ES.Protection.PROTECTACTION* _First, ES.Protection.PROTECTACTION* _Last, ES.Protection.PROTECTACTION* _Dest, std.NativeTransferA* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        ES.Protection.PROTECTACTION* result = blu(_First, _Last, _Dest, _Al);
+        ES.Protection.PROTECTACTION* result = UninitializedCopyProtectActions(_First, _Last, _Dest, _Al);
         return result;
     }
 
@@ -193,7 +193,7 @@ partial class Module1
     internal unsafe static
     ES.Protection.ProtectActionGroup** MoveProtectActionGroups(ES.Protection.ProtectActionGroup** _First, ES.Protection.ProtectActionGroup** _Last, ES.Protection.ProtectActionGroup** _Dest, std.NativeRecordFive* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        ES.Protection.ProtectActionGroup** result = blw(_First, _Last, _Dest, _Al);
+        ES.Protection.ProtectActionGroup** result = UninitializedCopyProtectActionGroups(_First, _Last, _Dest, _Al);
         return result;
     }
 
@@ -231,7 +231,7 @@ partial class Module1
     internal unsafe static
     stdext.ListContainer._List_position* MoveListPositions(stdext.ListContainer._List_position* _First, stdext.ListContainer._List_position* _Last, stdext.ListContainer._List_position* _Dest, std.NativeRecordEight* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        stdext.ListContainer._List_position* result = blx(_First, _Last, _Dest, _Al);
+        stdext.ListContainer._List_position* result = UninitializedCopyListPositions(_First, _Last, _Dest, _Al);
         return result;
     }
 
@@ -371,7 +371,7 @@ partial class Module1
         // reader would take it for the marker.
         if (size < 255u)
         {
-            bmi(stream, (byte)size);
+            WriteValue(stream, (byte)size);
         }
         else
         {
@@ -379,14 +379,14 @@ partial class Module1
             // with the second marker.
             if (size < 65535u)
             {
-                bmi(stream, (byte)255u);
-                bmi(stream, (UInt16)(size));
+                WriteValue(stream, (byte)255u);
+                WriteValue(stream, (UInt16)(size));
             }
             else
             {
-                bmi(stream, (byte)255u);
-                bmi(stream, (UInt16)(65535u));
-                bmi(stream, size);
+                WriteValue(stream, (byte)255u);
+                WriteValue(stream, (UInt16)(65535u));
+                WriteValue(stream, size);
             }
         }
     }
@@ -398,13 +398,13 @@ partial class Module1
     internal unsafe static
     void WriteStringPayload(ES.Stream* stream, SByte* pstr)
     {
-        bmm(stream, pstr, strlen(pstr));
+        WriteChars(stream, pstr, strlen(pstr));
     }
 
     internal unsafe static
     void WriteStringPayload(ES.Stream* stream, std.AnsiString* str)
     {
-        bmm(stream, bpj(str), bpk(str));
+        WriteChars(stream, GetStringData(str), GetStringLength(str));
     }
 
     /// <summary>
@@ -413,13 +413,13 @@ partial class Module1
     internal unsafe static
     void WriteStringPayload(ES.Stream* stream, char* pstrw)
     {
-        bmm(stream, pstrw, wcslen(pstrw));
+        WriteChars(stream, pstrw, wcslen(pstrw));
     }
 
     internal unsafe static
     void WriteStringPayload(ES.Stream* stream, std.DcBuffer* strw)
     {
-        bmm(stream, bpn(strw), bpo(strw));
+        WriteChars(stream, GetBufferChars(strw), GetBufferLength(strw));
     }
 
     /// <summary>
