@@ -298,7 +298,7 @@ internal unsafe partial class Module1
         ReleaseContainerBase((std._Container_base_aux*)self);
     }
 
-    internal static void ClearContainerGw(stdext.HashMultiMapContainer* self)
+    internal static void ClearMultiMapContainer(stdext.HashMultiMapContainer* self)
     {
         ReleaseContainerBase((std._Container_base_aux*)self);
     }
@@ -620,42 +620,42 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static void DestroyBaseHm(std.ListStorage* self)
+    internal static void DestroyListStorage(std.ListStorage* self)
     {
-        DestroyBaseHq((std.ListStorageBase*)self);
+        DestroyListStorageBase((std.ListStorageBase*)self);
     }
 
-    internal static void DestroyBaseHn(std.VectorStorage* self)
+    internal static void DestroyVectorStorage(std.VectorStorage* self)
     {
         DestroyVectorStorageBase((std.VectorStorageBase*)self);
     }
 
-    internal static void DestroyBaseHo(std.ElementListStorage* self)
+    internal static void DestroyElementListStorage(std.ElementListStorage* self)
     {
-        DestroyBaseHs((std.ElementListStorageBase*)self);
+        DestroyElementListStorageBase((std.ElementListStorageBase*)self);
     }
 
-    internal static void DestroyBaseHp(std.ElementVectorStorage* self)
+    internal static void DestroyElementVectorStorage(std.ElementVectorStorage* self)
     {
         DestroyElementVectorStorageBase((std.ElementVectorStorageBase*)self);
     }
 
-    internal static void DestroyBaseHq(std.ListStorageBase* self)
+    internal static void DestroyListStorageBase(std.ListStorageBase* self)
     {
-        DestroyBaseHt((std.ListNodeStorage*)self);
+        DestroyListNodeStorage((std.ListNodeStorage*)self);
     }
 
-    internal static void DestroyBaseHs(std.ElementListStorageBase* self)
+    internal static void DestroyElementListStorageBase(std.ElementListStorageBase* self)
     {
-        DestroyBaseHu((std.ElementNodeStorage*)self);
+        DestroyElementNodeStorage((std.ElementNodeStorage*)self);
     }
 
-    internal static void DestroyBaseHt(std.ListNodeStorage* self)
+    internal static void DestroyListNodeStorage(std.ListNodeStorage* self)
     {
         DestroyListAllocStorage((std.ListAllocStorage*)self);
     }
 
-    internal static void DestroyBaseHu(std.ElementNodeStorage* self)
+    internal static void DestroyElementNodeStorage(std.ElementNodeStorage* self)
     {
         DestroyElementAllocStorage((std.ElementAllocStorage*)self);
     }
@@ -864,14 +864,14 @@ internal unsafe partial class Module1
 
     internal static std.ElementList.ElementConstIterator* ResetConstElementIterator(std.ElementList.ElementConstIterator* self)
     {
-        ResetIj((std.ElementIteratorState*)self);
+        ResetElementIteratorState((std.ElementIteratorState*)self);
         *(std.ElementNodeStorage._Node**)((byte*)self + 4) = null;
         return self;
     }
 
     internal static std.ElementList.ElementConstIterator* InitConstElementIterator(std.ElementList.ElementConstIterator* self, std.ElementNodeStorage._Node* _Pnode, std.ElementList* _Plist)
     {
-        ResetIj((std.ElementIteratorState*)self);
+        ResetElementIteratorState((std.ElementIteratorState*)self);
         *(std.ElementNodeStorage._Node**)((byte*)self + 4) = _Pnode;
         // The node pointer is stored before the null-list check. A null list is reported, and the
         // container link is still set afterwards.
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
 
     internal static std.ListBase.ListConstIterator* InitEntryIterator(std.ListBase.ListConstIterator* self, std.ListNodeStorage._Node* _Pnode, std.ListBase* _Plist)
     {
-        ResetIk((std.ListIteratorState*)self);
+        ResetListIteratorState((std.ListIteratorState*)self);
         *(std.ListNodeStorage._Node**)((byte*)self + 4) = _Pnode;
         // Same order as InitConstElementIterator: reset the state, store the node, check the list,
         // then bind the container.
@@ -936,13 +936,13 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool PositionEqualsNode2(stdext.DnNode._List_position* self, std.ListBase.ListConstIterator* _Right)
+    internal static bool PositionNotEqualsNode(stdext.DnNode._List_position* self, std.ListBase.ListConstIterator* _Right)
     {
         bool result = !PositionEqualsNode(self, _Right);
         return result;
     }
 
-    internal static std.ListBase.ListIteratorBase* InitIteratorGh(std.ListBase.ListIteratorBase* self, std.ListNodeStorage._Node* _Pnode, std.ListBase* _Plist)
+    internal static std.ListBase.ListIteratorBase* InitListIteratorBase(std.ListBase.ListIteratorBase* self, std.ListNodeStorage._Node* _Pnode, std.ListBase* _Plist)
     {
         InitIterator((std.ListBase.ListPosition*)self, _Pnode, _Plist);
         return self;
@@ -961,13 +961,13 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool PositionEqualsElement2(stdext.DpNode._List_position* self, std.ElementList.ElementConstIterator* _Right)
+    internal static bool PositionNotEqualsElement(stdext.DpNode._List_position* self, std.ElementList.ElementConstIterator* _Right)
     {
         bool result = !PositionEqualsElement(self, _Right);
         return result;
     }
 
-    internal static std.ElementList.ElementIteratorBase* InitIteratorGd(std.ElementList.ElementIteratorBase* self, std.ElementNodeStorage._Node* _Pnode, std.ElementList* _Plist)
+    internal static std.ElementList.ElementIteratorBase* InitElementIteratorBase(std.ElementList.ElementIteratorBase* self, std.ElementNodeStorage._Node* _Pnode, std.ElementList* _Plist)
     {
         InitConstIterator((std.ElementList.ElementPosition*)self, _Pnode, _Plist);
         return self;
@@ -979,25 +979,25 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static std.ElementIteratorState* ResetIj(std.ElementIteratorState* self)
+    internal static std.ElementIteratorState* ResetElementIteratorState(std.ElementIteratorState* self)
     {
-        ResetIl((std.ElementIteratorStateBase*)self);
+        ResetElementIteratorStateBase((std.ElementIteratorStateBase*)self);
         return self;
     }
 
-    internal static std.ListIteratorState* ResetIk(std.ListIteratorState* self)
+    internal static std.ListIteratorState* ResetListIteratorState(std.ListIteratorState* self)
     {
-        ResetIm((std.ListIteratorStateBase*)self);
+        ResetListIteratorStateBase((std.ListIteratorStateBase*)self);
         return self;
     }
 
-    internal static std.ElementIteratorStateBase* ResetIl(std.ElementIteratorStateBase* self)
+    internal static std.ElementIteratorStateBase* ResetElementIteratorStateBase(std.ElementIteratorStateBase* self)
     {
         ResetIteratorBase((std._Iterator_base_aux*)self);
         return self;
     }
 
-    internal static std.ListIteratorStateBase* ResetIm(std.ListIteratorStateBase* self)
+    internal static std.ListIteratorStateBase* ResetListIteratorStateBase(std.ListIteratorStateBase* self)
     {
         ResetIteratorBase((std._Iterator_base_aux*)self);
         return self;
@@ -1017,7 +1017,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool KeyLess(std.KeyCompare* self, std.AnsiString* _Left, std.AnsiString* _Right)
     {
-        bool result = bom(_Left, _Right);
+        bool result = StringLess(_Left, _Right);
         return result;
     }
 

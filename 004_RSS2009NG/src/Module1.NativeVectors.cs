@@ -78,7 +78,7 @@ internal partial class Module1
 
     internal static unsafe ListConstIterator* ResetIterator(ListConstIterator* _this)
     {
-      Module1.ResetIk((std.ListIteratorCore*) _this);
+      Module1.ResetListIteratorState((std.ListIteratorCore*) _this);
       *(uint*) ((long) _this + 4L) = 0U;
       return _this;
     }
@@ -100,7 +100,7 @@ internal partial class Module1
       std.NameList._Node* _Pnode,
       ListBase* _Plist)
     {
-      Module1.ResetIk((std.ListIteratorCore*) _this);
+      Module1.ResetListIteratorState((std.ListIteratorCore*) _this);
       *(uint*) ((long) _this + 4L) = (uint) _Pnode;
       Module1.SetIteratorContainer((std._Iterator_base_aux*) _this, (std._Container_base_aux*) _Plist);
       return _this;
@@ -111,7 +111,7 @@ internal partial class Module1
       std.ElementValueList._Node* _Pnode,
       ElementList* _Plist)
     {
-      Module1.ResetIj((std.ElementIteratorCore*) _this);
+      Module1.ResetElementIteratorState((std.ElementIteratorCore*) _this);
       *(uint*) ((long) _this + 4L) = (uint) _Pnode;
       Module1.SetIteratorContainer((std._Iterator_base_aux*) _this, (std._Container_base_aux*) _Plist);
       return _this;
@@ -436,7 +436,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe NodePtrAllocator* AssignGyHandle(NodePtrAllocator* _this, NativeRecordOne* _Al) => _this;
+    internal static unsafe NodePtrAllocator* AssignNodePtrAllocator(NodePtrAllocator* _this, NativeRecordOne* _Al) => _this;
 
     internal static unsafe void ConstructNodeCopy(std.NameList._Node** _Ptr, std.NameList._Node** _Val)
     {
@@ -458,7 +458,7 @@ internal partial class Module1
 
     internal static unsafe AuxAllocator* AssignGlobalAlloc(AuxAllocator* _this, NativeRecordThree* _Al) => _this;
 
-    internal static unsafe std.NodeEntryAllocator* AssignHfHandle(std.NodeEntryAllocator* _this, NativeRecordTwo* _Al) => _this;
+    internal static unsafe std.NodeEntryAllocator* AssignNodeEntryAllocator(std.NodeEntryAllocator* _this, NativeRecordTwo* _Al) => _this;
 
     internal static unsafe void ConstructListNodeCopy(std.ElementValueList._Node** _Ptr, std.ElementValueList._Node** _Val)
     {
@@ -478,15 +478,15 @@ internal partial class Module1
       return Module1.UninitializedListMove(_First, _Last, _Ptr, (NativeRecordFour*) ((long) _this + 8L));
     }
 
-    internal static unsafe AuxAllocator* AssignErHandle(AuxAllocator* _this, NativeRecordFour* _Al) => _this;
+    internal static unsafe AuxAllocator* AssignAuxAllocator(AuxAllocator* _this, NativeRecordFour* _Al) => _this;
 
-    internal static unsafe NodeAllocator* AssignHwHandle(NodeAllocator* _this, NativeRecordOne* _Al) => _this;
+    internal static unsafe NodeAllocator* AssignNodeAllocator(NodeAllocator* _this, NativeRecordOne* _Al) => _this;
 
-    internal static unsafe ElementAllocator* AssignIcHandle(ElementAllocator* _this, NativeRecordTwo* _Al) => _this;
+    internal static unsafe ElementAllocator* AssignElementAllocator(ElementAllocator* _this, NativeRecordTwo* _Al) => _this;
 
-    internal static unsafe AuxAllocator* AssignErGyHandle(AuxAllocator* _this, NativeRecordOne* _Al) => _this;
+    internal static unsafe AuxAllocator* AssignAuxAllocator(AuxAllocator* _this, NativeRecordOne* _Al) => _this;
 
-    internal static unsafe AuxAllocator* AssignErHfHandle(AuxAllocator* _this, NativeRecordTwo* _Al) => _this;
+    internal static unsafe AuxAllocator* AssignAuxAllocator(AuxAllocator* _this, NativeRecordTwo* _Al) => _this;
 
     internal static unsafe void* FreeNode(std.NameList._Node* _this, uint flags)
     {
@@ -791,9 +791,9 @@ internal partial class Module1
 
     internal static unsafe uint GetProtectionFlags(ES.Protection.Protection* _this) => (uint) *(int*) ((long) _this + 16L);
 
-    internal static unsafe void ClearKhSlot(stdext.ContainerSlot* _this) => Module1.ClearListContainer((ListContainer*) _this);
+    internal static unsafe void ClearContainerSlot(stdext.ContainerSlot* _this) => Module1.ClearListContainer((ListContainer*) _this);
 
-    internal static unsafe void ClearKiSlot(std.MapSlot* _this) => Module1.ClearNativeMap((NativeMapBase*) _this);
+    internal static unsafe void ClearMapSlot(std.MapSlot* _this) => Module1.ClearNativeMap((NativeMapBase*) _this);
 
     internal static unsafe void* DeleteProtectActionGroup(ES.Protection.ProtectActionGroup* _this, uint flags)
     {
