@@ -4,10 +4,10 @@ using BELVOVEX.NET;
 
 #pragma warning disable 436
 internal partial class Module1 {
-    // Find Next in the Search tab: tw is the item index where the next search starts, tv whether
-    // the current pass has found anything.
-    internal static int tw = 0;
-    internal static bool tv = false;
+    // Find Next in the Search tab: SearchIndex is the item index where the next search starts,
+    // SearchFound whether the current pass has found anything.
+    internal static int SearchIndex = 0;
+    internal static bool SearchFound = false;
 
     [STAThread]
     internal static int Main(string[] args) {

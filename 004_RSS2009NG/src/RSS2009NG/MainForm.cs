@@ -1564,9 +1564,9 @@ namespace RSS2009NG
         }
 
         /// <summary>
-        /// Module1.tw is the index where the next search starts, and Module1.tv records whether
-        /// this pass has found anything. The match is a case-insensitive substring of the node
-        /// text.
+        /// Module1.SearchIndex is the index where the next search starts, and Module1.SearchFound
+        /// records whether this pass has found anything. The match is a case-insensitive substring
+        /// of the node text.
         /// </summary>
         private void OnClickFindNext(object sender, EventArgs e)
         {
@@ -1575,27 +1575,27 @@ namespace RSS2009NG
             str = null;
             if ((m_SearchTextChanged == true))
             {
-                Module1.tw = 0;
+                Module1.SearchIndex = 0;
             }
             m_SearchTextChanged = false;
             // Once the cursor has passed the last item, the search wraps to the first one.
-            if ((this.treeView.Nodes[0].Nodes.Count == Module1.tw))
+            if ((this.treeView.Nodes[0].Nodes.Count == Module1.SearchIndex))
             {
-                Module1.tw = 0;
+                Module1.SearchIndex = 0;
             }
             Search = this.textBoxSearch.Text.ToLower();
-            while ((Module1.tw < this.treeView.Nodes[0].Nodes.Count))
+            while ((Module1.SearchIndex < this.treeView.Nodes[0].Nodes.Count))
             {
-                str = this.treeView.Nodes[0].Nodes[Module1.tw].Text.ToLower();
+                str = this.treeView.Nodes[0].Nodes[Module1.SearchIndex].Text.ToLower();
                 if ((str.Contains(Search) == true))
                 {
-                    this.treeView.SelectedNode = this.treeView.Nodes[0].Nodes[Module1.tw];
+                    this.treeView.SelectedNode = this.treeView.Nodes[0].Nodes[Module1.SearchIndex];
                     this.treeView.Focus();
                     this.textBoxSearch.Focus();
                     // The cursor moves past the match, so the next click continues after it. For
                     // example, with 5 items and a match at 2, the next search starts at 3.
-                    Module1.tw++;
-                    Module1.tv = true;
+                    Module1.SearchIndex++;
+                    Module1.SearchFound = true;
                     break;
                 }
                 else
@@ -1603,23 +1603,23 @@ namespace RSS2009NG
                     // On the last item with no match: if something was found earlier, the search
                     // wraps and keeps going. Otherwise it resets and stops, so a text that never
                     // matches does not loop forever.
-                    if ((this.treeView.Nodes[0].Nodes.Count == (Module1.tw + 1)))
+                    if ((this.treeView.Nodes[0].Nodes.Count == (Module1.SearchIndex + 1)))
                     {
-                        if ((Module1.tv == true))
+                        if ((Module1.SearchFound == true))
                         {
-                            Module1.tw = 0;
-                            Module1.tv = false;
+                            Module1.SearchIndex = 0;
+                            Module1.SearchFound = false;
                             continue;
                         }
                         else
                         {
-                            Module1.tw = 0;
-                            Module1.tv = false;
+                            Module1.SearchIndex = 0;
+                            Module1.SearchFound = false;
                             break;
                         }
                     }
                 }
-                Module1.tw++;
+                Module1.SearchIndex++;
             }
         }
 
