@@ -37,10 +37,8 @@ internal partial class Module1 {
     }
 
     internal static void SavePluginData(Control control, DataKey dataKey) {
-        string strTag = null;
-
         // The Tag string, when set, overrides the control name as the settings key.
-        strTag = control.Tag as string;
+        string strTag = control.Tag as string;
 
         if (strTag == null)
             strTag = control.Name;
@@ -122,9 +120,7 @@ internal partial class Module1 {
     /// inner parts of composite controls) are left alone.
     /// </summary>
     internal static void LoadPluginData(Control control, DataKey dataKey) {
-        string strTag = null;
-
-        strTag = control.Tag as string;
+        string strTag = control.Tag as string;
 
         if (strTag == null)
             strTag = control.Name;
