@@ -74,8 +74,6 @@ namespace BELVOVEX.NET
                   BinaryReader br = null;
                   DataKey dk = null;
                   BinaryWriter bw = null;
-                  dk = null;
-                  br = null;
                   ms = new MemoryStream();
                   bw = new BinaryWriter(ms);
                   Save(bw,false);
@@ -114,7 +112,7 @@ namespace BELVOVEX.NET
                   // A missing name gives null rather than throwing, which RenameSubKey relies on.
                   if( subKeys.ContainsKey(keyName) ==  false)
                         return null;
-                  return (DataKey)subKeys[keyName];
+                  return subKeys[keyName];
             }
             public DataKey SetSubKey(DataKey key, string keyName)
             {
@@ -142,8 +140,7 @@ namespace BELVOVEX.NET
             }
             public void RenameValue(string oldValueName, string newValueName)
             {
-                  object value = null;
-                  value = GetValue(oldValueName);
+                  object value = GetValue(oldValueName);
                   // A missing name, one stored with a null value, or the same name leaves the
                   // dictionary unchanged.
                   if( null ==  value || oldValueName == newValueName)
@@ -155,8 +152,7 @@ namespace BELVOVEX.NET
             }
             public void RenameSubKey(string oldKeyName, string newKeyName)
             {
-                  DataKey subKey = null;
-                  subKey = GetSubKey(oldKeyName);
+                  DataKey subKey = GetSubKey(oldKeyName);
                   if( null ==  subKey || oldKeyName == newKeyName)
                         return;
                   // Same rule as RenameValue: an existing newKeyName throws while the old entry is
@@ -183,8 +179,7 @@ namespace BELVOVEX.NET
             }
             public uint GetUInt(string valueName, uint defValue)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   // The stored type must match exactly; an int stored under the name makes GetUInt
                   // return defValue rather than converting, and the same holds for the other typed
                   // getters.
@@ -194,40 +189,35 @@ namespace BELVOVEX.NET
             }
             public int GetInt(string valueName, int defValue)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   if (value == null || value.GetType().Equals(defValue.GetType()) == false)
                         return defValue;
                   return (int)(value);
             }
             public bool GetBool(string valueName, bool defValue)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   if (value == null || value.GetType().Equals(defValue.GetType()) == false)
                         return defValue;
                   return (bool)(value);
             }
             public float GetFloat(string valueName, float defValue)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   if (value == null || value.GetType().Equals(defValue.GetType()) == false)
                         return defValue;
                   return (float)(value);
             }
             public double GetDouble(string valueName, double defValue)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   if (value == null || value.GetType().Equals(defValue.GetType()) == false)
                         return defValue;
                   return (double)(value);
             }
             public string GetString(string valueName)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   // The type check compares against the type of valueName, which is string, so any
                   // non-string value yields an empty string.
                   if (value == null || value.GetType().Equals(valueName.GetType()) == false)
@@ -246,29 +236,21 @@ namespace BELVOVEX.NET
             }
             public Color GetColor(string valueName, Color defValue)
             {
-                  object value = null;
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   if (value == null || value.GetType().Equals(defValue.GetType()) == false)
                         return defValue;
                   return (Color)(value);
             }
             public MemoryStream GetBuffer(string valueName)
             {
-                  MemoryStream mem = null;
-                  object value = null;
-                  mem = null; 
-                  value = GetValue(valueName);
+                  object value = GetValue(valueName);
                   // Returns the stored stream itself, so its position is shared with every caller;
                   // a second read after the first has consumed it starts at the end.
-                  mem = value as MemoryStream ;
-                  if(mem==null)
-                        return null;
-                  return mem;
+                  return value as MemoryStream;
             }
             public Image GetImage(string valueName)
             {
-                  MemoryStream s= null;
-                  s = GetBuffer(valueName);
+                  MemoryStream s = GetBuffer(valueName);
                   if(s == null)
                         return null;
                   // Image.FromStream reads from the stream's current position, so the result
@@ -309,8 +291,7 @@ namespace BELVOVEX.NET
             }
             public void SetColor(string valueName, Color value)
             {
-                  Color col = value;
-                  SetValue(valueName, col);
+                  SetValue(valueName, value);
             }
             public void SetBuffer(string valueName, MemoryStream buffer)
             {
@@ -319,7 +300,6 @@ namespace BELVOVEX.NET
             public void Save(string fileName)
             {
                   BinaryWriter bw = null;
-                  bw = null;
                   // FileMode.Create truncates an existing file before writing.
                   using FileStream fileStream = new FileStream(fileName, FileMode.Create);
                   bw = new BinaryWriter(fileStream);
@@ -330,7 +310,6 @@ namespace BELVOVEX.NET
             public void Load(string fileName)
             {
                   BinaryReader br = null;
-                  br = null;
                   // Only the file overload clears first; Load with a BinaryReader adds into the
                   // current dictionaries and throws on any name already present.
                   values.Clear();
@@ -417,7 +396,7 @@ namespace BELVOVEX.NET
                   byte valueType;
                   int i = 0;
                   DataKey  key; byte[] vcBuf = null;
-                  string keyName;key = null;keyName = null; 
+                  string keyName;
                   // Only the top-level key carries the header; nested keys are read with bHeader
                   // false.
                   if(bHeader){
@@ -457,18 +436,16 @@ namespace BELVOVEX.NET
                               case  5:
                                     values.Add(valueName, br.ReadString() );
                                     break;
-                              case  6:                                
+                              case  6:
                                     // Stored as the Int64 from DateTime.ToBinary, which keeps the
                                     // Kind of the date.
-                                    DateTime dt=DateTime.FromBinary(br.ReadInt64());	
-                                    values.Add(valueName, dt);
+                                    values.Add(valueName, DateTime.FromBinary(br.ReadInt64()));
                                     break;
                               case  7:
                                     // One Int32 in ARGB order; a named colour comes back as a
                                     // plain ARGB colour, so Color equality with the original named
                                     // value fails.
-                                    Color c=Color.FromArgb(br.ReadInt32());
-                                    values.Add(valueName, c );
+                                    values.Add(valueName, Color.FromArgb(br.ReadInt32()));
                                     break;
                               case  8:
                                     s = new MemoryStream();
@@ -485,8 +462,7 @@ namespace BELVOVEX.NET
                                     values.Add(valueName, s);
                                     break;
                               default:
-                              byte vT=valueType;
-                              throw new Exception("Wrong value type: "+vT.ToString()+"!");	
+                              throw new Exception("Wrong value type: "+valueType.ToString()+"!");
                         }
                   }
                   int nSubs = br.ReadInt32();
