@@ -418,36 +418,36 @@ namespace BELVOVEX.NET
 
                         switch( valueType )
                         {
-                              case  0:
+                              case (byte)DataValueType.DVTYPE_UINT:
                                     values.Add(valueName, br.ReadUInt32());
                                     break;
-                              case  1:
+                              case (byte)DataValueType.DVTYPE_INT:
                                     values.Add(valueName, br.ReadInt32());
                                     break;
-                              case  2:
+                              case (byte)DataValueType.DVTYPE_BOOL:
                                     values.Add(valueName, br.ReadBoolean() );
                                     break;
-                              case  3:
+                              case (byte)DataValueType.DVTYPE_FLOAT:
                                     values.Add(valueName, br.ReadSingle() );
                                     break;
-                              case  4:
+                              case (byte)DataValueType.DVTYPE_DOUBLE:
                                     values.Add(valueName, br.ReadDouble() );
                                     break;
-                              case  5:
+                              case (byte)DataValueType.DVTYPE_STRING:
                                     values.Add(valueName, br.ReadString() );
                                     break;
-                              case  6:
+                              case (byte)DataValueType.DVTYPE_DATETIME:
                                     // Stored as the Int64 from DateTime.ToBinary, which keeps the
                                     // Kind of the date.
                                     values.Add(valueName, DateTime.FromBinary(br.ReadInt64()));
                                     break;
-                              case  7:
+                              case (byte)DataValueType.DVTYPE_COLOR:
                                     // One Int32 in ARGB order; a named colour comes back as a
                                     // plain ARGB colour, so Color equality with the original named
                                     // value fails.
                                     values.Add(valueName, Color.FromArgb(br.ReadInt32()));
                                     break;
-                              case  8:
+                              case (byte)DataValueType.DVTYPE_BUFFER:
                                     s = new MemoryStream();
                                     // A size of zero or less gives an empty stream and reads no
                                     // data bytes.
