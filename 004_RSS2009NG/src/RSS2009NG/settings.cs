@@ -23,7 +23,7 @@ namespace RSS2009NG
                   NumericUpDown nud = null;	
                   DataKey  key = null;
                   CheckBox cb = null;
-                  TextBox tb = null;cb = null;nud = null;tc = null;
+                  TextBox tb = null;
                   strControlID = c.Tag as string;
                   if(strControlID==null)
                         strControlID = c.Name;
@@ -38,7 +38,6 @@ namespace RSS2009NG
 
                   nud = c as NumericUpDown;
                   if (nud != null){
-                        int cur = (int)nud.Value;
                         key.SetInt(strControlID, (int)nud.Value);
                   }
 
@@ -70,7 +69,6 @@ namespace RSS2009NG
                   DataKey key = null;
                   NumericUpDown nud = null;	
                   CheckBox cb = null;TextBox tb = null;
-                  cb = null;nud = null;tc = null;
                   strControlID = c.Tag as string;
                   if (strControlID == null)
                         strControlID = c.Name;
