@@ -8,11 +8,8 @@ public class NodeSorter : IComparer
 {
     public virtual int Compare(object x, object y)
     {
-        TreeNode tx = null;
-        TreeNode ty = null;
-
-        tx = x as TreeNode;
-        ty = y as TreeNode;
+        TreeNode tx = x as TreeNode;
+        TreeNode ty = y as TreeNode;
 
         // Equal icons compare as 0, leaving their order to the sorting routine.
         return tx.ImageIndex == ty.ImageIndex ? 0 : tx.ImageIndex > ty.ImageIndex ? 1 : -1;
