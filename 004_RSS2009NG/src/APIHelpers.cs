@@ -16,31 +16,26 @@ internal class APIHelpers
     /// </summary>
     public static int GetHScrollPosition(Control control)
     {
-        int nPos;
-        IntPtr num = control.Handle;
-        nPos = NativeMethods.GetScrollPos(num, 0);
-        return nPos;
+        return NativeMethods.GetScrollPos(control.Handle, 0);
     }
 
     /// <summary>
     /// Sends a message with both parameters zero to a raw window handle.
     /// </summary>
-    public static void SendMsg(IntPtr control, int msg)
+    public static void SendMsg(IntPtr hWnd, int msg)
     {
-        NativeMethods.SendMessage(control, (uint)msg, 0u, 0);
+        NativeMethods.SendMessage(hWnd, (uint)msg, 0u, 0);
     }
 
     public static void SendMsg(Control control, int msg, int wParam, int lParam)
     {
-        IntPtr num = control.Handle;
         // A negative wParam wraps to a large unsigned value in the cast instead of failing.
-        NativeMethods.SendMessage(num, (uint)msg, (uint)wParam, lParam);
+        NativeMethods.SendMessage(control.Handle, (uint)msg, (uint)wParam, lParam);
     }
 
     public static void SendMsg(Control control, int msg)
     {
-        IntPtr num = control.Handle;
-        NativeMethods.SendMessage(num, (uint)msg, 0u, 0);
+        NativeMethods.SendMessage(control.Handle, (uint)msg, 0u, 0);
     }
 
     /// <summary>
@@ -48,24 +43,23 @@ internal class APIHelpers
     /// </summary>
     public static void ShowControl(Control control, bool show)
     {
-        int num;
+        int nCmdShow;
         if (show)
         {
-            num = 5;
+            nCmdShow = 5;
         }
         else
         {
-            num = 0;
+            nCmdShow = 0;
         }
 
-        IntPtr num2 = control.Handle;
-        NativeMethods.ShowWindow(num2, num);
+        NativeMethods.ShowWindow(control.Handle, nCmdShow);
     }
 
-    public static void ShowWindow(IntPtr control)
+    public static void ShowWindow(IntPtr hWnd)
     {
         // 4 is SW_SHOWNOACTIVATE, so the window appears without taking focus.
-        NativeMethods.ShowWindow(control, 4);
+        NativeMethods.ShowWindow(hWnd, 4);
     }
 }
 
