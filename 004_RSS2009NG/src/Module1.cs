@@ -4,10 +4,10 @@ using BELVOVEX.NET;
 
 #pragma warning disable 436
 internal partial class Module1 {
-    // Find Next in the Search tab: tw is the item index where the next search starts, tv whether
-    // the current pass has found anything.
-    internal static int tw = 0;
-    internal static bool tv = false;
+    // Find Next in the Search tab: SearchIndex is the item index where the next search starts,
+    // SearchFound whether the current pass has found anything.
+    internal static int SearchIndex = 0;
+    internal static bool SearchFound = false;
 
     [STAThread]
     internal static int Main(string[] args) {
@@ -37,10 +37,8 @@ internal partial class Module1 {
     }
 
     internal static void SavePluginData(Control control, DataKey dataKey) {
-        string strTag = null;
-
         // The Tag string, when set, overrides the control name as the settings key.
-        strTag = control.Tag as string;
+        string strTag = control.Tag as string;
 
         if (strTag == null)
             strTag = control.Name;
@@ -122,9 +120,7 @@ internal partial class Module1 {
     /// inner parts of composite controls) are left alone.
     /// </summary>
     internal static void LoadPluginData(Control control, DataKey dataKey) {
-        string strTag = null;
-
-        strTag = control.Tag as string;
+        string strTag = control.Tag as string;
 
         if (strTag == null)
             strTag = control.Name;
