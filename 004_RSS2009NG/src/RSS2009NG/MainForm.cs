@@ -338,8 +338,6 @@ namespace RSS2009NG
         {
             TabPage Item = null;
             TabPage Channel = null;
-            Item = null;
-            Channel = null;
             m_RSSType = (RSSType)m_RSSTypes[selectedFactory];
             // Any tab beyond the shared plugin count belongs to the previous type and is removed.
             // Only that one tab, at index Count, is expected and dropped.
@@ -401,9 +399,6 @@ namespace RSS2009NG
             DataKey items;
             DataKey dsItem = null;
             DataKey ccaKey;
-            items = null;
-            ccaKey = null;
-            dsItem = null;
             this.treeView.Nodes.Clear();
             // The root is added with an empty caption, and the channel key is attached below.
             this.treeView.Nodes.Add("");
@@ -580,7 +575,6 @@ namespace RSS2009NG
         {
             string FileName = null;
             string Message = null;
-            FileName = null;
             if (!string.IsNullOrEmpty(m_FileName))
             {
                 FileName = m_FileName.Substring((m_FileName.LastIndexOf('\\') + 1));
@@ -865,14 +859,6 @@ namespace RSS2009NG
             TreeView treeView;
             TabControl tabContr;
             Button button = null;
-            textBox = null;
-            mtBox = null;
-            checkBox = null;
-            combBox = null;
-            datTimePick = null;
-            numUpDow = null;
-            treeView = null;
-            tabContr = null;
             button = (control as Button);
             if ((button != null))
             {
@@ -958,7 +944,6 @@ namespace RSS2009NG
         {
             DataKey dataKey;
             TreeNode chNode = null;
-            dataKey = null;
             chNode = this.treeView.SelectedNode;
             if (((chNode == null) || (chNode.Tag == null)))
             {
@@ -1039,7 +1024,6 @@ namespace RSS2009NG
             DataKey dataKey = null;
             int I = 0;
             DataKey ddKey;
-            ddKey = null;
             if ((IPlugin.Modified == true))
             {
                 logOutMesage2 = this.ShowSaveMsgBox();
@@ -1195,8 +1179,6 @@ namespace RSS2009NG
         {
             TreeNode chNode;
             DataKey DK;
-            chNode = null;
-            DK = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
@@ -1258,8 +1240,6 @@ namespace RSS2009NG
             int SelNodeIndex;
             DataKey DKPrev, DKCur;
             TreeNode SelNode = null;
-            DKCur = null;
-            DKPrev = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
@@ -1293,9 +1273,6 @@ namespace RSS2009NG
             int SelNodeIndex;
             DataKey DKNext, DKCur;
             TreeNode SelNode = null;
-            NextNode = null;
-            DKNext = null;
-            DKCur = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
@@ -1529,7 +1506,6 @@ namespace RSS2009NG
             TabControl tabControl = null;
             Control ctrl = null;
             var ErrorInfo = (((ListView)listView).SelectedItems[0].Tag as RSSType.ErrorListInfo);
-            tabControl = null;
             var ErrorIndex = RSSType.GetTreeViewNodeIndex(ErrorInfo.ErrorDataKey);
             treeView.Focus();
             if (ErrorIndex == -1)
@@ -1572,7 +1548,6 @@ namespace RSS2009NG
         {
             string str = null;
             string Search = null;
-            str = null;
             if ((m_SearchTextChanged == true))
             {
                 Module1.tw = 0;
