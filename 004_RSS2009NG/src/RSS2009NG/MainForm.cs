@@ -338,19 +338,19 @@ namespace RSS2009NG
         {
             TabPage Item = null;
             TabPage Channel = null;
-            m_RSSType = (RSSType)m_RSSTypes[selectedFactory];
+            m_RSSType = m_RSSTypes[selectedFactory];
             // Any tab beyond the shared plugin count belongs to the previous type and is removed.
             // Only that one tab, at index Count, is expected and dropped.
             if ((tabControlChannel.TabPages.Count > m_ChannelPlugins.Count))
             {
                 // Tab 0 is selected first so that the page being removed is never the selected
                 // one.
-                tabControlChannel.SelectedTab = (TabPage)tabControlChannel.TabPages[0];
+                tabControlChannel.SelectedTab = tabControlChannel.TabPages[0];
                 tabControlChannel.TabPages.RemoveAt(m_ChannelPlugins.Count);
             }
             if ((tabControlItems.TabPages.Count > m_ItemPlugins.Count))
             {
-                tabControlItems.SelectedTab = (TabPage)tabControlItems.TabPages[0];
+                tabControlItems.SelectedTab = tabControlItems.TabPages[0];
                 tabControlItems.TabPages.RemoveAt(m_ItemPlugins.Count);
             }
 
@@ -599,7 +599,7 @@ namespace RSS2009NG
                 this.toolStripLabelType.Text = m_RSSType.Text;
             }
             // imageListTypes is ordered to match each type's ImageIndex.
-            this.toolStripLabelType.Image = this.imageListTypes.Images[(int)m_RSSType.ImageIndex];
+            this.toolStripLabelType.Image = this.imageListTypes.Images[m_RSSType.ImageIndex];
         }
 
         /// <summary>
@@ -981,7 +981,7 @@ namespace RSS2009NG
                 this.DisableItemButtons(false);
                 for (I = 0; (I < tabControlChannel.TabPages.Count); I++)
                 {
-                    ((IPlugin)tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = chKey;
+                    (tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = chKey;
                 }
             }
             else
@@ -1077,7 +1077,7 @@ namespace RSS2009NG
             this.treeView.SelectedNode = this.treeView.Nodes[0];
             for (I = 0; (I < this.tabControlChannel.TabPages.Count); I++)
             {
-                ((IPlugin)this.tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = dataKey;
+                (this.tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = dataKey;
             }
             if ((this.m_CreateNewProject.SelectedFactory == 3))
             {
@@ -1438,7 +1438,7 @@ namespace RSS2009NG
             if ((this.m_RSSFeedWizard.ShowDialog() == DialogResult.OK))
             {
                 DisableEnableMenuStripItems(true);
-                InitializeAndAddPlugins((int)RSSFeedWizard.This.SelectedType);
+                InitializeAndAddPlugins(RSSFeedWizard.This.SelectedType);
                 LoadInformationFromWizard();
                 IPlugin.Modified = true;
             }
@@ -1505,7 +1505,7 @@ namespace RSS2009NG
         {
             TabControl tabControl = null;
             Control ctrl = null;
-            var ErrorInfo = (((ListView)listView).SelectedItems[0].Tag as RSSType.ErrorListInfo);
+            var ErrorInfo = (listView.SelectedItems[0].Tag as RSSType.ErrorListInfo);
             var ErrorIndex = RSSType.GetTreeViewNodeIndex(ErrorInfo.ErrorDataKey);
             treeView.Focus();
             if (ErrorIndex == -1)
