@@ -580,8 +580,7 @@ namespace RSS2009NG
                 FileName = m_FileName.Substring((m_FileName.LastIndexOf('\\') + 1));
             }
             Message = (LangDic.GetText("message_TheFile") + (FileName + LangDic.GetText("message_HasChanged")));
-            DialogResult logOutMesage = MsgBox.Show(Message, "msg_RCW", ibs.Warning, ibutton.YesNoCancel);
-            return logOutMesage;
+            return MsgBox.Show(Message, "msg_RCW", ibs.Warning, ibutton.YesNoCancel);
         }
 
         /// <summary>
@@ -926,13 +925,10 @@ namespace RSS2009NG
         private void OnFocusEnter(object sender, System.EventArgs e)
         {
             int I;
-            Color the_Color;
-            Color color = Color.White;
-            this.treeView.Nodes[0].BackColor = color;
+            this.treeView.Nodes[0].BackColor = Color.White;
             for (I = 0; (I != this.treeView.Nodes[0].Nodes.Count); I++)
             {
-                the_Color = Color.White;
-                this.treeView.Nodes[0].Nodes[I].BackColor = the_Color;
+                this.treeView.Nodes[0].Nodes[I].BackColor = Color.White;
             }
         }
 
@@ -1200,8 +1196,7 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickDeleteItem(object sender, EventArgs e)
         {
-            var True = true;
-            if (treeView.SelectedNode.Parent != null && treeView.Focused == True)
+            if (treeView.SelectedNode.Parent != null && treeView.Focused)
             {
                 // Mono selects nothing once the selected node is removed, so the node that Windows
                 // selects then (the next item, else the one before, else the channel) is set here.
@@ -1313,12 +1308,10 @@ namespace RSS2009NG
 
         private void OnFocusLeave(object sender, EventArgs e)
         {
-            Color color;
-            color = Color.Beige;
             // Mono also moves the focus while an opening rebuilds the tabs, when no node is selected.
             if ((this.treeView.SelectedNode != null))
             {
-                this.treeView.SelectedNode.BackColor = color;
+                this.treeView.SelectedNode.BackColor = Color.Beige;
             }
         }
 
@@ -1417,8 +1410,7 @@ namespace RSS2009NG
         private void OnClickWizard(object sender, EventArgs e)
         {
             DialogResult logOutMesage2 = default(DialogResult);
-            bool True = true;
-            if ((IPlugin.Modified == True))
+            if ((IPlugin.Modified == true))
             {
                 logOutMesage2 = this.ShowSaveMsgBox();
                 if ((logOutMesage2 == DialogResult.Cancel))
@@ -1428,7 +1420,7 @@ namespace RSS2009NG
                 if ((logOutMesage2 == DialogResult.Yes))
                 {
                     this.OnFileSave(null, null);
-                    if ((IPlugin.Modified == True))
+                    if ((IPlugin.Modified == true))
                     {
                         return;
                     }
