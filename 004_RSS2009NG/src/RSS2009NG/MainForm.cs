@@ -1016,18 +1016,18 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickMenuStripCreateNewProject(object sender, EventArgs e)
         {
-            var logOutMesage2 = default(DialogResult);
+            var answer = default(DialogResult);
             DataKey dataKey = null;
             int I = 0;
             DataKey ddKey;
             if ((IPlugin.Modified == true))
             {
-                logOutMesage2 = this.ShowSaveMsgBox();
-                if ((logOutMesage2 == DialogResult.Cancel))
+                answer = this.ShowSaveMsgBox();
+                if ((answer == DialogResult.Cancel))
                 {
                     return;
                 }
-                if ((logOutMesage2 == DialogResult.Yes))
+                if ((answer == DialogResult.Yes))
                 {
                     this.OnFileSave(null, null);
                     if ((IPlugin.Modified == true))
@@ -1409,15 +1409,15 @@ namespace RSS2009NG
 
         private void OnClickWizard(object sender, EventArgs e)
         {
-            DialogResult logOutMesage2 = default(DialogResult);
+            DialogResult answer = default(DialogResult);
             if ((IPlugin.Modified == true))
             {
-                logOutMesage2 = this.ShowSaveMsgBox();
-                if ((logOutMesage2 == DialogResult.Cancel))
+                answer = this.ShowSaveMsgBox();
+                if ((answer == DialogResult.Cancel))
                 {
                     return;
                 }
-                if ((logOutMesage2 == DialogResult.Yes))
+                if ((answer == DialogResult.Yes))
                 {
                     this.OnFileSave(null, null);
                     if ((IPlugin.Modified == true))
