@@ -1275,15 +1275,15 @@ namespace RSS2009NG
             SelNodeIndex = this.treeView.SelectedNode.Index;
             SelNode = this.treeView.Nodes[0].Nodes[SelNodeIndex];
             NextNode = this.treeView.Nodes[0].Nodes[SelNodeIndex + 1];
-            DKNext = SelNode.Tag as DataKey;
-            DKCur = NextNode.Tag as DataKey;
+            DKCur = SelNode.Tag as DataKey;
+            DKNext = NextNode.Tag as DataKey;
             RSSType.BeginErrors();
-            RSSType.DeleteErrorsFromList(DKNext);
             RSSType.DeleteErrorsFromList(DKCur);
+            RSSType.DeleteErrorsFromList(DKNext);
             NextNode.Remove();
             this.treeView.Nodes[0].Nodes.Insert(SelNodeIndex, NextNode);
-            m_RSSType.ValidateItem(DKCur);
             m_RSSType.ValidateItem(DKNext);
+            m_RSSType.ValidateItem(DKCur);
             DisableItemButtons(true);
             RSSType.EndErrors();
         }
