@@ -396,7 +396,7 @@ namespace RSS2009NG
         {
             int I = 0;
             DataKey dataKey = null;
-            DataKey items;
+            DataKey reqCompsKey;
             DataKey dsItem = null;
             DataKey ccaKey;
             this.treeView.Nodes.Clear();
@@ -405,10 +405,10 @@ namespace RSS2009NG
             dataKey = new DataKey();
             ccaKey = dataKey.CreateSubKey("CA");
             RSSType.ns = dataKey.CreateSubKey("NS");
-            items = dataKey.CreateSubKey("FeedChannelReqComps");
-            items.SetString("title", RSSFeedWizard.This.ChannelTitle);
-            items.SetString("description", RSSFeedWizard.This.ChannelDesk);
-            items.SetString("link", RSSFeedWizard.This.ChannelLink);
+            reqCompsKey = dataKey.CreateSubKey("FeedChannelReqComps");
+            reqCompsKey.SetString("title", RSSFeedWizard.This.ChannelTitle);
+            reqCompsKey.SetString("description", RSSFeedWizard.This.ChannelDesk);
+            reqCompsKey.SetString("link", RSSFeedWizard.This.ChannelLink);
             this.treeView.Nodes[0].Tag = dataKey;
             for (I = 0; (I < RSSFeedWizard.This.List.Count); I++)
             {
@@ -416,11 +416,11 @@ namespace RSS2009NG
                 // Every wizard item gets its own key holding both its required fields and a "CA"
                 // subkey, the same shape that add-item creates.
                 dsItem = new DataKey();
-                items = dsItem.CreateSubKey("FeedItemReqComps");
+                reqCompsKey = dsItem.CreateSubKey("FeedItemReqComps");
                 ccaKey = dsItem.CreateSubKey("CA");
-                items.SetString("title", RSSFeedWizard.This.List[I].TopicTitle);
-                items.SetString("description", RSSFeedWizard.This.List[I].TopicDesc);
-                items.SetString("link", RSSFeedWizard.This.List[I].TopicLink);
+                reqCompsKey.SetString("title", RSSFeedWizard.This.List[I].TopicTitle);
+                reqCompsKey.SetString("description", RSSFeedWizard.This.List[I].TopicDesc);
+                reqCompsKey.SetString("link", RSSFeedWizard.This.List[I].TopicLink);
                 this.treeView.Nodes[0].Nodes[I].Tag = dsItem;
                 this.treeView.SelectedNode = this.treeView.Nodes[0].Nodes[I];
             }
@@ -969,31 +969,31 @@ namespace RSS2009NG
         private void OnAfterSelectTreeView(object sender, TreeViewEventArgs e)
         {
             int I = 0;
-            DataKey chKey = null;
+            DataKey nodeKey = null;
             m_CanModify = false;
-            chKey = (e.Node.Tag as DataKey);
+            nodeKey = (e.Node.Tag as DataKey);
             if ((e.Node.Parent == null))
             {
                 this.DisableItemButtons(false);
                 for (I = 0; (I < tabControlChannel.TabPages.Count); I++)
                 {
-                    (tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = chKey;
+                    (tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = nodeKey;
                 }
             }
             else
             {
                 this.DisableItemButtons(true);
                 // This is checked before the plugins load, since loading may create the subkey.
-                bool isCaFroogleKeyEmpty = ((chKey.SubKeys.ContainsKey("FeedItemFroogleComps") != true));
+                bool hasNoFroogleKey = ((nodeKey.SubKeys.ContainsKey("FeedItemFroogleComps") != true));
                 IPlugin.NoTextChange = true;
                 for (I = 0; (I < this.tabControlItems.TabPages.Count); I++)
                 {
-                    (this.tabControlItems.TabPages[I].Controls[0] as IPlugin).RootKey = chKey;
+                    (this.tabControlItems.TabPages[I].Controls[0] as IPlugin).RootKey = nodeKey;
                 }
                 IPlugin.NoTextChange = false;
                 // A Froogle item that has no Froogle subkey yet is taken straight to the last item
                 // tab, which is the type-specific one.
-                if (m_RSSType.ID.Equals("Froogle") && isCaFroogleKeyEmpty)
+                if (m_RSSType.ID.Equals("Froogle") && hasNoFroogleKey)
                 {
                     tabControlItems.SelectedIndex = (tabControlItems.TabCount - 1);
                 }
@@ -1019,7 +1019,7 @@ namespace RSS2009NG
             var answer = default(DialogResult);
             DataKey dataKey = null;
             int I = 0;
-            DataKey ddKey;
+            DataKey caKey;
             if ((IPlugin.Modified == true))
             {
                 answer = this.ShowSaveMsgBox();
@@ -1062,13 +1062,13 @@ namespace RSS2009NG
             this.treeView.Nodes.Add(LangDic.GetString("Str_UntitledFeed", "text"));
             dataKey = new DataKey();
             this.treeView.Nodes[0].Tag = dataKey;
-            ddKey = dataKey.CreateSubKey("CA");
+            caKey = dataKey.CreateSubKey("CA");
             // The namespace subkey is filled from the chosen type's name dictionary, so generated
             // feeds declare that type's namespaces.
             RSSType.ns = dataKey.CreateSubKey("NS");
-            foreach (KeyValuePair<string, string> ite in m_RSSTypes[m_CreateNewProject.SelectedFactory].m_NameDic)
+            foreach (KeyValuePair<string, string> pair in m_RSSTypes[m_CreateNewProject.SelectedFactory].m_NameDic)
             {
-                RSSType.ns.SetString(ite.Key, ite.Value);
+                RSSType.ns.SetString(pair.Key, pair.Value);
             }
             this.treeView.SelectedNode = this.treeView.Nodes[0];
             for (I = 0; (I < this.tabControlChannel.TabPages.Count); I++)
@@ -1294,14 +1294,14 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickCloneItem(object sender, EventArgs e)
         {
-            TreeNode ND = null;
+            TreeNode cloneNode = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
             }
-            ND = this.treeView.Nodes[0].Nodes.Add(this.treeView.SelectedNode.Text);
-            ND.Tag = (this.treeView.SelectedNode.Tag as DataKey).Clone();
-            this.treeView.SelectedNode = ND;
+            cloneNode = this.treeView.Nodes[0].Nodes.Add(this.treeView.SelectedNode.Text);
+            cloneNode.Tag = (this.treeView.SelectedNode.Tag as DataKey).Clone();
+            this.treeView.SelectedNode = cloneNode;
             RSSType.ResetErrorIndex();
             m_RSSType.ValidateItem(this.treeView.SelectedNode.Tag as DataKey);
         }
