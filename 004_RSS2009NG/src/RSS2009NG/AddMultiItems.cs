@@ -169,7 +169,6 @@ namespace RSS2009NG
         int i;
         string sTemp;
         string[] urls = null;
-        sTemp = null;
 
         strText = textBox.Text;
         urls = strText.Split( '\n' );
@@ -1024,20 +1023,14 @@ namespace RSS2009NG
     /// </summary>
     private void OnValueChangedMinDate( object sender, EventArgs e )
     {
-        DateTime dtMax = dateTimePickerMaxDate.Value;
-        dateTimePickerMinDate.MaxDate = dtMax;
-
-        DateTime dtMin = dateTimePickerMinDate.Value;
-        dateTimePickerMaxDate.MinDate = dtMin;
+        dateTimePickerMinDate.MaxDate = dateTimePickerMaxDate.Value;
+        dateTimePickerMaxDate.MinDate = dateTimePickerMinDate.Value;
     }
 
     private void OnValueChangedMaxDate( object sender, EventArgs e )
     {
-        DateTime dtMin = dateTimePickerMinDate.Value;
-        dateTimePickerMaxDate.MinDate = dtMin;
-
-        DateTime dtMax = dateTimePickerMaxDate.Value;
-        dateTimePickerMinDate.MaxDate = dtMax;
+        dateTimePickerMaxDate.MinDate = dateTimePickerMinDate.Value;
+        dateTimePickerMinDate.MaxDate = dateTimePickerMaxDate.Value;
     }
 
     /// <summary>
@@ -1097,8 +1090,6 @@ namespace RSS2009NG
     /// </summary>
     private void OnClickImport( object sender, EventArgs e )
     {
-        Exception exInclude = null, exExclude = null;
-
         if ( checkBoxIncludeUseAsRegEx.Checked )
         {
             try
@@ -1107,8 +1098,7 @@ namespace RSS2009NG
             }
             catch ( Exception currEx)
             {
-                exInclude = currEx;
-                MsgBox.Show( LangDic.GetText( "str_WrongIncludeRegex" ) + exInclude.Message,
+                MsgBox.Show( LangDic.GetText( "str_WrongIncludeRegex" ) + currEx.Message,
                         "RSSChannelWriter", MessageBoxButtons.OK, MessageBoxIcon.Information );
                 return;
             }
@@ -1122,9 +1112,7 @@ namespace RSS2009NG
             }
             catch ( Exception currEx)
             {
-                exExclude = currEx;
-
-                MsgBox.Show( LangDic.GetText( "str_WrongExcludeRegex" ) + exExclude.Message,
+                MsgBox.Show( LangDic.GetText( "str_WrongExcludeRegex" ) + currEx.Message,
                         "RSSChannelWriter", MessageBoxButtons.OK, MessageBoxIcon.Information );
                 return;
             }
