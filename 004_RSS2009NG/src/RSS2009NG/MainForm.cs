@@ -1457,7 +1457,7 @@ namespace RSS2009NG
             this.m_RecentFileList.UpdateMenu(this.recentDocumentsToolStripMenuItem, new EventHandler(this.OnClickRecentList));
         }
 
-        private void OnChannelDropDownOpening(object sender, EventArgs e)
+        private void OnFileDropDownOpening(object sender, EventArgs e)
         {
             this.m_RecentFileList.InitMenu(this.recentDocumentsToolStripMenuItem);
         }
@@ -1933,7 +1933,7 @@ namespace RSS2009NG
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(50, 20);
 			this.fileToolStripMenuItem.Text = "Канал";
-			this.fileToolStripMenuItem.DropDownOpening += new System.EventHandler(this.OnChannelDropDownOpening);
+			this.fileToolStripMenuItem.DropDownOpening += new System.EventHandler(this.OnFileDropDownOpening);
 			// 
 			// WizardToolStripMenuItem
 			// 
