@@ -338,21 +338,19 @@ namespace RSS2009NG
         {
             TabPage Item = null;
             TabPage Channel = null;
-            Item = null;
-            Channel = null;
-            m_RSSType = (RSSType)m_RSSTypes[selectedFactory];
+            m_RSSType = m_RSSTypes[selectedFactory];
             // Any tab beyond the shared plugin count belongs to the previous type and is removed.
             // Only that one tab, at index Count, is expected and dropped.
             if ((tabControlChannel.TabPages.Count > m_ChannelPlugins.Count))
             {
                 // Tab 0 is selected first so that the page being removed is never the selected
                 // one.
-                tabControlChannel.SelectedTab = (TabPage)tabControlChannel.TabPages[0];
+                tabControlChannel.SelectedTab = tabControlChannel.TabPages[0];
                 tabControlChannel.TabPages.RemoveAt(m_ChannelPlugins.Count);
             }
             if ((tabControlItems.TabPages.Count > m_ItemPlugins.Count))
             {
-                tabControlItems.SelectedTab = (TabPage)tabControlItems.TabPages[0];
+                tabControlItems.SelectedTab = tabControlItems.TabPages[0];
                 tabControlItems.TabPages.RemoveAt(m_ItemPlugins.Count);
             }
 
@@ -398,22 +396,19 @@ namespace RSS2009NG
         {
             int I = 0;
             DataKey dataKey = null;
-            DataKey items;
+            DataKey reqCompsKey;
             DataKey dsItem = null;
             DataKey ccaKey;
-            items = null;
-            ccaKey = null;
-            dsItem = null;
             this.treeView.Nodes.Clear();
             // The root is added with an empty caption, and the channel key is attached below.
             this.treeView.Nodes.Add("");
             dataKey = new DataKey();
             ccaKey = dataKey.CreateSubKey("CA");
             RSSType.ns = dataKey.CreateSubKey("NS");
-            items = dataKey.CreateSubKey("FeedChannelReqComps");
-            items.SetString("title", RSSFeedWizard.This.ChannelTitle);
-            items.SetString("description", RSSFeedWizard.This.ChannelDesk);
-            items.SetString("link", RSSFeedWizard.This.ChannelLink);
+            reqCompsKey = dataKey.CreateSubKey("FeedChannelReqComps");
+            reqCompsKey.SetString("title", RSSFeedWizard.This.ChannelTitle);
+            reqCompsKey.SetString("description", RSSFeedWizard.This.ChannelDesk);
+            reqCompsKey.SetString("link", RSSFeedWizard.This.ChannelLink);
             this.treeView.Nodes[0].Tag = dataKey;
             for (I = 0; (I < RSSFeedWizard.This.List.Count); I++)
             {
@@ -421,11 +416,11 @@ namespace RSS2009NG
                 // Every wizard item gets its own key holding both its required fields and a "CA"
                 // subkey, the same shape that add-item creates.
                 dsItem = new DataKey();
-                items = dsItem.CreateSubKey("FeedItemReqComps");
+                reqCompsKey = dsItem.CreateSubKey("FeedItemReqComps");
                 ccaKey = dsItem.CreateSubKey("CA");
-                items.SetString("title", RSSFeedWizard.This.List[I].TopicTitle);
-                items.SetString("description", RSSFeedWizard.This.List[I].TopicDesc);
-                items.SetString("link", RSSFeedWizard.This.List[I].TopicLink);
+                reqCompsKey.SetString("title", RSSFeedWizard.This.List[I].TopicTitle);
+                reqCompsKey.SetString("description", RSSFeedWizard.This.List[I].TopicDesc);
+                reqCompsKey.SetString("link", RSSFeedWizard.This.List[I].TopicLink);
                 this.treeView.Nodes[0].Nodes[I].Tag = dsItem;
                 this.treeView.SelectedNode = this.treeView.Nodes[0].Nodes[I];
             }
@@ -580,14 +575,12 @@ namespace RSS2009NG
         {
             string FileName = null;
             string Message = null;
-            FileName = null;
             if (!string.IsNullOrEmpty(m_FileName))
             {
                 FileName = m_FileName.Substring((m_FileName.LastIndexOf('\\') + 1));
             }
             Message = (LangDic.GetText("message_TheFile") + (FileName + LangDic.GetText("message_HasChanged")));
-            DialogResult logOutMesage = MsgBox.Show(Message, "msg_RCW", ibs.Warning, ibutton.YesNoCancel);
-            return logOutMesage;
+            return MsgBox.Show(Message, "msg_RCW", ibs.Warning, ibutton.YesNoCancel);
         }
 
         /// <summary>
@@ -605,7 +598,7 @@ namespace RSS2009NG
                 this.toolStripLabelType.Text = m_RSSType.Text;
             }
             // imageListTypes is ordered to match each type's ImageIndex.
-            this.toolStripLabelType.Image = this.imageListTypes.Images[(int)m_RSSType.ImageIndex];
+            this.toolStripLabelType.Image = this.imageListTypes.Images[m_RSSType.ImageIndex];
         }
 
         /// <summary>
@@ -865,14 +858,6 @@ namespace RSS2009NG
             TreeView treeView;
             TabControl tabContr;
             Button button = null;
-            textBox = null;
-            mtBox = null;
-            checkBox = null;
-            combBox = null;
-            datTimePick = null;
-            numUpDow = null;
-            treeView = null;
-            tabContr = null;
             button = (control as Button);
             if ((button != null))
             {
@@ -940,13 +925,10 @@ namespace RSS2009NG
         private void OnFocusEnter(object sender, System.EventArgs e)
         {
             int I;
-            Color the_Color;
-            Color color = Color.White;
-            this.treeView.Nodes[0].BackColor = color;
+            this.treeView.Nodes[0].BackColor = Color.White;
             for (I = 0; (I != this.treeView.Nodes[0].Nodes.Count); I++)
             {
-                the_Color = Color.White;
-                this.treeView.Nodes[0].Nodes[I].BackColor = the_Color;
+                this.treeView.Nodes[0].Nodes[I].BackColor = Color.White;
             }
         }
 
@@ -958,7 +940,6 @@ namespace RSS2009NG
         {
             DataKey dataKey;
             TreeNode chNode = null;
-            dataKey = null;
             chNode = this.treeView.SelectedNode;
             if (((chNode == null) || (chNode.Tag == null)))
             {
@@ -988,31 +969,31 @@ namespace RSS2009NG
         private void OnAfterSelectTreeView(object sender, TreeViewEventArgs e)
         {
             int I = 0;
-            DataKey chKey = null;
+            DataKey nodeKey = null;
             m_CanModify = false;
-            chKey = (e.Node.Tag as DataKey);
+            nodeKey = (e.Node.Tag as DataKey);
             if ((e.Node.Parent == null))
             {
                 this.DisableItemButtons(false);
                 for (I = 0; (I < tabControlChannel.TabPages.Count); I++)
                 {
-                    ((IPlugin)tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = chKey;
+                    (tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = nodeKey;
                 }
             }
             else
             {
                 this.DisableItemButtons(true);
                 // This is checked before the plugins load, since loading may create the subkey.
-                bool isCaFroogleKeyEmpty = ((chKey.SubKeys.ContainsKey("FeedItemFroogleComps") != true));
+                bool hasNoFroogleKey = ((nodeKey.SubKeys.ContainsKey("FeedItemFroogleComps") != true));
                 IPlugin.NoTextChange = true;
                 for (I = 0; (I < this.tabControlItems.TabPages.Count); I++)
                 {
-                    (this.tabControlItems.TabPages[I].Controls[0] as IPlugin).RootKey = chKey;
+                    (this.tabControlItems.TabPages[I].Controls[0] as IPlugin).RootKey = nodeKey;
                 }
                 IPlugin.NoTextChange = false;
                 // A Froogle item that has no Froogle subkey yet is taken straight to the last item
                 // tab, which is the type-specific one.
-                if (m_RSSType.ID.Equals("Froogle") && isCaFroogleKeyEmpty)
+                if (m_RSSType.ID.Equals("Froogle") && hasNoFroogleKey)
                 {
                     tabControlItems.SelectedIndex = (tabControlItems.TabCount - 1);
                 }
@@ -1035,19 +1016,18 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickMenuStripCreateNewProject(object sender, EventArgs e)
         {
-            var logOutMesage2 = default(DialogResult);
+            var answer = default(DialogResult);
             DataKey dataKey = null;
             int I = 0;
-            DataKey ddKey;
-            ddKey = null;
+            DataKey caKey;
             if ((IPlugin.Modified == true))
             {
-                logOutMesage2 = this.ShowSaveMsgBox();
-                if ((logOutMesage2 == DialogResult.Cancel))
+                answer = this.ShowSaveMsgBox();
+                if ((answer == DialogResult.Cancel))
                 {
                     return;
                 }
-                if ((logOutMesage2 == DialogResult.Yes))
+                if ((answer == DialogResult.Yes))
                 {
                     this.OnFileSave(null, null);
                     if ((IPlugin.Modified == true))
@@ -1082,18 +1062,18 @@ namespace RSS2009NG
             this.treeView.Nodes.Add(LangDic.GetString("Str_UntitledFeed", "text"));
             dataKey = new DataKey();
             this.treeView.Nodes[0].Tag = dataKey;
-            ddKey = dataKey.CreateSubKey("CA");
+            caKey = dataKey.CreateSubKey("CA");
             // The namespace subkey is filled from the chosen type's name dictionary, so generated
             // feeds declare that type's namespaces.
             RSSType.ns = dataKey.CreateSubKey("NS");
-            foreach (KeyValuePair<string, string> ite in m_RSSTypes[m_CreateNewProject.SelectedFactory].m_NameDic)
+            foreach (KeyValuePair<string, string> pair in m_RSSTypes[m_CreateNewProject.SelectedFactory].m_NameDic)
             {
-                RSSType.ns.SetString(ite.Key, ite.Value);
+                RSSType.ns.SetString(pair.Key, pair.Value);
             }
             this.treeView.SelectedNode = this.treeView.Nodes[0];
             for (I = 0; (I < this.tabControlChannel.TabPages.Count); I++)
             {
-                ((IPlugin)this.tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = dataKey;
+                (this.tabControlChannel.TabPages[I].Controls[0] as IPlugin).RootKey = dataKey;
             }
             if ((this.m_CreateNewProject.SelectedFactory == 3))
             {
@@ -1195,8 +1175,6 @@ namespace RSS2009NG
         {
             TreeNode chNode;
             DataKey DK;
-            chNode = null;
-            DK = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
@@ -1218,8 +1196,7 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickDeleteItem(object sender, EventArgs e)
         {
-            var True = true;
-            if (treeView.SelectedNode.Parent != null && treeView.Focused == True)
+            if (treeView.SelectedNode.Parent != null && treeView.Focused)
             {
                 // Mono selects nothing once the selected node is removed, so the node that Windows
                 // selects then (the next item, else the one before, else the channel) is set here.
@@ -1258,8 +1235,6 @@ namespace RSS2009NG
             int SelNodeIndex;
             DataKey DKPrev, DKCur;
             TreeNode SelNode = null;
-            DKCur = null;
-            DKPrev = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
@@ -1293,9 +1268,6 @@ namespace RSS2009NG
             int SelNodeIndex;
             DataKey DKNext, DKCur;
             TreeNode SelNode = null;
-            NextNode = null;
-            DKNext = null;
-            DKCur = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
@@ -1303,15 +1275,15 @@ namespace RSS2009NG
             SelNodeIndex = this.treeView.SelectedNode.Index;
             SelNode = this.treeView.Nodes[0].Nodes[SelNodeIndex];
             NextNode = this.treeView.Nodes[0].Nodes[SelNodeIndex + 1];
-            DKNext = SelNode.Tag as DataKey;
-            DKCur = NextNode.Tag as DataKey;
+            DKCur = SelNode.Tag as DataKey;
+            DKNext = NextNode.Tag as DataKey;
             RSSType.BeginErrors();
-            RSSType.DeleteErrorsFromList(DKNext);
             RSSType.DeleteErrorsFromList(DKCur);
+            RSSType.DeleteErrorsFromList(DKNext);
             NextNode.Remove();
             this.treeView.Nodes[0].Nodes.Insert(SelNodeIndex, NextNode);
-            m_RSSType.ValidateItem(DKCur);
             m_RSSType.ValidateItem(DKNext);
+            m_RSSType.ValidateItem(DKCur);
             DisableItemButtons(true);
             RSSType.EndErrors();
         }
@@ -1322,26 +1294,24 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickCloneItem(object sender, EventArgs e)
         {
-            TreeNode ND = null;
+            TreeNode cloneNode = null;
             if (!this.TotalValidateAndSave())
             {
                 return;
             }
-            ND = this.treeView.Nodes[0].Nodes.Add(this.treeView.SelectedNode.Text);
-            ND.Tag = (this.treeView.SelectedNode.Tag as DataKey).Clone();
-            this.treeView.SelectedNode = ND;
+            cloneNode = this.treeView.Nodes[0].Nodes.Add(this.treeView.SelectedNode.Text);
+            cloneNode.Tag = (this.treeView.SelectedNode.Tag as DataKey).Clone();
+            this.treeView.SelectedNode = cloneNode;
             RSSType.ResetErrorIndex();
             m_RSSType.ValidateItem(this.treeView.SelectedNode.Tag as DataKey);
         }
 
         private void OnFocusLeave(object sender, EventArgs e)
         {
-            Color color;
-            color = Color.Beige;
             // Mono also moves the focus while an opening rebuilds the tabs, when no node is selected.
             if ((this.treeView.SelectedNode != null))
             {
-                this.treeView.SelectedNode.BackColor = color;
+                this.treeView.SelectedNode.BackColor = Color.Beige;
             }
         }
 
@@ -1439,19 +1409,18 @@ namespace RSS2009NG
 
         private void OnClickWizard(object sender, EventArgs e)
         {
-            DialogResult logOutMesage2 = default(DialogResult);
-            bool True = true;
-            if ((IPlugin.Modified == True))
+            DialogResult answer = default(DialogResult);
+            if ((IPlugin.Modified == true))
             {
-                logOutMesage2 = this.ShowSaveMsgBox();
-                if ((logOutMesage2 == DialogResult.Cancel))
+                answer = this.ShowSaveMsgBox();
+                if ((answer == DialogResult.Cancel))
                 {
                     return;
                 }
-                if ((logOutMesage2 == DialogResult.Yes))
+                if ((answer == DialogResult.Yes))
                 {
                     this.OnFileSave(null, null);
-                    if ((IPlugin.Modified == True))
+                    if ((IPlugin.Modified == true))
                     {
                         return;
                     }
@@ -1461,7 +1430,7 @@ namespace RSS2009NG
             if ((this.m_RSSFeedWizard.ShowDialog() == DialogResult.OK))
             {
                 DisableEnableMenuStripItems(true);
-                InitializeAndAddPlugins((int)RSSFeedWizard.This.SelectedType);
+                InitializeAndAddPlugins(RSSFeedWizard.This.SelectedType);
                 LoadInformationFromWizard();
                 IPlugin.Modified = true;
             }
@@ -1488,7 +1457,7 @@ namespace RSS2009NG
             this.m_RecentFileList.UpdateMenu(this.recentDocumentsToolStripMenuItem, new EventHandler(this.OnClickRecentList));
         }
 
-        private void OnChannelDropDownOpening(object sender, EventArgs e)
+        private void OnFileDropDownOpening(object sender, EventArgs e)
         {
             this.m_RecentFileList.InitMenu(this.recentDocumentsToolStripMenuItem);
         }
@@ -1528,8 +1497,7 @@ namespace RSS2009NG
         {
             TabControl tabControl = null;
             Control ctrl = null;
-            var ErrorInfo = (((ListView)listView).SelectedItems[0].Tag as RSSType.ErrorListInfo);
-            tabControl = null;
+            var ErrorInfo = (listView.SelectedItems[0].Tag as RSSType.ErrorListInfo);
             var ErrorIndex = RSSType.GetTreeViewNodeIndex(ErrorInfo.ErrorDataKey);
             treeView.Focus();
             if (ErrorIndex == -1)
@@ -1572,7 +1540,6 @@ namespace RSS2009NG
         {
             string str = null;
             string Search = null;
-            str = null;
             if ((m_SearchTextChanged == true))
             {
                 Module1.SearchIndex = 0;
@@ -1966,7 +1933,7 @@ namespace RSS2009NG
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(50, 20);
 			this.fileToolStripMenuItem.Text = "Канал";
-			this.fileToolStripMenuItem.DropDownOpening += new System.EventHandler(this.OnChannelDropDownOpening);
+			this.fileToolStripMenuItem.DropDownOpening += new System.EventHandler(this.OnFileDropDownOpening);
 			// 
 			// WizardToolStripMenuItem
 			// 
