@@ -755,20 +755,18 @@ namespace RSS2009NG
         public void CreateTaxElement(DataKey dataFrom,
                                             XmlElement appendTo, XmlDocument xmlDocument)
         {
-            string[] vs = new string[] { "country", "region", "rate", "tax_ship" };
+            string[] fields = new string[] { "country", "region", "rate", "tax_ship" };
             DataKey taxKey = dataFrom.GetSubKey("Taxes");
-            DataKey numberKey = null;
-            XmlElement taxElement=null;
 
             // Relies on the subkeys being named 0 to SubKeyCount-1 with no gaps.
             for (int i = 0; i < taxKey.SubKeyCount; ++i)
             {
-                numberKey = taxKey.GetSubKey(i.ToString());
-                taxElement = xmlDocument.CreateElement("g", "tax", m_NamespaceURL);
+                DataKey numberKey = taxKey.GetSubKey(i.ToString());
+                XmlElement taxElement = xmlDocument.CreateElement("g", "tax", m_NamespaceURL);
                 appendTo.AppendChild(taxElement);
-                for (int j = 0; j < vs.Length; ++j)
+                for (int j = 0; j < fields.Length; ++j)
                 {
-                    SetTaxShippingEllement(numberKey, taxElement, vs[j], xmlDocument);
+                    SetTaxShippingEllement(numberKey, taxElement, fields[j], xmlDocument);
                 }
                     
             }
@@ -779,19 +777,17 @@ namespace RSS2009NG
         {
             // Like taxes, but shipping groups carry service and price in place of rate and
             // tax_ship.
-            string[] vs = new string[] { "country", "region", "service", "price" };
+            string[] fields = new string[] { "country", "region", "service", "price" };
             DataKey shippingKey = dataFrom.GetSubKey("Shipping");
-            DataKey numberKey = null;
-            XmlElement shippingElement = null;
 
             for (int i = 0; i < shippingKey.SubKeyCount; ++i)
             {
-                numberKey = shippingKey.GetSubKey(i.ToString());
-                shippingElement = xmlDocument.CreateElement("g", "shipping", m_NamespaceURL);
+                DataKey numberKey = shippingKey.GetSubKey(i.ToString());
+                XmlElement shippingElement = xmlDocument.CreateElement("g", "shipping", m_NamespaceURL);
                 appendTo.AppendChild(shippingElement);
-                for (int j = 0; j < vs.Length; ++j)
+                for (int j = 0; j < fields.Length; ++j)
                 {
-                    SetTaxShippingEllement(numberKey, shippingElement, vs[j], xmlDocument);
+                    SetTaxShippingEllement(numberKey, shippingElement, fields[j], xmlDocument);
                 }
             }
         }
@@ -802,12 +798,11 @@ namespace RSS2009NG
         public void SetTaxShippingEllement(DataKey dataFrom, XmlElement xmlElement,
                                             string tagName, XmlDocument xmlDocument)
         {
-            XmlElement taxElement=null;
             if (!string.IsNullOrEmpty(dataFrom.GetString(tagName, "")))
             {
-                taxElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
-                xmlElement.AppendChild(taxElement);
-                taxElement.InnerText = dataFrom.GetString(tagName, "");
+                XmlElement fieldElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
+                xmlElement.AppendChild(fieldElement);
+                fieldElement.InnerText = dataFrom.GetString(tagName, "");
             }
         }
 
@@ -819,11 +814,10 @@ namespace RSS2009NG
                                                 XmlElement appendTo, XmlDocument xmlDocument)
         {
             DataKey productKey = dataFrom.GetSubKey(tagName);
-            XmlElement productElement=null;
 
             for (int i = 0; i < productKey.ValueCount; ++i)
             {
-                productElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
+                XmlElement productElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
                 appendTo.AppendChild(productElement);
                 productElement.InnerText = productKey.GetString(i.ToString(), "");
             }
