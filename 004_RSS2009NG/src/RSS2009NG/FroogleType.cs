@@ -766,7 +766,7 @@ namespace RSS2009NG
                 appendTo.AppendChild(taxElement);
                 for (int j = 0; j < fields.Length; ++j)
                 {
-                    SetTaxShippingEllement(numberKey, taxElement, fields[j], xmlDocument);
+                    CreateTaxShippingFieldElement(numberKey, taxElement, fields[j], xmlDocument);
                 }
                     
             }
@@ -787,7 +787,7 @@ namespace RSS2009NG
                 appendTo.AppendChild(shippingElement);
                 for (int j = 0; j < fields.Length; ++j)
                 {
-                    SetTaxShippingEllement(numberKey, shippingElement, fields[j], xmlDocument);
+                    CreateTaxShippingFieldElement(numberKey, shippingElement, fields[j], xmlDocument);
                 }
             }
         }
@@ -795,7 +795,7 @@ namespace RSS2009NG
         /// <summary>
         /// Writes a child only when its value is non-empty, so blank fields leave no empty tags.
         /// </summary>
-        public void SetTaxShippingEllement(DataKey dataFrom, XmlElement xmlElement,
+        public void CreateTaxShippingFieldElement(DataKey dataFrom, XmlElement xmlElement,
                                             string tagName, XmlDocument xmlDocument)
         {
             if (!string.IsNullOrEmpty(dataFrom.GetString(tagName, "")))
