@@ -517,14 +517,11 @@ namespace RSS2009NG
         /// </summary>
         public override void PostValidatingItem(DataKey dataKet)
         {
-            DataKey reqKey = null,froogleKey=null;
-            DataKey recKey=null, optKey=null;
+            DataKey froogleKey = dataKet.GetSubKey("FeedItemFroogleComps");
+            DataKey reqKey = froogleKey.GetSubKey("ReqComps");
 
-            froogleKey = dataKet.GetSubKey("FeedItemFroogleComps");
-            reqKey = froogleKey.GetSubKey("ReqComps");
-
-            recKey = froogleKey.GetSubKey("RecComps");
-            optKey = froogleKey.GetSubKey("OptComps"); 
+            DataKey recKey = froogleKey.GetSubKey("RecComps");
+            DataKey optKey = froogleKey.GetSubKey("OptComps"); 
 
             switch (m_FroogleType)
             {
@@ -825,8 +822,7 @@ namespace RSS2009NG
 
         public string SetString(DataKey dk, string name, XmlNode node)
         {
-            string s = SetString(dk, name, node, "g");
-            return s;
+            return SetString(dk, name, node, "g");
         }
 
         public void SetDouble(DataKey dk, string name, XmlNode node)
