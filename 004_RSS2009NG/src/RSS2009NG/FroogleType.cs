@@ -862,7 +862,7 @@ namespace RSS2009NG
         /// Parses the three date formats by length: 19 has no zone, 25 has an offset, 10 is date
         /// only; other lengths return DateTime.MinValue.
         /// </summary>
-        protected ValueType ConvertToFroogleDateTime(string inputValue)
+        protected DateTime ConvertToFroogleDateTime(string inputValue)
         {
             DateTime froogleDateTime = new DateTime();
 
@@ -1060,7 +1060,7 @@ namespace RSS2009NG
             {
                 return;
             }
-            DateTime date = (DateTime)ConvertToFroogleDateTime(element.InnerText.Trim());
+            DateTime date = ConvertToFroogleDateTime(element.InnerText.Trim());
             if (date == DateTime.MinValue)
             {
                 return;
