@@ -896,8 +896,7 @@ namespace RSS2009NG
             const int INDEX_MODIFY = -1;
             string[] priceType = new string[]{"negotiable",
                 "starting"};
-            string currentName = priceType[index + INDEX_MODIFY];
-            return currentName;
+            return priceType[index + INDEX_MODIFY];
         }
 
         protected string GetSalaryTypeByIndex(int index)
@@ -905,8 +904,7 @@ namespace RSS2009NG
             const int INDEX_MODIFY = -1;
             string[] salaryType = new string[]{"negotiable",
                 "starting"};
-            string currentName = salaryType[index + INDEX_MODIFY];
-            return currentName;
+            return salaryType[index + INDEX_MODIFY];
         }
 
         /// <summary>
@@ -920,8 +918,7 @@ namespace RSS2009NG
                 "contract",
                 "closed",
                 "withdrawn"};
-            string currentName = listingStatus[index + INDEX_MODIFY];
-            return currentName;
+            return listingStatus[index + INDEX_MODIFY];
         }
 
         protected string GetPropertyTypeByIndex(int index)
@@ -940,21 +937,19 @@ namespace RSS2009NG
                 "tic",
                 "townhouse",
                 "flat"};
-            string currentName = propertyType[index + INDEX_MODIFY];
-            return currentName;
+            return propertyType[index + INDEX_MODIFY];
         }
 
         protected string GetListingTypeByIndex(int index)
         {
             const int INDEX_MODIFY = -1;
-            string[] propertyType = new string[]{"foreclosure",
+            string[] listingType = new string[]{"foreclosure",
                 "for rent",
                 "for sale",
                 "new home",
                 "room for rent",
                 "sublet"};
-            string currentName = propertyType[index + INDEX_MODIFY];
-            return currentName;
+            return listingType[index + INDEX_MODIFY];
         }
 
         /// <summary>
@@ -1019,8 +1014,7 @@ namespace RSS2009NG
                 "mls",
                 "other",
                 "publisher"};
-            string providerType = providerTypes[index + INDEX_MODIFY];
-            return providerType;
+            return providerTypes[index + INDEX_MODIFY];
         }
 
         protected string GetHousingStyleByIndex(int index)
@@ -1035,17 +1029,15 @@ namespace RSS2009NG
                 "Split Level",
                 "Tudor",
                 "Victorian Queen Anne"};
-            string housingStyle = housingStyles[index + INDEX_MODIFY];
-            return housingStyle;
+            return housingStyles[index + INDEX_MODIFY];
         }
 
         protected string GetReviewerTypeByIndex(int index)
         {
             const int INDEX_MODIFY = -1;
-            string[] reviewertype = new string[]{"editorial",
+            string[] reviewerTypes = new string[]{"editorial",
                 "user"};
-            string reviewerType = reviewertype[index + INDEX_MODIFY];
-            return reviewerType;
+            return reviewerTypes[index + INDEX_MODIFY];
         }
 
         /// <summary>
