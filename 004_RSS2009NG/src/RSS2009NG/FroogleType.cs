@@ -503,9 +503,9 @@ namespace RSS2009NG
 
         public override void Init(DataKey dataKey)
         {
-            // Goes through the property so the item control switches to the saved subtype too; 0
-            // is events.
-            FroogleSelectedType = dataKey.GetInt("FroogleSelectedType", 0);
+            // Goes through the property so the item control switches to the saved subtype too;
+            // without one it is events.
+            FroogleSelectedType = dataKey.GetInt("FroogleSelectedType", (int)FroogleSubTypes.EventsAndActivites);
 
 
             base.Init(dataKey);
