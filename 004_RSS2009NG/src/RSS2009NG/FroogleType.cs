@@ -494,7 +494,7 @@ namespace RSS2009NG
             
         }
 
-        public override void PostLoadChannel(XmlElement rssChannelElemant, DataKey root)
+        public override void PostLoadChannel(XmlElement rssChannelElement, DataKey root)
         {
             // Saves the active subtype in the channel data so Init can restore it on the next
             // load.
@@ -721,17 +721,17 @@ namespace RSS2009NG
         {
             if (!string.IsNullOrEmpty(dataFrom.GetString(tagName, "")))
             {
-                string str = dataFrom.GetString(tagName, "");
+                string links = dataFrom.GetString(tagName, "");
                 string fragment = null;
 
                 // Characters after the last comma are never written, so the stored string must end
                 // with a comma.
-                for (int j=0;j<str.Length;++j)
+                for (int j=0;j<links.Length;++j)
                 {
 
-                    if (str[j] != ',')
+                    if (links[j] != ',')
                     {
-                        fragment += str[j];
+                        fragment += links[j];
                     }
 
                     else
@@ -848,10 +848,10 @@ namespace RSS2009NG
             }
         }
 
-        public void ValidateDoubleUnit(DataKey validDataKey, string intName, string unitName, string errText,
+        public void ValidateDoubleUnit(DataKey validDataKey, string doubleName, string unitName, string errText,
                                         int errType, DataKey sendData)
         {
-            if ((validDataKey.GetDouble(intName, 0) != 0) && string.IsNullOrEmpty(validDataKey.GetString(unitName, "")))
+            if ((validDataKey.GetDouble(doubleName, 0) != 0) && string.IsNullOrEmpty(validDataKey.GetString(unitName, "")))
             {
                 RSSType.AddErrorsToList(errType, sendData,
                     LangDic.GetText(errText), unitName);
