@@ -49,8 +49,7 @@ namespace RSS2009NG {
         public virtual bool ValidateAndSave() {
             // Always reports success once the save call returns.
             Module1.SavePluginData(this, m_RootKey);
-            bool result = true;
-            return result;
+            return true;
         }
 
         public virtual DataKey RootKey {
@@ -68,10 +67,7 @@ namespace RSS2009NG {
         
         private void DisposeComponents() {
             if ((components != null)) {
-                System.IDisposable tempVar = components;
-                if ((tempVar != null)) {
-                    tempVar.Dispose();
-                }
+                components.Dispose();
             }
         }
         

@@ -45,17 +45,14 @@ namespace RSS2009NG
 
 		public virtual bool ValidateAndSave()
 		{
-			bool result;
 			// An emptied salary box has no usable text, so it is forced to zero before saving
 			// rather than storing a blank.
 			if (string.IsNullOrEmpty(this.numericUpDownSalary.Text))
 			{
-				decimal num = decimal.Zero;
-				this.numericUpDownSalary.Value = num;
+				this.numericUpDownSalary.Value = decimal.Zero;
 			}
 			Module1.SavePluginData(this, this.m_RootKey);
-			result = true;
-			return result;
+			return true;
 		}
 
 		public JobsRecComps()

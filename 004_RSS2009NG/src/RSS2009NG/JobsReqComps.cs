@@ -39,8 +39,7 @@ namespace RSS2009NG
 		{
 			// No field is checked here, so saving always reports success.
 			Module1.SavePluginData(this, this.m_RootKey);
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		public JobsReqComps()
