@@ -59,15 +59,15 @@ namespace RSS2009NG
 		{
 			// If InitializeComponent throws, the half-built control is disposed so its child
 			// controls are released.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}

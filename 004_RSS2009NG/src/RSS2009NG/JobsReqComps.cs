@@ -44,17 +44,17 @@ namespace RSS2009NG
 
 		public JobsReqComps()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
 				// One dialog instance is kept and reused for every "Set" click.
 				this.m_SetLocation = new SetLocation();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
