@@ -494,7 +494,7 @@ namespace RSS2009NG
             
         }
 
-        public override void PostLoadChannel(XmlElement rssChannelElemant, DataKey root)
+        public override void PostLoadChannel(XmlElement rssChannelElement, DataKey root)
         {
             // Saves the active subtype in the channel data so Init can restore it on the next
             // load.
@@ -503,9 +503,9 @@ namespace RSS2009NG
 
         public override void Init(DataKey dataKey)
         {
-            // Goes through the property so the item control switches to the saved subtype too; 0
-            // is events.
-            FroogleSelectedType = dataKey.GetInt("FroogleSelectedType", 0);
+            // Goes through the property so the item control switches to the saved subtype too;
+            // without one it is events.
+            FroogleSelectedType = dataKey.GetInt("FroogleSelectedType", (int)FroogleSubTypes.EventsAndActivites);
 
 
             base.Init(dataKey);
@@ -517,14 +517,11 @@ namespace RSS2009NG
         /// </summary>
         public override void PostValidatingItem(DataKey dataKet)
         {
-            DataKey reqKey = null,froogleKey=null;
-            DataKey recKey=null, optKey=null;
+            DataKey froogleKey = dataKet.GetSubKey("FeedItemFroogleComps");
+            DataKey reqKey = froogleKey.GetSubKey("ReqComps");
 
-            froogleKey = dataKet.GetSubKey("FeedItemFroogleComps");
-            reqKey = froogleKey.GetSubKey("ReqComps");
-
-            recKey = froogleKey.GetSubKey("RecComps");
-            optKey = froogleKey.GetSubKey("OptComps"); 
+            DataKey recKey = froogleKey.GetSubKey("RecComps");
+            DataKey optKey = froogleKey.GetSubKey("OptComps"); 
 
             switch (m_FroogleType)
             {
@@ -724,17 +721,17 @@ namespace RSS2009NG
         {
             if (!string.IsNullOrEmpty(dataFrom.GetString(tagName, "")))
             {
-                string str = dataFrom.GetString(tagName, "");
+                string links = dataFrom.GetString(tagName, "");
                 string fragment = null;
 
                 // Characters after the last comma are never written, so the stored string must end
                 // with a comma.
-                for (int j=0;j<str.Length;++j)
+                for (int j=0;j<links.Length;++j)
                 {
 
-                    if (str[j] != ',')
+                    if (links[j] != ',')
                     {
-                        fragment += str[j];
+                        fragment += links[j];
                     }
 
                     else
@@ -755,20 +752,18 @@ namespace RSS2009NG
         public void CreateTaxElement(DataKey dataFrom,
                                             XmlElement appendTo, XmlDocument xmlDocument)
         {
-            string[] vs = new string[] { "country", "region", "rate", "tax_ship" };
+            string[] fields = new string[] { "country", "region", "rate", "tax_ship" };
             DataKey taxKey = dataFrom.GetSubKey("Taxes");
-            DataKey numberKey = null;
-            XmlElement taxElement=null;
 
             // Relies on the subkeys being named 0 to SubKeyCount-1 with no gaps.
             for (int i = 0; i < taxKey.SubKeyCount; ++i)
             {
-                numberKey = taxKey.GetSubKey(i.ToString());
-                taxElement = xmlDocument.CreateElement("g", "tax", m_NamespaceURL);
+                DataKey numberKey = taxKey.GetSubKey(i.ToString());
+                XmlElement taxElement = xmlDocument.CreateElement("g", "tax", m_NamespaceURL);
                 appendTo.AppendChild(taxElement);
-                for (int j = 0; j < vs.Length; ++j)
+                for (int j = 0; j < fields.Length; ++j)
                 {
-                    SetTaxShippingEllement(numberKey, taxElement, vs[j], xmlDocument);
+                    CreateTaxShippingFieldElement(numberKey, taxElement, fields[j], xmlDocument);
                 }
                     
             }
@@ -779,19 +774,17 @@ namespace RSS2009NG
         {
             // Like taxes, but shipping groups carry service and price in place of rate and
             // tax_ship.
-            string[] vs = new string[] { "country", "region", "service", "price" };
+            string[] fields = new string[] { "country", "region", "service", "price" };
             DataKey shippingKey = dataFrom.GetSubKey("Shipping");
-            DataKey numberKey = null;
-            XmlElement shippingElement = null;
 
             for (int i = 0; i < shippingKey.SubKeyCount; ++i)
             {
-                numberKey = shippingKey.GetSubKey(i.ToString());
-                shippingElement = xmlDocument.CreateElement("g", "shipping", m_NamespaceURL);
+                DataKey numberKey = shippingKey.GetSubKey(i.ToString());
+                XmlElement shippingElement = xmlDocument.CreateElement("g", "shipping", m_NamespaceURL);
                 appendTo.AppendChild(shippingElement);
-                for (int j = 0; j < vs.Length; ++j)
+                for (int j = 0; j < fields.Length; ++j)
                 {
-                    SetTaxShippingEllement(numberKey, shippingElement, vs[j], xmlDocument);
+                    CreateTaxShippingFieldElement(numberKey, shippingElement, fields[j], xmlDocument);
                 }
             }
         }
@@ -799,15 +792,14 @@ namespace RSS2009NG
         /// <summary>
         /// Writes a child only when its value is non-empty, so blank fields leave no empty tags.
         /// </summary>
-        public void SetTaxShippingEllement(DataKey dataFrom, XmlElement xmlElement,
+        public void CreateTaxShippingFieldElement(DataKey dataFrom, XmlElement xmlElement,
                                             string tagName, XmlDocument xmlDocument)
         {
-            XmlElement taxElement=null;
             if (!string.IsNullOrEmpty(dataFrom.GetString(tagName, "")))
             {
-                taxElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
-                xmlElement.AppendChild(taxElement);
-                taxElement.InnerText = dataFrom.GetString(tagName, "");
+                XmlElement fieldElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
+                xmlElement.AppendChild(fieldElement);
+                fieldElement.InnerText = dataFrom.GetString(tagName, "");
             }
         }
 
@@ -819,11 +811,10 @@ namespace RSS2009NG
                                                 XmlElement appendTo, XmlDocument xmlDocument)
         {
             DataKey productKey = dataFrom.GetSubKey(tagName);
-            XmlElement productElement=null;
 
             for (int i = 0; i < productKey.ValueCount; ++i)
             {
-                productElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
+                XmlElement productElement = xmlDocument.CreateElement("g", tagName, m_NamespaceURL);
                 appendTo.AppendChild(productElement);
                 productElement.InnerText = productKey.GetString(i.ToString(), "");
             }
@@ -831,8 +822,7 @@ namespace RSS2009NG
 
         public string SetString(DataKey dk, string name, XmlNode node)
         {
-            string s = SetString(dk, name, node, "g");
-            return s;
+            return SetString(dk, name, node, "g");
         }
 
         public void SetDouble(DataKey dk, string name, XmlNode node)
@@ -858,10 +848,10 @@ namespace RSS2009NG
             }
         }
 
-        public void ValidateDoubleUnit(DataKey validDataKey, string intName, string unitName, string errText,
+        public void ValidateDoubleUnit(DataKey validDataKey, string doubleName, string unitName, string errText,
                                         int errType, DataKey sendData)
         {
-            if ((validDataKey.GetDouble(intName, 0) != 0) && string.IsNullOrEmpty(validDataKey.GetString(unitName, "")))
+            if ((validDataKey.GetDouble(doubleName, 0) != 0) && string.IsNullOrEmpty(validDataKey.GetString(unitName, "")))
             {
                 RSSType.AddErrorsToList(errType, sendData,
                     LangDic.GetText(errText), unitName);
@@ -872,7 +862,7 @@ namespace RSS2009NG
         /// Parses the three date formats by length: 19 has no zone, 25 has an offset, 10 is date
         /// only; other lengths return DateTime.MinValue.
         /// </summary>
-        protected ValueType ConvertToFroogleDateTime(string inputValue)
+        protected DateTime ConvertToFroogleDateTime(string inputValue)
         {
             DateTime froogleDateTime = new DateTime();
 
@@ -906,8 +896,7 @@ namespace RSS2009NG
             const int INDEX_MODIFY = -1;
             string[] priceType = new string[]{"negotiable",
                 "starting"};
-            string currentName = priceType[index + INDEX_MODIFY];
-            return currentName;
+            return priceType[index + INDEX_MODIFY];
         }
 
         protected string GetSalaryTypeByIndex(int index)
@@ -915,8 +904,7 @@ namespace RSS2009NG
             const int INDEX_MODIFY = -1;
             string[] salaryType = new string[]{"negotiable",
                 "starting"};
-            string currentName = salaryType[index + INDEX_MODIFY];
-            return currentName;
+            return salaryType[index + INDEX_MODIFY];
         }
 
         /// <summary>
@@ -930,8 +918,7 @@ namespace RSS2009NG
                 "contract",
                 "closed",
                 "withdrawn"};
-            string currentName = listingStatus[index + INDEX_MODIFY];
-            return currentName;
+            return listingStatus[index + INDEX_MODIFY];
         }
 
         protected string GetPropertyTypeByIndex(int index)
@@ -950,21 +937,19 @@ namespace RSS2009NG
                 "tic",
                 "townhouse",
                 "flat"};
-            string currentName = propertyType[index + INDEX_MODIFY];
-            return currentName;
+            return propertyType[index + INDEX_MODIFY];
         }
 
         protected string GetListingTypeByIndex(int index)
         {
             const int INDEX_MODIFY = -1;
-            string[] propertyType = new string[]{"foreclosure",
+            string[] listingType = new string[]{"foreclosure",
                 "for rent",
                 "for sale",
                 "new home",
                 "room for rent",
                 "sublet"};
-            string currentName = propertyType[index + INDEX_MODIFY];
-            return currentName;
+            return listingType[index + INDEX_MODIFY];
         }
 
         /// <summary>
@@ -1029,8 +1014,7 @@ namespace RSS2009NG
                 "mls",
                 "other",
                 "publisher"};
-            string providerType = providerTypes[index + INDEX_MODIFY];
-            return providerType;
+            return providerTypes[index + INDEX_MODIFY];
         }
 
         protected string GetHousingStyleByIndex(int index)
@@ -1045,17 +1029,15 @@ namespace RSS2009NG
                 "Split Level",
                 "Tudor",
                 "Victorian Queen Anne"};
-            string housingStyle = housingStyles[index + INDEX_MODIFY];
-            return housingStyle;
+            return housingStyles[index + INDEX_MODIFY];
         }
 
         protected string GetReviewerTypeByIndex(int index)
         {
             const int INDEX_MODIFY = -1;
-            string[] reviewertype = new string[]{"editorial",
+            string[] reviewerTypes = new string[]{"editorial",
                 "user"};
-            string reviewerType = reviewertype[index + INDEX_MODIFY];
-            return reviewerType;
+            return reviewerTypes[index + INDEX_MODIFY];
         }
 
         /// <summary>
@@ -1070,7 +1052,7 @@ namespace RSS2009NG
             {
                 return;
             }
-            DateTime date = (DateTime)ConvertToFroogleDateTime(element.InnerText.Trim());
+            DateTime date = ConvertToFroogleDateTime(element.InnerText.Trim());
             if (date == DateTime.MinValue)
             {
                 return;

@@ -45,32 +45,29 @@ namespace RSS2009NG
 
 		public virtual bool ValidateAndSave()
 		{
-			bool result;
 			// An emptied salary box has no usable text, so it is forced to zero before saving
 			// rather than storing a blank.
 			if (string.IsNullOrEmpty(this.numericUpDownSalary.Text))
 			{
-				decimal num = decimal.Zero;
-				this.numericUpDownSalary.Value = num;
+				this.numericUpDownSalary.Value = decimal.Zero;
 			}
 			Module1.SavePluginData(this, this.m_RootKey);
-			result = true;
-			return result;
+			return true;
 		}
 
 		public JobsRecComps()
 		{
 			// If InitializeComponent throws, the half-built control is disposed so its child
 			// controls are released.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}

@@ -39,23 +39,22 @@ namespace RSS2009NG
 		{
 			// No field is checked here, so saving always reports success.
 			Module1.SavePluginData(this, this.m_RootKey);
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		public JobsReqComps()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
 				// One dialog instance is kept and reused for every "Set" click.
 				this.m_SetLocation = new SetLocation();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
