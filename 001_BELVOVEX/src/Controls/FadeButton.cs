@@ -113,32 +113,23 @@ namespace BELVOVEX.Controls
             this.G0 = 0;
             this.B0 = 0;
 
-            Color colorOn = Color.FromArgb(0xff, 0xd5, 0x59);
-            this.m_ColorOn = colorOn;
+            this.m_ColorOn = Color.FromArgb(0xff, 0xd5, 0x59);
 
-            Color onStroke = Color.FromArgb(100, 0x4c, 0x3f, 0x1a);
-            this.m_OnStroke = onStroke;
+            this.m_OnStroke = Color.FromArgb(100, 0x4c, 0x3f, 0x1a);
 
-            Color baseColor = Color.FromArgb(0xba, 0xd1, 0xef);
-            this.m_BaseColor = baseColor;
+            this.m_BaseColor = Color.FromArgb(0xba, 0xd1, 0xef);
 
-            Color baseStroke = Color.FromArgb(100, 0x3b, 0x42, 0x4c);
-            this.m_BaseStroke = baseStroke;
+            this.m_BaseStroke = Color.FromArgb(100, 0x3b, 0x42, 0x4c);
 
-            Color colorStroke = Color.FromArgb(0xff, 0xff, 0xff);
-            this.m_ColorStroke = colorStroke;
+            this.m_ColorStroke = Color.FromArgb(0xff, 0xff, 0xff);
 
-            Color pressColor = Color.FromArgb(0xff, 0x7f, 0);
-            this.m_PressColor = pressColor;
+            this.m_PressColor = Color.FromArgb(0xff, 0x7f, 0);
 
-            Color pressStroke = Color.FromArgb(100, 0x99, 0x4c, 0);
-            this.m_PressStroke = pressStroke;
+            this.m_PressStroke = Color.FromArgb(100, 0x99, 0x4c, 0);
 
-            Color disabledColor = Color.FromArgb(0x9d, 0x9d, 0x9d);
-            this.m_DisabledColor = disabledColor;
+            this.m_DisabledColor = Color.FromArgb(0x9d, 0x9d, 0x9d);
 
-            Color disabledStroke = Color.FromArgb(100, 0x4c, 0x4c, 0x4c);
-            this.m_DisabledStroke = disabledStroke;
+            this.m_DisabledStroke = Color.FromArgb(100, 0x4c, 0x4c, 0x4c);
         }
 
         // Properties
@@ -280,9 +271,8 @@ namespace BELVOVEX.Controls
                 // The setters for ColorOn, ColorPress, ColorDisabled and ColorBase all do the same
                 // thing. They work out a matching border colour and overwrite the stroke colour
                 // set by hand, so a custom stroke must be set after its fill colour.
-                FadeButtonColor color = null;
                 this.m_ColorOn = value;
-                color = new FadeButtonColor(this.m_ColorOn);
+                FadeButtonColor color = new FadeButtonColor(this.m_ColorOn);
                 // Dark colours (BC below 50) are given brightness 60 and light ones 30, so the
                 // border stands out from the fill. The border is made fully transparent when the
                 // base stroke has alpha 0.
@@ -330,9 +320,8 @@ namespace BELVOVEX.Controls
             }
             set
             {
-                FadeButtonColor color = null;
                 this.m_PressColor = value;
-                color = new FadeButtonColor(this.m_PressColor);
+                FadeButtonColor color = new FadeButtonColor(this.m_PressColor);
                 if (color.BC < 50)
                 {
                     color.SetBrightness(60);
@@ -363,9 +352,8 @@ namespace BELVOVEX.Controls
             }
             set
             {
-                FadeButtonColor color = null;
                 this.m_DisabledColor = value;
-                color = new FadeButtonColor(this.m_DisabledColor);
+                FadeButtonColor color = new FadeButtonColor(this.m_DisabledColor);
                 if (color.BC < 50)
                 {
                     color.SetBrightness(60);
@@ -410,7 +398,6 @@ namespace BELVOVEX.Controls
             }
             set
             {
-                FadeButtonColor color = null;
                 this.m_BaseColor = value;
                 // The drawn colour jumps to the new base colour straight away instead of fading to
                 // it.
@@ -418,7 +405,7 @@ namespace BELVOVEX.Controls
                 this.B0 = this.m_BaseColor.B;
                 this.G0 = this.m_BaseColor.G;
                 this.A0 = this.m_BaseColor.A;
-                color = new FadeButtonColor(this.m_BaseColor);
+                FadeButtonColor color = new FadeButtonColor(this.m_BaseColor);
                 if (color.BC < 50)
                 {
                     color.SetBrightness(60);
