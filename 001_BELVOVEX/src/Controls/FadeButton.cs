@@ -430,18 +430,16 @@ namespace BELVOVEX.Controls
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            Graphics @gr = null;
-            GraphicsPath @pa = null;
             // A disabled control always paints the disabled look, whatever state the mouse or
             // keyboard set.
             if (!this.Enabled)
             {
                 this.m_ButtonStyleIndex = 4;
             }
-            gr = pevent.Graphics;
+            Graphics gr = pevent.Graphics;
             gr.SmoothingMode = SmoothingMode.HighQuality;
             gr.InterpolationMode = InterpolationMode.High;
-            pa = new GraphicsPath();
+            GraphicsPath pa = new GraphicsPath();
             // The width and height are one less than the control's, so the 1-pixel border stays
             // inside the client area.
             Size @sz2 = new Size(this.Width - 1, this.Height - 1);
@@ -464,29 +462,21 @@ namespace BELVOVEX.Controls
                     R0 = ColorPress.R;
                     G0 = ColorPress.G;
                     B0 = ColorPress.B;
-                    Color stroke = ColorPressStroke;
-                    m_ColorStroke = stroke;
+                    m_ColorStroke = ColorPressStroke;
                     // This forces the custom look while pressed. The setting itself stays in
                     // m_TempShowBase.
                     m_ShowBase = EShowBase.Yes;
-                    Point pos = Cursor.Position;
-                    Point position = PointToClient(pos);
-                    m_XMouse = position.X;
-                    Point pt = Cursor.Position;
-                    Point point = PointToClient(pt);
-                    m_YMouse = point.Y;
+                    m_XMouse = PointToClient(Cursor.Position).X;
+                    m_YMouse = PointToClient(Cursor.Position).Y;
                     m_Mouse = true;
                     break;
 
                 case 2:
-                    Color onStroke = ColorOnStroke;
-                    m_ColorStroke = onStroke;
+                    m_ColorStroke = ColorOnStroke;
                     // The ShowBase setter keeps the setting in m_TempShowBase, so UpdateLeave can
                     // put it back after it is forced to Yes here.
                     m_ShowBase = EShowBase.Yes;
-                    Point cursor = Cursor.Position;
-                    Point clientCursor = PointToClient(cursor);
-                    m_XMouse = clientCursor.X;
+                    m_XMouse = PointToClient(Cursor.Position).X;
                     m_Mouse = true;
                     // Opacity jumps to 200 on hover, while R0, G0 and B0 fade. The timer only
                     // moves alpha when it fades back to the base colour.
@@ -507,8 +497,7 @@ namespace BELVOVEX.Controls
                     G0 = Math.Max(ColorBase.G - 50, 0);
                     B0 = Math.Max(ColorBase.B - 50, 0);
                     A0 = Math.Max(ColorBase.A - 50, 0);
-                    Color baseStroke = this.ColorBaseStroke;
-                    this.m_ColorStroke = baseStroke;
+                    this.m_ColorStroke = this.ColorBaseStroke;
                     this.m_ShowBase = EShowBase.Yes;
                     break;
 
@@ -517,8 +506,7 @@ namespace BELVOVEX.Controls
                     this.G0 = this.ColorDisabled.G;
                     this.B0 = this.ColorDisabled.B;
                     this.A0 = 60;
-                    Color disabledStroke = this.ColorDisabledStroke;
-                    this.m_ColorStroke = disabledStroke;
+                    this.m_ColorStroke = this.ColorDisabledStroke;
                     this.m_ShowBase = EShowBase.Yes;
                     break;
             }
@@ -969,8 +957,7 @@ namespace BELVOVEX.Controls
             // marked pressed keeps its current look when the mouse leaves.
             if (((!this.m_KeepPress) || ((this.m_KeepPress == flag) && (!this.m_IsPressed))))
             {
-                Color baseStroke = this.ColorBaseStroke;
-                this.m_ColorStroke = baseStroke;
+                this.m_ColorStroke = this.ColorBaseStroke;
                 this.m_ShowBase = this.m_TempShowBase;
                 this.m_ButtonStyleIndex = 0;
                 this.m_Mouse = false;
