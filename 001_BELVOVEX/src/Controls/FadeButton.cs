@@ -517,18 +517,13 @@ namespace BELVOVEX.Controls
 
         protected override void OnCreateControl()
         {
-            GraphicsPath @pa = null;
             base.OnCreateControl();
             if (this.m_ButtonStyleIndex != 4)
             {
-                Color baseA = this.ColorBase;
-                this.A0 = baseA.A;
-                Color baseR = this.ColorBase;
-                this.R0 = baseR.R;
-                Color baseG = this.ColorBase;
-                this.G0 = baseG.G;
-                Color baseB = this.ColorBase;
-                this.B0 = baseB.B;
+                this.A0 = this.ColorBase.A;
+                this.R0 = this.ColorBase.R;
+                this.G0 = this.ColorBase.G;
+                this.B0 = this.ColorBase.B;
                 this.m_ColorStroke = this.m_BaseStroke;
             }
             // The clip region is made bigger by one radius and starts at (-1, -1), so the far
@@ -537,12 +532,11 @@ namespace BELVOVEX.Controls
             Size @sz = new Size(this.Width + this.m_Radius, this.Height + this.m_Radius);
             Point @pt = new Point(-1, -1);
             Rectangle @re = new Rectangle(pt, sz);
-            Size size = this.Size;
             // GraphicsPath and Region are only built for a non-zero size, so a collapsed control
             // keeps its old Region.
-            if ((size.Width > 0) && (this.Size.Height > 0))
+            if ((this.Size.Width > 0) && (this.Size.Height > 0))
             {
-                pa = new GraphicsPath();
+                GraphicsPath pa = new GraphicsPath();
                 this.DrawArc(re, pa);
                 this.Region = new Region(pa);
             }
@@ -550,14 +544,12 @@ namespace BELVOVEX.Controls
 
         protected override void OnResize(EventArgs e)
         {
-            GraphicsPath @pa = null;
             Size @sz = new Size(this.Width + this.m_Radius, this.Height + this.m_Radius);
             Point @pt = new Point(-1, -1);
             Rectangle @re = new Rectangle(pt, sz);
-            Size @sz2 = this.Size;
-            if ((sz2.Width > 0) && (this.Size.Height > 0))
+            if ((this.Size.Width > 0) && (this.Size.Height > 0))
             {
-                pa = new GraphicsPath();
+                GraphicsPath pa = new GraphicsPath();
                 this.DrawArc(re, pa);
                 this.Region = new Region(pa);
             }
