@@ -698,8 +698,6 @@ namespace BELVOVEX.Controls
             float[] @pos = null;
             ColorBlend @cb = null;
             LinearGradientBrush @bg = null;
-            bg = null;
-            re = new Rectangle();
             if (this.m_ShowBase == EShowBase.Yes)
             {
                 Size @sz2 = new Size(this.Width - 1, this.Height - 1);
@@ -709,9 +707,7 @@ namespace BELVOVEX.Controls
                 // The path passed in is replaced here with a new one of the same shape.
                 pa = new GraphicsPath();
                 DrawArc(re, pa);
-                Color @clr = Color.Transparent;
-                Color @clr2 = Color.Transparent;
-                bg = new LinearGradientBrush(re, clr2, clr, LinearGradientMode.Vertical);
+                bg = new LinearGradientBrush(re, Color.Transparent, Color.Transparent, LinearGradientMode.Vertical);
                 // The colour stops are at 0, 0.3, 0.35 and 1. The sharp change between 0.3 and
                 // 0.35 puts the actual current colour just below the top third, with lighter
                 // offset tones above and below it.
@@ -721,25 +717,17 @@ namespace BELVOVEX.Controls
                 {
                     // GetColor adds these offsets to the current colour, capped at 255. For
                     // example, with R0=186 an offset of 0x23 (35) gives red 221.
-                    Color @clr3 = this.GetColor(0, 0x23, 0x18, 9);
-                    clrs[0] = clr3;
-                    Color @clr4 = this.GetColor(0, 13, 8, 3);
-                    clrs[1] = clr4;
-                    Color @clr5 = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
-                    clrs[2] = clr5;
-                    Color @clr6 = this.GetColor(0, 0x1c, 0x1d, 14);
-                    clrs[3] = clr6;
+                    clrs[0] = this.GetColor(0, 0x23, 0x18, 9);
+                    clrs[1] = this.GetColor(0, 13, 8, 3);
+                    clrs[2] = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
+                    clrs[3] = this.GetColor(0, 0x1c, 0x1d, 14);
                 }
                 else
                 {
-                    Color @clr7 = this.GetColor(0, 0, 50, 100);
-                    clrs[0] = clr7;
-                    Color @clr8 = this.GetColor(0, 0, 0, 30);
-                    clrs[1] = clr8;
-                    Color @clr9 = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
-                    clrs[2] = clr9;
-                    Color @clr10 = this.GetColor(0, 0, 50, 100);
-                    clrs[3] = clr10;
+                    clrs[0] = this.GetColor(0, 0, 50, 100);
+                    clrs[1] = this.GetColor(0, 0, 0, 30);
+                    clrs[2] = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
+                    clrs[3] = this.GetColor(0, 0, 50, 100);
                 }
                 cb = new ColorBlend();
                 cb.Colors = clrs;
@@ -763,33 +751,28 @@ namespace BELVOVEX.Controls
                 // disabled look (A0=60) is drawn without them.
                 if (this.A0 > 80)
                 {
-                    Color @clrShadow = Color.FromArgb(60, 0xff, 0xff, 0xff);
-                    using (SolidBrush brush = new SolidBrush(clrShadow)) gr.FillPath(brush, pa);
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(60, 0xff, 0xff, 0xff))) gr.FillPath(brush, pa);
                 }
                 this.m_Radius = @r;
                 if (this.m_ButtonStyleIndex == 1)
                 {
                     // The pressed look draws a dark inner edge one pixel taller than in the other
                     // states. That extra height runs past the bottom of the region.
-                    Rectangle @reavoir = new Rectangle(1, 1, this.Width - 2, this.Height);
-                    re = @reavoir;
+                    re = new Rectangle(1, 1, this.Width - 2, this.Height);
                     pa.Dispose();
                     pa = new GraphicsPath();
                     DrawShadow(re, pa);
-                    Color @clr11 = Color.FromArgb(50, 20, 20, 20);
-                    using (Pen pen = new Pen(@clr11, 2f)) gr.DrawPath(pen, pa);
+                    using (Pen pen = new Pen(Color.FromArgb(50, 20, 20, 20), 2f)) gr.DrawPath(pen, pa);
                 }
                 else
                 {
-                    Rectangle @reavoir2 = new Rectangle(1, 1, this.Width - 2, this.Height - 1);
-                    re = @reavoir2;
+                    re = new Rectangle(1, 1, this.Width - 2, this.Height - 1);
                     pa.Dispose();
                     pa = new GraphicsPath();
                     DrawShadow(re, pa);
                     if (this.A0 > 80)
                     {
-                        Color @clr12 = Color.FromArgb(100, 250, 250, 250);
-                        using (Pen pen = new Pen(@clr12, 3f)) gr.DrawPath(pen, pa);
+                        using (Pen pen = new Pen(Color.FromArgb(100, 250, 250, 250), 3f)) gr.DrawPath(pen, pa);
                     }
                 }
                 Size @sz1 = new Size(this.Width - 1, this.Height - 1);
