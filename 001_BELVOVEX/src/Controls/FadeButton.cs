@@ -809,39 +809,39 @@ namespace BELVOVEX.Controls
         /// </summary>
         private void DrawShadow(Rectangle re, GraphicsPath pa)
         {
-            int @dowRed = this.m_Radius;
-            int @dowRig = this.m_Radius;
-            int @dowLef = this.m_Radius;
-            int @dowLow = this.m_Radius;
+            int topLeft = this.m_Radius;
+            int topRight = this.m_Radius;
+            int bottomLeft = this.m_Radius;
+            int bottomRight = this.m_Radius;
             switch (this.m_Grouppos)
             {
                 case GroupPos.Left:
-                    dowRig = dowLow = 1;
+                    topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Center:
-                    dowRed = dowLef = dowRig = dowLow = 1;
+                    topLeft = bottomLeft = topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Right:
-                    dowRed = dowLef = 1;
+                    topLeft = bottomLeft = 1;
                     break;
 
                 case GroupPos.Top:
-                    dowLef = dowLow = 1;
+                    bottomLeft = bottomRight = 1;
                     break;
 
                 case GroupPos.Bottom:
-                    dowRed = dowRig = 1;
+                    topLeft = topRight = 1;
                     break;
             }
-            pa.AddArc(re.X, re.Y, dowRed, dowRed, 180f, 90f);
+            pa.AddArc(re.X, re.Y, topLeft, topLeft, 180f, 90f);
             // AddArc is given a diameter, so the rounding uses m_Radius directly as the ellipse
             // size. The right and bottom edges are worked out from re.Width and re.Height, without
             // re.X and re.Y.
-            pa.AddArc(re.Width - dowRig, re.Y, dowRig, dowRig, 270f, 90f);
-            pa.AddArc(re.Width - dowLow, re.Height - dowLow, dowLow, dowLow, 0f, 90f);
-            pa.AddArc(re.X, re.Height - dowLef, dowLef, dowLef, 90f, 90f);
+            pa.AddArc(re.Width - topRight, re.Y, topRight, topRight, 270f, 90f);
+            pa.AddArc(re.Width - bottomRight, re.Height - bottomRight, bottomRight, bottomRight, 0f, 90f);
+            pa.AddArc(re.X, re.Height - bottomLeft, bottomLeft, bottomLeft, 90f, 90f);
             pa.CloseFigure();
         }
 
@@ -851,36 +851,36 @@ namespace BELVOVEX.Controls
         /// </summary>
         private void DrawArc(Rectangle re, GraphicsPath pa)
         {
-            int @red = this.m_Radius;
-            int @rig = this.m_Radius;
-            int @lef = this.m_Radius;
-            int @low = this.m_Radius;
+            int topLeft = this.m_Radius;
+            int topRight = this.m_Radius;
+            int bottomLeft = this.m_Radius;
+            int bottomRight = this.m_Radius;
             switch (this.m_Grouppos)
             {
                 case GroupPos.Left:
-                    rig = low = 1;
+                    topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Center:
-                    red = lef = rig = low = 1;
+                    topLeft = bottomLeft = topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Right:
-                    red = lef = 1;
+                    topLeft = bottomLeft = 1;
                     break;
 
                 case GroupPos.Top:
-                    lef = low = 1;
+                    bottomLeft = bottomRight = 1;
                     break;
 
                 case GroupPos.Bottom:
-                    red = rig = 1;
+                    topLeft = topRight = 1;
                     break;
             }
-            pa.AddArc(re.X, re.Y, red, red, 180f, 90f);
-            pa.AddArc(re.Width - rig, re.Y, rig, rig, 270f, 90f);
-            pa.AddArc(re.Width - low, re.Height - low, low, low, 0f, 90f);
-            pa.AddArc(re.X, re.Height - lef, lef, lef, 90f, 90f);
+            pa.AddArc(re.X, re.Y, topLeft, topLeft, 180f, 90f);
+            pa.AddArc(re.Width - topRight, re.Y, topRight, topRight, 270f, 90f);
+            pa.AddArc(re.Width - bottomRight, re.Height - bottomRight, bottomRight, bottomRight, 0f, 90f);
+            pa.AddArc(re.X, re.Height - bottomLeft, bottomLeft, bottomLeft, 90f, 90f);
             pa.CloseFigure();
         }
 
