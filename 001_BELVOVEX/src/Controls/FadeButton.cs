@@ -796,10 +796,7 @@ namespace BELVOVEX.Controls
             {
                 float textWidth = gr.MeasureString(base.Text, this.Font).Width;
                 float textHeight = gr.MeasureString(base.Text, this.Font).Height;
-                Rectangle heightRect = this.ClientRectangle;
-                Rectangle widthRect = this.ClientRectangle;
-                Color foreColor = this.ForeColor;
-                using (SolidBrush brush = new SolidBrush(foreColor)) gr.DrawString(base.Text, this.Font, brush, (widthRect.Width - textWidth) / 2f, (heightRect.Height - textHeight) / 2f);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor)) gr.DrawString(base.Text, this.Font, brush, (this.ClientRectangle.Width - textWidth) / 2f, (this.ClientRectangle.Height - textHeight) / 2f);
             }
         }
 
@@ -927,10 +924,9 @@ namespace BELVOVEX.Controls
 
         private void UpdateLeave()
         {
-            bool flag = true;
             // This is the same as "not KeepPress, or not IsPressed". A KeepPress button that is
             // marked pressed keeps its current look when the mouse leaves.
-            if (((!this.m_KeepPress) || ((this.m_KeepPress == flag) && (!this.m_IsPressed))))
+            if (((!this.m_KeepPress) || (this.m_KeepPress && (!this.m_IsPressed))))
             {
                 this.m_ColorStroke = this.ColorBaseStroke;
                 this.m_ShowBase = this.m_TempShowBase;
