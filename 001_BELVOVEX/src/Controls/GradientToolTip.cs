@@ -45,21 +45,21 @@ namespace BELVOVEX.Controls
                 // tooltip.
                 m_GradientBrush = null;
 
-                m_UperColor = Color.FromArgb((int)(244), (int)(248), (int)(254));
-                m_DownColor = Color.FromArgb((int)(210), (int)(228), (int)(253));
+                m_UperColor = Color.FromArgb(244, 248, 254);
+                m_DownColor = Color.FromArgb(210, 228, 253);
                 m_GradientMode = LinearGradientMode.Vertical;
-                m_BordersColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                m_BordersColor = Color.FromArgb(0, 0, 0);
                 m_BordersPen = new Pen( m_BordersColor );
 
                 m_TitleTextFont = new Font( "Microsoft Sans Serif", 9f, 
                     System.Drawing.FontStyle.Bold, 
                     System.Drawing.GraphicsUnit.Point, ( (byte)( 204 ) ) );
-                m_TitleTextBrush = new SolidBrush( Color.FromArgb((int)(0), (int)(0), (int)(0)) );
+                m_TitleTextBrush = new SolidBrush( Color.FromArgb(0, 0, 0) );
                 
                 m_DescriptionTextFont = new Font( "Microsoft Sans Serif", 8.25F, 
                     System.Drawing.FontStyle.Regular, 
                     System.Drawing.GraphicsUnit.Point, ( (byte)( 204 ) ) );
-                m_DescriptionTextBrush = new SolidBrush( Color.FromArgb((int)(0), (int)(0), (int)(0)) );
+                m_DescriptionTextBrush = new SolidBrush( Color.FromArgb(0, 0, 0) );
 
                 m_ToolTipTitle = string.Empty;
 
@@ -92,8 +92,7 @@ namespace BELVOVEX.Controls
         /// </summary>
         public void OnDraw( object sender, DrawToolTipEventArgs e )
         {
-            Graphics graph = null;
-            graph = e.Graphics;
+            Graphics graph = e.Graphics;
 
             Rectangle rect = e.Bounds;
 
@@ -133,28 +132,19 @@ namespace BELVOVEX.Controls
         public void OnPopup( object sender, PopupEventArgs e )
         {
             Rectangle rect;
-            Size Size;
-            int Height;
-            Size Size2;
-            Size Size3;
-            Size Size4;
-            int Width;
+            Size textSize;
+            int height;
 
             //  Calc ToolTip Size
-            Size = TextRenderer.MeasureText( this.GetToolTip( e.AssociatedControl ), m_DescriptionTextFont );
+            textSize = TextRenderer.MeasureText( this.GetToolTip( e.AssociatedControl ), m_DescriptionTextFont );
 
             // With a 32-pixel icon and 13-pixel-high text, the height is 32 + 22 + 13 + 10 = 77.
-            Height = (int)(m_ErrorImage.Height + 22 + Size.Height + 10);
-            Width = (int)(Size.Width + 7);
+            height = m_ErrorImage.Height + 22 + textSize.Height + 10;
            
-            Size2 = e.ToolTipSize;
             // Keeps the width chosen by the base class and replaces only the height.
-            Size4 = new Size( (int)(Size2.Width), (int)(Height) );
-            e.ToolTipSize = Size4;
+            e.ToolTipSize = new Size( e.ToolTipSize.Width, height );
            
-            Size3 = e.ToolTipSize;
-            Size3 = e.ToolTipSize;
-            rect = new Rectangle( 0, 0, Size3.Width, Size3.Height );
+            rect = new Rectangle( 0, 0, e.ToolTipSize.Width, e.ToolTipSize.Height );
             
             // A new brush is built on every popup, so changes to the colours or gradient mode show
             // at the next popup; the previous one is disposed.
