@@ -22,7 +22,6 @@ namespace BELVOVEX.Methods
         /// </summary>
         public static void InitializeISO6392Combo(ComboBox comboBox)
         {
-            string tmpKey = null;
             // A fresh dictionary replaces any earlier one. Dictionary.Add throws ArgumentException
             // on a repeated key, so every display string added below must be unique. Codes may
             // repeat across entries.
@@ -599,10 +598,9 @@ namespace BELVOVEX.Methods
             comboBox.Items.Clear();
             // The item text is exactly the dictionary key, so the selected item can be passed
             // straight to GetISO369Value and be found.
-            foreach (string tmpKEY in m_ISO6392.Keys)
+            foreach (string key in m_ISO6392.Keys)
             {
-                tmpKey = tmpKEY;
-                comboBox.Items.Add(tmpKey);
+                comboBox.Items.Add(key);
             }
         }
 
@@ -614,27 +612,23 @@ namespace BELVOVEX.Methods
         /// </summary>
         public static string GetISO369Value(string key)
         {
-            string tmpReturnString = null;
-            string tmpString = null;
+            string result = null;
 
             // Only text exactly as listed in the combo box counts as known. Extra spaces or a
             // different case fall through to the branch that returns the input unchanged.
             if (m_ISO6392.ContainsKey(key))
             {
-                tmpString = string.Empty;
-
                 // The key was just confirmed present, so TryGetValue always succeeds here and
-                // overwrites the empty string.
-                m_ISO6392.TryGetValue(key, out tmpString);
-                tmpReturnString = tmpString;
+                // sets the result.
+                m_ISO6392.TryGetValue(key, out result);
             }
             else
             {
                 // Unknown input, including free text typed into the combo box, is returned as it
                 // stands rather than as null.
-                tmpReturnString = key;
+                result = key;
             }
-            return tmpReturnString;
+            return result;
         }
     }
 }
