@@ -47,14 +47,11 @@ namespace BELVOVEX.Controls
             FlatStyle = FlatStyle.Flat;
             FlatAppearance.BorderSize = 0;
 
-            Color BorderPolygonColor = Color.FromArgb(171, 204, 251);
-            m_BorderPolygonPen = new Pen(BorderPolygonColor);
+            m_BorderPolygonPen = new Pen(Color.FromArgb(171, 204, 251));
 
-            Color WhiteColor = Color.White;
-            m_MainBrush = new SolidBrush(WhiteColor);
+            m_MainBrush = new SolidBrush(Color.White);
 
-            Color ForeColorSetting = ForeColor;
-            m_FontBrush = new SolidBrush(ForeColorSetting);
+            m_FontBrush = new SolidBrush(ForeColor);
 
             //Call these to initialize the polygons and brush //
             InitializePolygons();
@@ -196,10 +193,9 @@ namespace BELVOVEX.Controls
 
         protected override void OnForeColorChanged(EventArgs e)
         {
-            Color ForeColorSetting = ForeColor;
             // The font brush is rebuilt from ForeColor so text picks up colour changes.
             m_FontBrush.Dispose();
-            m_FontBrush = new SolidBrush(ForeColorSetting);
+            m_FontBrush = new SolidBrush(ForeColor);
             base.OnForeColorChanged(e);
         }
 
@@ -211,25 +207,21 @@ namespace BELVOVEX.Controls
             {
                 m_ButtonStyleIndex = 4;
 
-                Color FontColor = Color.Gray;
                 m_FontBrush.Dispose();
-                m_FontBrush = new SolidBrush(FontColor);
+                m_FontBrush = new SolidBrush(Color.Gray);
 
-                Color BorderColor = Color.FromArgb(142, 142, 142);
                 m_BorderPolygonPen.Dispose();
-                m_BorderPolygonPen = new Pen(BorderColor);
+                m_BorderPolygonPen = new Pen(Color.FromArgb(142, 142, 142));
             }
             else
             {
                 m_ButtonStyleIndex = 0;
 
-                Color ForeColorSetting = ForeColor;
                 m_FontBrush.Dispose();
-                m_FontBrush = new SolidBrush(ForeColorSetting);
+                m_FontBrush = new SolidBrush(ForeColor);
 
-                Color BorderPolygonColor = Color.FromArgb(171, 204, 251);
                 m_BorderPolygonPen.Dispose();
-                m_BorderPolygonPen = new Pen(BorderPolygonColor);
+                m_BorderPolygonPen = new Pen(Color.FromArgb(171, 204, 251));
             }
             Invalidate();
             base.OnEnabledChanged(e);
