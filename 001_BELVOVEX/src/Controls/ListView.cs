@@ -20,11 +20,9 @@ namespace BELVOVEX.Controls
         public CustomListView()
         {
             //Set Default Color Lines //
-            Color TempColor = Color.FromArgb(247, 250, 253);
-            m_OddColor = TempColor;
+            m_OddColor = Color.FromArgb(247, 250, 253);
 
-            TempColor = Color.FromArgb(255, 255, 255);
-            m_EvenColor = TempColor;
+            m_EvenColor = Color.FromArgb(255, 255, 255);
         }
 
         [CategoryAttribute("List View Settings"),
