@@ -51,9 +51,9 @@ namespace BELVOVEX.NET.CustomControls
                 }
                 else
                 {
-                    Color Color = this.ForeColor;
-                    if( e.SubItem.ForeColor != Color )
-                        e.SubItem.ForeColor = Color;
+                    Color foreColor = this.ForeColor;
+                    if( e.SubItem.ForeColor != foreColor )
+                        e.SubItem.ForeColor = foreColor;
                 }
 
                 // WordBreak wraps only within the cell bounds; row height is not changed, so lines
