@@ -114,7 +114,7 @@ namespace BELVOVEX.Controls
         {
             get
             {
-                return ( Module1.IsWindowVisible( Handle.ToInt32() ) != 0 ) ? true : false;
+                return Module1.IsWindowVisible( Handle.ToInt32() ) != 0;
             }
         }
     
@@ -160,7 +160,7 @@ namespace BELVOVEX.Controls
                     // LParam holds the client x in the low word and y in the high word; both are
                     // masked to 16 bits as unsigned.
                     LeftMousePos = m.LParam.ToInt32() & 0xFFFF;
-                    TopMousePos = (int)(m.LParam.ToInt32() >> 16) & 0xFFFF;
+                    TopMousePos = (m.LParam.ToInt32() >> 16) & 0xFFFF;
                     
                     if( m_CloseRectangle.Contains( LeftMousePos, TopMousePos ) )
                     {
