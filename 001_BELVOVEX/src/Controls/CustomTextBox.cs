@@ -13,10 +13,10 @@ namespace BELVOVEX.Controls
         //
         // Constants
         //
-        private static int WM_SETFOCUS = 0x0007;
-        private static int WM_KILLFOCUS = 0x0008;
-        private static int WM_ERASEBKGND = 0x000E;
-        private static int WM_PAINT = 0x000F;
+        private const int WM_SETFOCUS = 0x0007;
+        private const int WM_KILLFOCUS = 0x0008;
+        private const int WM_ERASEBKGND = 0x000E;
+        private const int WM_PAINT = 0x000F;
 
         //
         // Local Variables
@@ -193,8 +193,8 @@ namespace BELVOVEX.Controls
             switch (m.Msg)
             {
                 // The hint is hidden while the box has focus and shown again once focus leaves.
-                case 7: m_DrawWaterText = false; break;    // WM_SETFOCUS
-                case 8: m_DrawWaterText = true; break;     // WM_KILLFOCUS
+                case WM_SETFOCUS: m_DrawWaterText = false; break;
+                case WM_KILLFOCUS: m_DrawWaterText = true; break;
             }
 
             // The prompt is drawn after the native paint so the edit control's own painting does
