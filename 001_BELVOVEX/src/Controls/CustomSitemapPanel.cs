@@ -77,11 +77,9 @@ namespace BELVOVEX.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Graphics g = null;
-
             base.OnPaint(e);
 
-            g = e.Graphics;
+            Graphics g = e.Graphics;
 
             // Both header and footer are drawn only when the panel is docked to fill its parent;
             // otherwise only the base panel paints.
