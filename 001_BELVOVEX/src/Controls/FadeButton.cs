@@ -113,32 +113,23 @@ namespace BELVOVEX.Controls
             this.G0 = 0;
             this.B0 = 0;
 
-            Color colorOn = Color.FromArgb(0xff, 0xd5, 0x59);
-            this.m_ColorOn = colorOn;
+            this.m_ColorOn = Color.FromArgb(0xff, 0xd5, 0x59);
 
-            Color onStroke = Color.FromArgb(100, 0x4c, 0x3f, 0x1a);
-            this.m_OnStroke = onStroke;
+            this.m_OnStroke = Color.FromArgb(100, 0x4c, 0x3f, 0x1a);
 
-            Color baseColor = Color.FromArgb(0xba, 0xd1, 0xef);
-            this.m_BaseColor = baseColor;
+            this.m_BaseColor = Color.FromArgb(0xba, 0xd1, 0xef);
 
-            Color baseStroke = Color.FromArgb(100, 0x3b, 0x42, 0x4c);
-            this.m_BaseStroke = baseStroke;
+            this.m_BaseStroke = Color.FromArgb(100, 0x3b, 0x42, 0x4c);
 
-            Color colorStroke = Color.FromArgb(0xff, 0xff, 0xff);
-            this.m_ColorStroke = colorStroke;
+            this.m_ColorStroke = Color.FromArgb(0xff, 0xff, 0xff);
 
-            Color pressColor = Color.FromArgb(0xff, 0x7f, 0);
-            this.m_PressColor = pressColor;
+            this.m_PressColor = Color.FromArgb(0xff, 0x7f, 0);
 
-            Color pressStroke = Color.FromArgb(100, 0x99, 0x4c, 0);
-            this.m_PressStroke = pressStroke;
+            this.m_PressStroke = Color.FromArgb(100, 0x99, 0x4c, 0);
 
-            Color disabledColor = Color.FromArgb(0x9d, 0x9d, 0x9d);
-            this.m_DisabledColor = disabledColor;
+            this.m_DisabledColor = Color.FromArgb(0x9d, 0x9d, 0x9d);
 
-            Color disabledStroke = Color.FromArgb(100, 0x4c, 0x4c, 0x4c);
-            this.m_DisabledStroke = disabledStroke;
+            this.m_DisabledStroke = Color.FromArgb(100, 0x4c, 0x4c, 0x4c);
         }
 
         // Properties
@@ -280,9 +271,8 @@ namespace BELVOVEX.Controls
                 // The setters for ColorOn, ColorPress, ColorDisabled and ColorBase all do the same
                 // thing. They work out a matching border colour and overwrite the stroke colour
                 // set by hand, so a custom stroke must be set after its fill colour.
-                FadeButtonColor color = null;
                 this.m_ColorOn = value;
-                color = new FadeButtonColor(this.m_ColorOn);
+                FadeButtonColor color = new FadeButtonColor(this.m_ColorOn);
                 // Dark colours (BC below 50) are given brightness 60 and light ones 30, so the
                 // border stands out from the fill. The border is made fully transparent when the
                 // base stroke has alpha 0.
@@ -330,9 +320,8 @@ namespace BELVOVEX.Controls
             }
             set
             {
-                FadeButtonColor color = null;
                 this.m_PressColor = value;
-                color = new FadeButtonColor(this.m_PressColor);
+                FadeButtonColor color = new FadeButtonColor(this.m_PressColor);
                 if (color.BC < 50)
                 {
                     color.SetBrightness(60);
@@ -363,9 +352,8 @@ namespace BELVOVEX.Controls
             }
             set
             {
-                FadeButtonColor color = null;
                 this.m_DisabledColor = value;
-                color = new FadeButtonColor(this.m_DisabledColor);
+                FadeButtonColor color = new FadeButtonColor(this.m_DisabledColor);
                 if (color.BC < 50)
                 {
                     color.SetBrightness(60);
@@ -410,7 +398,6 @@ namespace BELVOVEX.Controls
             }
             set
             {
-                FadeButtonColor color = null;
                 this.m_BaseColor = value;
                 // The drawn colour jumps to the new base colour straight away instead of fading to
                 // it.
@@ -418,7 +405,7 @@ namespace BELVOVEX.Controls
                 this.B0 = this.m_BaseColor.B;
                 this.G0 = this.m_BaseColor.G;
                 this.A0 = this.m_BaseColor.A;
-                color = new FadeButtonColor(this.m_BaseColor);
+                FadeButtonColor color = new FadeButtonColor(this.m_BaseColor);
                 if (color.BC < 50)
                 {
                     color.SetBrightness(60);
@@ -443,18 +430,16 @@ namespace BELVOVEX.Controls
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            Graphics @gr = null;
-            GraphicsPath @pa = null;
             // A disabled control always paints the disabled look, whatever state the mouse or
             // keyboard set.
             if (!this.Enabled)
             {
                 this.m_ButtonStyleIndex = 4;
             }
-            gr = pevent.Graphics;
+            Graphics gr = pevent.Graphics;
             gr.SmoothingMode = SmoothingMode.HighQuality;
             gr.InterpolationMode = InterpolationMode.High;
-            pa = new GraphicsPath();
+            GraphicsPath pa = new GraphicsPath();
             // The width and height are one less than the control's, so the 1-pixel border stays
             // inside the client area.
             Size @sz2 = new Size(this.Width - 1, this.Height - 1);
@@ -477,29 +462,21 @@ namespace BELVOVEX.Controls
                     R0 = ColorPress.R;
                     G0 = ColorPress.G;
                     B0 = ColorPress.B;
-                    Color stroke = ColorPressStroke;
-                    m_ColorStroke = stroke;
+                    m_ColorStroke = ColorPressStroke;
                     // This forces the custom look while pressed. The setting itself stays in
                     // m_TempShowBase.
                     m_ShowBase = EShowBase.Yes;
-                    Point pos = Cursor.Position;
-                    Point position = PointToClient(pos);
-                    m_XMouse = position.X;
-                    Point pt = Cursor.Position;
-                    Point point = PointToClient(pt);
-                    m_YMouse = point.Y;
+                    m_XMouse = PointToClient(Cursor.Position).X;
+                    m_YMouse = PointToClient(Cursor.Position).Y;
                     m_Mouse = true;
                     break;
 
                 case 2:
-                    Color onStroke = ColorOnStroke;
-                    m_ColorStroke = onStroke;
+                    m_ColorStroke = ColorOnStroke;
                     // The ShowBase setter keeps the setting in m_TempShowBase, so UpdateLeave can
                     // put it back after it is forced to Yes here.
                     m_ShowBase = EShowBase.Yes;
-                    Point cursor = Cursor.Position;
-                    Point clientCursor = PointToClient(cursor);
-                    m_XMouse = clientCursor.X;
+                    m_XMouse = PointToClient(Cursor.Position).X;
                     m_Mouse = true;
                     // Opacity jumps to 200 on hover, while R0, G0 and B0 fade. The timer only
                     // moves alpha when it fades back to the base colour.
@@ -520,8 +497,7 @@ namespace BELVOVEX.Controls
                     G0 = Math.Max(ColorBase.G - 50, 0);
                     B0 = Math.Max(ColorBase.B - 50, 0);
                     A0 = Math.Max(ColorBase.A - 50, 0);
-                    Color baseStroke = this.ColorBaseStroke;
-                    this.m_ColorStroke = baseStroke;
+                    this.m_ColorStroke = this.ColorBaseStroke;
                     this.m_ShowBase = EShowBase.Yes;
                     break;
 
@@ -530,8 +506,7 @@ namespace BELVOVEX.Controls
                     this.G0 = this.ColorDisabled.G;
                     this.B0 = this.ColorDisabled.B;
                     this.A0 = 60;
-                    Color disabledStroke = this.ColorDisabledStroke;
-                    this.m_ColorStroke = disabledStroke;
+                    this.m_ColorStroke = this.ColorDisabledStroke;
                     this.m_ShowBase = EShowBase.Yes;
                     break;
             }
@@ -542,18 +517,13 @@ namespace BELVOVEX.Controls
 
         protected override void OnCreateControl()
         {
-            GraphicsPath @pa = null;
             base.OnCreateControl();
             if (this.m_ButtonStyleIndex != 4)
             {
-                Color baseA = this.ColorBase;
-                this.A0 = baseA.A;
-                Color baseR = this.ColorBase;
-                this.R0 = baseR.R;
-                Color baseG = this.ColorBase;
-                this.G0 = baseG.G;
-                Color baseB = this.ColorBase;
-                this.B0 = baseB.B;
+                this.A0 = this.ColorBase.A;
+                this.R0 = this.ColorBase.R;
+                this.G0 = this.ColorBase.G;
+                this.B0 = this.ColorBase.B;
                 this.m_ColorStroke = this.m_BaseStroke;
             }
             // The clip region is made bigger by one radius and starts at (-1, -1), so the far
@@ -562,12 +532,11 @@ namespace BELVOVEX.Controls
             Size @sz = new Size(this.Width + this.m_Radius, this.Height + this.m_Radius);
             Point @pt = new Point(-1, -1);
             Rectangle @re = new Rectangle(pt, sz);
-            Size size = this.Size;
             // GraphicsPath and Region are only built for a non-zero size, so a collapsed control
             // keeps its old Region.
-            if ((size.Width > 0) && (this.Size.Height > 0))
+            if ((this.Size.Width > 0) && (this.Size.Height > 0))
             {
-                pa = new GraphicsPath();
+                GraphicsPath pa = new GraphicsPath();
                 this.DrawArc(re, pa);
                 this.Region = new Region(pa);
             }
@@ -575,14 +544,12 @@ namespace BELVOVEX.Controls
 
         protected override void OnResize(EventArgs e)
         {
-            GraphicsPath @pa = null;
             Size @sz = new Size(this.Width + this.m_Radius, this.Height + this.m_Radius);
             Point @pt = new Point(-1, -1);
             Rectangle @re = new Rectangle(pt, sz);
-            Size @sz2 = this.Size;
-            if ((sz2.Width > 0) && (this.Size.Height > 0))
+            if ((this.Size.Width > 0) && (this.Size.Height > 0))
             {
-                pa = new GraphicsPath();
+                GraphicsPath pa = new GraphicsPath();
                 this.DrawArc(re, pa);
                 this.Region = new Region(pa);
             }
@@ -731,8 +698,6 @@ namespace BELVOVEX.Controls
             float[] @pos = null;
             ColorBlend @cb = null;
             LinearGradientBrush @bg = null;
-            bg = null;
-            re = new Rectangle();
             if (this.m_ShowBase == EShowBase.Yes)
             {
                 Size @sz2 = new Size(this.Width - 1, this.Height - 1);
@@ -742,9 +707,7 @@ namespace BELVOVEX.Controls
                 // The path passed in is replaced here with a new one of the same shape.
                 pa = new GraphicsPath();
                 DrawArc(re, pa);
-                Color @clr = Color.Transparent;
-                Color @clr2 = Color.Transparent;
-                bg = new LinearGradientBrush(re, clr2, clr, LinearGradientMode.Vertical);
+                bg = new LinearGradientBrush(re, Color.Transparent, Color.Transparent, LinearGradientMode.Vertical);
                 // The colour stops are at 0, 0.3, 0.35 and 1. The sharp change between 0.3 and
                 // 0.35 puts the actual current colour just below the top third, with lighter
                 // offset tones above and below it.
@@ -754,25 +717,17 @@ namespace BELVOVEX.Controls
                 {
                     // GetColor adds these offsets to the current colour, capped at 255. For
                     // example, with R0=186 an offset of 0x23 (35) gives red 221.
-                    Color @clr3 = this.GetColor(0, 0x23, 0x18, 9);
-                    clrs[0] = clr3;
-                    Color @clr4 = this.GetColor(0, 13, 8, 3);
-                    clrs[1] = clr4;
-                    Color @clr5 = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
-                    clrs[2] = clr5;
-                    Color @clr6 = this.GetColor(0, 0x1c, 0x1d, 14);
-                    clrs[3] = clr6;
+                    clrs[0] = this.GetColor(0, 0x23, 0x18, 9);
+                    clrs[1] = this.GetColor(0, 13, 8, 3);
+                    clrs[2] = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
+                    clrs[3] = this.GetColor(0, 0x1c, 0x1d, 14);
                 }
                 else
                 {
-                    Color @clr7 = this.GetColor(0, 0, 50, 100);
-                    clrs[0] = clr7;
-                    Color @clr8 = this.GetColor(0, 0, 0, 30);
-                    clrs[1] = clr8;
-                    Color @clr9 = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
-                    clrs[2] = clr9;
-                    Color @clr10 = this.GetColor(0, 0, 50, 100);
-                    clrs[3] = clr10;
+                    clrs[0] = this.GetColor(0, 0, 50, 100);
+                    clrs[1] = this.GetColor(0, 0, 0, 30);
+                    clrs[2] = Color.FromArgb(this.A0, this.R0, this.G0, this.B0);
+                    clrs[3] = this.GetColor(0, 0, 50, 100);
                 }
                 cb = new ColorBlend();
                 cb.Colors = clrs;
@@ -796,33 +751,28 @@ namespace BELVOVEX.Controls
                 // disabled look (A0=60) is drawn without them.
                 if (this.A0 > 80)
                 {
-                    Color @clrShadow = Color.FromArgb(60, 0xff, 0xff, 0xff);
-                    using (SolidBrush brush = new SolidBrush(clrShadow)) gr.FillPath(brush, pa);
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(60, 0xff, 0xff, 0xff))) gr.FillPath(brush, pa);
                 }
                 this.m_Radius = @r;
                 if (this.m_ButtonStyleIndex == 1)
                 {
                     // The pressed look draws a dark inner edge one pixel taller than in the other
                     // states. That extra height runs past the bottom of the region.
-                    Rectangle @reavoir = new Rectangle(1, 1, this.Width - 2, this.Height);
-                    re = @reavoir;
+                    re = new Rectangle(1, 1, this.Width - 2, this.Height);
                     pa.Dispose();
                     pa = new GraphicsPath();
                     DrawShadow(re, pa);
-                    Color @clr11 = Color.FromArgb(50, 20, 20, 20);
-                    using (Pen pen = new Pen(@clr11, 2f)) gr.DrawPath(pen, pa);
+                    using (Pen pen = new Pen(Color.FromArgb(50, 20, 20, 20), 2f)) gr.DrawPath(pen, pa);
                 }
                 else
                 {
-                    Rectangle @reavoir2 = new Rectangle(1, 1, this.Width - 2, this.Height - 1);
-                    re = @reavoir2;
+                    re = new Rectangle(1, 1, this.Width - 2, this.Height - 1);
                     pa.Dispose();
                     pa = new GraphicsPath();
                     DrawShadow(re, pa);
                     if (this.A0 > 80)
                     {
-                        Color @clr12 = Color.FromArgb(100, 250, 250, 250);
-                        using (Pen pen = new Pen(@clr12, 3f)) gr.DrawPath(pen, pa);
+                        using (Pen pen = new Pen(Color.FromArgb(100, 250, 250, 250), 3f)) gr.DrawPath(pen, pa);
                     }
                 }
                 Size @sz1 = new Size(this.Width - 1, this.Height - 1);
@@ -846,10 +796,7 @@ namespace BELVOVEX.Controls
             {
                 float textWidth = gr.MeasureString(base.Text, this.Font).Width;
                 float textHeight = gr.MeasureString(base.Text, this.Font).Height;
-                Rectangle heightRect = this.ClientRectangle;
-                Rectangle widthRect = this.ClientRectangle;
-                Color foreColor = this.ForeColor;
-                using (SolidBrush brush = new SolidBrush(foreColor)) gr.DrawString(base.Text, this.Font, brush, (widthRect.Width - textWidth) / 2f, (heightRect.Height - textHeight) / 2f);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor)) gr.DrawString(base.Text, this.Font, brush, (this.ClientRectangle.Width - textWidth) / 2f, (this.ClientRectangle.Height - textHeight) / 2f);
             }
         }
 
@@ -859,39 +806,39 @@ namespace BELVOVEX.Controls
         /// </summary>
         private void DrawShadow(Rectangle re, GraphicsPath pa)
         {
-            int @dowRed = this.m_Radius;
-            int @dowRig = this.m_Radius;
-            int @dowLef = this.m_Radius;
-            int @dowLow = this.m_Radius;
+            int topLeft = this.m_Radius;
+            int topRight = this.m_Radius;
+            int bottomLeft = this.m_Radius;
+            int bottomRight = this.m_Radius;
             switch (this.m_Grouppos)
             {
                 case GroupPos.Left:
-                    dowRig = dowLow = 1;
+                    topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Center:
-                    dowRed = dowLef = dowRig = dowLow = 1;
+                    topLeft = bottomLeft = topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Right:
-                    dowRed = dowLef = 1;
+                    topLeft = bottomLeft = 1;
                     break;
 
                 case GroupPos.Top:
-                    dowLef = dowLow = 1;
+                    bottomLeft = bottomRight = 1;
                     break;
 
                 case GroupPos.Bottom:
-                    dowRed = dowRig = 1;
+                    topLeft = topRight = 1;
                     break;
             }
-            pa.AddArc(re.X, re.Y, dowRed, dowRed, 180f, 90f);
+            pa.AddArc(re.X, re.Y, topLeft, topLeft, 180f, 90f);
             // AddArc is given a diameter, so the rounding uses m_Radius directly as the ellipse
             // size. The right and bottom edges are worked out from re.Width and re.Height, without
             // re.X and re.Y.
-            pa.AddArc(re.Width - dowRig, re.Y, dowRig, dowRig, 270f, 90f);
-            pa.AddArc(re.Width - dowLow, re.Height - dowLow, dowLow, dowLow, 0f, 90f);
-            pa.AddArc(re.X, re.Height - dowLef, dowLef, dowLef, 90f, 90f);
+            pa.AddArc(re.Width - topRight, re.Y, topRight, topRight, 270f, 90f);
+            pa.AddArc(re.Width - bottomRight, re.Height - bottomRight, bottomRight, bottomRight, 0f, 90f);
+            pa.AddArc(re.X, re.Height - bottomLeft, bottomLeft, bottomLeft, 90f, 90f);
             pa.CloseFigure();
         }
 
@@ -901,36 +848,36 @@ namespace BELVOVEX.Controls
         /// </summary>
         private void DrawArc(Rectangle re, GraphicsPath pa)
         {
-            int @red = this.m_Radius;
-            int @rig = this.m_Radius;
-            int @lef = this.m_Radius;
-            int @low = this.m_Radius;
+            int topLeft = this.m_Radius;
+            int topRight = this.m_Radius;
+            int bottomLeft = this.m_Radius;
+            int bottomRight = this.m_Radius;
             switch (this.m_Grouppos)
             {
                 case GroupPos.Left:
-                    rig = low = 1;
+                    topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Center:
-                    red = lef = rig = low = 1;
+                    topLeft = bottomLeft = topRight = bottomRight = 1;
                     break;
 
                 case GroupPos.Right:
-                    red = lef = 1;
+                    topLeft = bottomLeft = 1;
                     break;
 
                 case GroupPos.Top:
-                    lef = low = 1;
+                    bottomLeft = bottomRight = 1;
                     break;
 
                 case GroupPos.Bottom:
-                    red = rig = 1;
+                    topLeft = topRight = 1;
                     break;
             }
-            pa.AddArc(re.X, re.Y, red, red, 180f, 90f);
-            pa.AddArc(re.Width - rig, re.Y, rig, rig, 270f, 90f);
-            pa.AddArc(re.Width - low, re.Height - low, low, low, 0f, 90f);
-            pa.AddArc(re.X, re.Height - lef, lef, lef, 90f, 90f);
+            pa.AddArc(re.X, re.Y, topLeft, topLeft, 180f, 90f);
+            pa.AddArc(re.Width - topRight, re.Y, topRight, topRight, 270f, 90f);
+            pa.AddArc(re.Width - bottomRight, re.Height - bottomRight, bottomRight, bottomRight, 0f, 90f);
+            pa.AddArc(re.X, re.Height - bottomLeft, bottomLeft, bottomLeft, 90f, 90f);
             pa.CloseFigure();
         }
 
@@ -977,13 +924,11 @@ namespace BELVOVEX.Controls
 
         private void UpdateLeave()
         {
-            bool flag = true;
             // This is the same as "not KeepPress, or not IsPressed". A KeepPress button that is
             // marked pressed keeps its current look when the mouse leaves.
-            if (((!this.m_KeepPress) || ((this.m_KeepPress == flag) && (!this.m_IsPressed))))
+            if (((!this.m_KeepPress) || (this.m_KeepPress && (!this.m_IsPressed))))
             {
-                Color baseStroke = this.ColorBaseStroke;
-                this.m_ColorStroke = baseStroke;
+                this.m_ColorStroke = this.ColorBaseStroke;
                 this.m_ShowBase = this.m_TempShowBase;
                 this.m_ButtonStyleIndex = 0;
                 this.m_Mouse = false;
