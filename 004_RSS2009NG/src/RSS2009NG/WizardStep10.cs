@@ -33,7 +33,7 @@ namespace RSS2009NG {
       }
     }
 #region Dispose Components
-    private void btr()
+    private void DisposeComponents()
        {if (components != null) components.Dispose();}
 #endregion
 
@@ -136,7 +136,7 @@ namespace RSS2009NG {
     }
     protected override void Dispose(bool disposing) {
      if (disposing) {
-     try {btr();}
+     try {DisposeComponents();}
      finally {base.Dispose(true);}}
 else base.Dispose(false);}
   }

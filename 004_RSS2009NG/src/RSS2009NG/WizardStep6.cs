@@ -29,7 +29,7 @@ namespace RSS2009NG {
     }
 
 #region Dispose Components
-    private void btn() {
+    private void DisposeComponents() {
      if (this.components != null)
       this.components.Dispose();
 }
@@ -91,7 +91,7 @@ namespace RSS2009NG {
     protected override void Dispose(bool disposing) {
       if (disposing) {
         try {
-          btn();
+          DisposeComponents();
         }
         finally {
           base.Dispose(true);

@@ -37,7 +37,7 @@ namespace RSS2009NG {
     }
 
 #region Dispose Components
-    private void bto()
+    private void DisposeComponents()
        {if (components != null) components.Dispose();}
     #endregion
 
@@ -96,7 +96,7 @@ namespace RSS2009NG {
     }
     protected override void Dispose(bool disposing) {
      if (disposing) {
-     try {bto();}
+     try {DisposeComponents();}
      finally {base.Dispose(true);}}
 else base.Dispose(false);
 }

@@ -35,7 +35,7 @@ namespace RSS2009NG {
     }
 
 #region Dispose Components
-    private void btp() 
+    private void DisposeComponents() 
        {if (components != null) components.Dispose();}
     #endregion
 
@@ -94,7 +94,7 @@ namespace RSS2009NG {
     }
     protected override void Dispose(bool disposing) {
      if (disposing) {
-     try {btp();}
+     try {DisposeComponents();}
      finally {base.Dispose(true);}}
      else base.Dispose(false);
     }

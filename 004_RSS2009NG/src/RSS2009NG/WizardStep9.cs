@@ -34,7 +34,7 @@ namespace RSS2009NG {
       }
     }
 #region Dispose Components
-    private void btq()
+    private void DisposeComponents()
        {if (components != null) components.Dispose();}
     #endregion
     private void InitializeComponent() {
@@ -207,7 +207,7 @@ namespace RSS2009NG {
     }
     protected override void Dispose(bool disposing) {
      if (disposing) {
-     try {btq();}
+     try {DisposeComponents();}
      finally {base.Dispose(true);}}
 else base.Dispose(false);}
   }
