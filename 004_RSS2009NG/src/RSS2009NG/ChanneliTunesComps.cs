@@ -112,12 +112,7 @@ namespace RSS2009NG
         {
             if (components != null)
             {
-                IDisposable disposable = components;
-
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                components.Dispose();
             }
         }
 

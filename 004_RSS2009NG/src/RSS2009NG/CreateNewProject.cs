@@ -93,11 +93,7 @@ namespace RSS2009NG
 		{
 			if (this.components != null) 
 			{
-				IDisposable disposable = this.components;
-				if (disposable != null) 
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 		#endregion Dispose
