@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BELVOVEX.NET;
 
@@ -70,7 +69,6 @@ namespace RSS2009NG
             }
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool ValidateAndSave()
         {
             // The checks are ITunesType.PostValidatingChannel's; the page only saves.
@@ -223,7 +221,7 @@ namespace RSS2009NG
             PerformLayout();
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {

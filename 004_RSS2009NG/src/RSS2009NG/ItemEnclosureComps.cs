@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BELVOVEX.NET;
 
@@ -83,7 +82,6 @@ namespace RSS2009NG
             return text;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool ValidateAndSave()
         {
             // Always reports success; nothing here is validated.
@@ -331,7 +329,7 @@ namespace RSS2009NG
             }
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
