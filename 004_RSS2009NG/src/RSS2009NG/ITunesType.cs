@@ -33,20 +33,12 @@ namespace RSS2009NG
             const bool IS_CHECKED = true;
             
             int i,j;
-            XmlElement subCategory, owner, block, explicitElement, itunesCategory,newUrl;
-            DataKey iTunesDataKey = null;
-
-            newUrl = null;
-            explicitElement = null;
-            block = null;
-            owner = null;
-            subCategory = null;
-            itunesCategory = null;
+            XmlElement subCategory, owner, block, explicitElement, itunesCategory;
 
             #region ...Теги itunes
             // Every tag below reads from this subkey, so it must exist before the channel is
             // built.
-            iTunesDataKey = rssChannel.GetSubKey("FeedChanneliTunesComps");
+            DataKey iTunesDataKey = rssChannel.GetSubKey("FeedChanneliTunesComps");
 
             CreateiTunesStringElement(iTunesDataKey, "summary", rssChannelElement, rssDoc);
             CreateiTunesStringElement(iTunesDataKey, "subtitle", rssChannelElement, rssDoc);
@@ -114,7 +106,7 @@ namespace RSS2009NG
             #endregion
         }
 
-        public override void PostValidatingItem(DataKey dataKet)
+        public override void PostValidatingItem(DataKey dataKey)
         {
         }
 
@@ -124,9 +116,7 @@ namespace RSS2009NG
         /// </summary>
         public override void PostValidatingChannel(DataKey dataKey)
         {
-            DataKey iTunesDataKey = null;
-
-            iTunesDataKey = dataKey.GetSubKey("FeedChanneliTunesComps");
+            DataKey iTunesDataKey = dataKey.GetSubKey("FeedChanneliTunesComps");
 
             CheckUrl(iTunesDataKey, "image", "err_WrongiTunesURL", 0, dataKey);
             CheckUrl(iTunesDataKey, "new-feed-url", "err_WrongiTunesNewURL", 0, dataKey);
@@ -145,8 +135,7 @@ namespace RSS2009NG
 
         public string SetString(DataKey dk, string name, XmlNode node)
         {
-            string s = SetString(dk, name, node, "itunes");
-            return s;
+            return SetString(dk, name, node, "itunes");
         }
 
         /// <summary>
