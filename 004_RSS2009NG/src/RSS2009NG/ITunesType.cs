@@ -21,7 +21,7 @@ namespace RSS2009NG
             this.m_ChannelControl = new ChanneliTunesComps(); 
             this.m_ItemControl = new ItemiTunesComps();
             // Registers the itunes prefix so the written document declares it.
-            m_NameDic.Add("itunes", @"http://www.itunes.com/dtds/podcast-1.0.dtd");
+            m_NameDic.Add("itunes", m_NamespaceURL);
         }
 
         /// <summary>
