@@ -176,7 +176,7 @@ namespace RSS2009NG
         {
             try
             {
-                using AutocomplateBox dlg = new AutocomplateBox(this.textBoxLink.Text as string);
+                using AutocomplateBox dlg = new AutocomplateBox(this.textBoxLink.Text);
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -186,34 +186,29 @@ namespace RSS2009NG
                     WizardStep4.ChannelDescription = dlg.Description;
                     WizardStep3.ChannelTitle = dlg.Title;
 
-                    string sTitle = null;
+                    string sTitle;
                     
                     // Longer than 151 characters: keep the first 151 and append " ....". A
                     // 200-character title shows as 151 + 5 = 156 characters.
                     if (dlg.Title.Length > 151)
                     {
-                        System.Text.StringBuilder sb1 = new System.Text.StringBuilder(dlg.Title, 0, 151, 151);
-                        
-                        sTitle = sb1.ToString() + " ....";
+                        sTitle = new System.Text.StringBuilder(dlg.Title, 0, 151, 151).ToString() + " ....";
                     }
                     else
                         sTitle = dlg.Title;
 
 
-                    string sDescription = null;
+                    string sDescription;
 
                     if (dlg.Description.Length > 151)
                     {
-                        System.Text.StringBuilder sb2 = new System.Text.StringBuilder(dlg.Description, 0, 151, 151);
-
-                        sDescription = sb2.ToString() + " ....";
+                        sDescription = new System.Text.StringBuilder(dlg.Description, 0, 151, 151).ToString() + " ....";
                     }
                     else
                         sDescription = dlg.Description;
 
                     // Ура-ура !
-                    string s = LangDic.GetText("str_Autocompfinished") + LangDic.GetText("labelTitle") + ": \r\n" + sTitle + "\r\n\r\n" + LangDic.GetText("labelDescription") + ": \r\n" + sDescription;
-                    this.labelAutocomplateFinished.Text = s;
+                    this.labelAutocomplateFinished.Text = LangDic.GetText("str_Autocompfinished") + LangDic.GetText("labelTitle") + ": \r\n" + sTitle + "\r\n\r\n" + LangDic.GetText("labelDescription") + ": \r\n" + sDescription;
                 }
                 else
                 {

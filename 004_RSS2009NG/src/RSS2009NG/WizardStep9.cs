@@ -142,59 +142,44 @@ namespace RSS2009NG {
     private void OnTextChanged(object sender, EventArgs e) {    
       // One URL check both enables autocomplete and sets the link box's Tag, so the two can't
       // disagree.
-      bool isok = this.textBoxLink.ValidateUrl();
-      this.buttonAutoComplate.Enabled = isok;
-      this.textBoxLink.Tag = isok;
+      bool correctURL = this.textBoxLink.ValidateUrl();
+      this.buttonAutoComplate.Enabled = correctURL;
+      this.textBoxLink.Tag = correctURL;
     }
 
     private void OnClickAutoComplate(object sender, EventArgs e) {
-      AutocomplateBox autocomplateBox = null;
-      string finished = null;
-
-      StringBuilder sbTitle = null;
-      StringBuilder sbDescript = null;
-
-      string ts = null;
-      string ds = null;
-
-      ts = null;
-      sbDescript = null;
-      finished = null;
+      string sTitle;
+      string sDescription;
 
       // The dialog gets the raw link text. It is only reachable after ValidateUrl has passed,
       // because the button is disabled otherwise.
-      using (autocomplateBox = new AutocomplateBox(this.textBoxLink.Text))
+      using (AutocomplateBox autocomplateBox = new AutocomplateBox(this.textBoxLink.Text))
       if (autocomplateBox.ShowDialog() == DialogResult.OK) {
         // The full title and description are stored here, and the shortening below only affects
         // the summary label.
         WizardStep8.ItemDescription = autocomplateBox.Description;
         WizardStep7.ItemTitle = autocomplateBox.Title;
 
-        ts = null;
-        //如果长度超过  线长度,开辟copy拼装ts
+        //如果长度超过  线长度,开辟copy拼装sTitle
         if (autocomplateBox.Title.Length > 151) {
           // The arguments are source, start index, length and capacity, so this copies only the
           // first 151 characters.
-          sbTitle = new StringBuilder(autocomplateBox.Title, 0, 151, 151);
-          ts = sbTitle.ToString() + " ....";
+          sTitle = new StringBuilder(autocomplateBox.Title, 0, 151, 151).ToString() + " ....";
         } else {
-          ts = autocomplateBox.Title;
+          sTitle = autocomplateBox.Title;
         }
 
-        ds = null;
         if (autocomplateBox.Description.Length > 151) {
-          sbDescript = new StringBuilder(autocomplateBox.Description, 0, 151, 151);
-          ds = sbDescript.ToString() + " ....";
+          sDescription = new StringBuilder(autocomplateBox.Description, 0, 151, 151).ToString() + " ....";
         } else {
-          ds = autocomplateBox.Description;
+          sDescription = autocomplateBox.Description;
         }
 
         // The summary is built from localized captions followed by the shortened title and
         // description.
-        finished = BELVOVEX.NET.LangDic.GetText("str_Autocompfinished") +
-                   BELVOVEX.NET.LangDic.GetText("labelTitle") + ": \r\n" + ts + "\r\n\r\n" +
-                          BELVOVEX.NET.LangDic.GetText("labelDescription") + ": \r\n" + ds;
-        this.labelAutocomplateFinished.Text = finished;
+        this.labelAutocomplateFinished.Text = BELVOVEX.NET.LangDic.GetText("str_Autocompfinished") +
+                   BELVOVEX.NET.LangDic.GetText("labelTitle") + ": \r\n" + sTitle + "\r\n\r\n" +
+                          BELVOVEX.NET.LangDic.GetText("labelDescription") + ": \r\n" + sDescription;
       } else {
         // When the dialog isn't OK, the title and description of steps 7 and 8 are cleared. The
         // label then shows the dialog's exception text.
