@@ -331,13 +331,10 @@ namespace RSS2009NG
         public static bool ValidateURL(string strURL)
         {
             //создание регулярного выражения для проверки URL
-            Regex objUrlReg = null;
             // The pattern is not anchored, so a match anywhere in the string is enough.
-            objUrlReg = new Regex(@"http(s)?://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?");
+            Regex urlRegex = new Regex(@"http(s)?://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?");
             //проверка URL
-            Boolean b = objUrlReg.IsMatch(strURL);
-
-            return b;
+            return urlRegex.IsMatch(strURL);
         }
 
         //==============================================================
@@ -447,14 +444,14 @@ namespace RSS2009NG
                 //страница на которой находимся сейчас 
                 UserControl currentPageControl = m_Pages[m_Steps - 1];
                 // контрол, связанный со страницей
-                Control c = (Control)currentPageControl.Tag;
+                Control pageField = (Control)currentPageControl.Tag;
 
                 //проверка на пустые textbox
-                if (c != null && Convert.ToBoolean(c.Tag) == false)
+                if (pageField != null && Convert.ToBoolean(pageField.Tag) == false)
                 {
                     // The page's Text is used as the hint message, shown next to the empty field
                     // for 4000 ms.
-                    this.toolTip.Show(currentPageControl.Text, c, 4000);
+                    this.toolTip.Show(currentPageControl.Text, pageField, 4000);
                 }
                 else
                 {
@@ -474,9 +471,8 @@ namespace RSS2009NG
                         m_TopicList.Add(m_Topic);
                         // The count includes the item just added, so after the first pass the
                         // summary shows 1.
-                        int i = m_TopicList.Count;
                         //записываем количество 
-                        m_WizardStep10.labelCount.Text = i.ToString();
+                        m_WizardStep10.labelCount.Text = m_TopicList.Count.ToString();
                         //делаем кнопку Готово
                         buttonNext.Text = LangDic.GetText("str_ready");
                         //делаем кнопку Back не активной
