@@ -19,7 +19,7 @@ namespace RSS2009NG
 		{ 
 			// The flag stays false if setup throws, so the finally block disposes the half-built
 			// form before the exception leaves the constructor.
-			bool flag = false;
+			bool initSucceeded = false;
 			try 
 			{
 				InitializeComponent();
@@ -30,11 +30,11 @@ namespace RSS2009NG
 				customSitemapPanel.DescriptionText = LangDic.GetText("labelNewItemType"); 
 
 
-				flag = true;
+				initSucceeded = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initSucceeded)
 				{
 					base.Dispose(true);
 				}
@@ -63,8 +63,7 @@ namespace RSS2009NG
 		{
 			get 
 			{ 
-				int iSelectedIndex = this.listView.SelectedItems[0].Index; 
-				return iSelectedIndex;
+				return this.listView.SelectedItems[0].Index;
 			}
 		}
 		#endregion Properties
@@ -102,9 +101,8 @@ namespace RSS2009NG
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = null;
 			this.components = new System.ComponentModel.Container();
-            resources = new System.ComponentModel.ComponentResourceManager(typeof(RSS2009NG.CreateNewProject));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RSS2009NG.CreateNewProject));
 			this.imageList = new System.Windows.Forms.ImageList(this.components);
 			this.listView = new System.Windows.Forms.ListView();
 			this.groupBoxInfo = new System.Windows.Forms.GroupBox();
@@ -267,11 +265,11 @@ namespace RSS2009NG
 		{
 			// The order follows the list items: plain, podcast, iTunes, Google. A fifth item added
 			// to the list would overrun this array.
-			string[] arrText = {"str_SimpleRSS","str_SimpleRSSPodcast","str_SimpleiTunes","str_SimpleGoogle"};			
+			string[] feedTypeKeys = {"str_SimpleRSS","str_SimpleRSSPodcast","str_SimpleiTunes","str_SimpleGoogle"};			
 			
 			if (listView.SelectedItems.Count == 1)
 			{
-				labelRSSInfo.Text = LangDic.GetText (arrText[listView.SelectedIndices[0]]);
+				labelRSSInfo.Text = LangDic.GetText (feedTypeKeys[listView.SelectedIndices[0]]);
 				buttonOk.Enabled = true;
 			}
 			else

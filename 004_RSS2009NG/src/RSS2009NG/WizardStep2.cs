@@ -22,10 +22,10 @@ namespace RSS2009NG
 
             // Each key is passed to LangDic.GetText for the caption, and its array index becomes
             // the image index, so order must follow imageList, which holds one image at index 0.
-            string[] arrayListViewItems = { "str_SimpleRSS" };
+            string[] feedTypeKeys = { "str_SimpleRSS" };
 
-            for (int i = 0; i < arrayListViewItems.Length; i++)
-                listView.Items.Add(LangDic.GetText(arrayListViewItems[i]), i);
+            for (int i = 0; i < feedTypeKeys.Length; i++)
+                listView.Items.Add(LangDic.GetText(feedTypeKeys[i]), i);
 
             this.Name = "str_WizardStep1TT";
             // Tag exposes the list view itself; its own Tag carries the selection state.
