@@ -69,17 +69,15 @@ namespace RSS2009NG
         /// </summary>
         protected string GetMimeType(string fileName)
         {
-            RegistryKey registryKey = null;
-
-            string text = "application/unknown";
+            string mimeType = "application/unknown";
             string extension = Path.GetExtension(fileName).ToLower();
-            registryKey = Registry.ClassesRoot.OpenSubKey(extension);
+            RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(extension);
             if (registryKey != null && registryKey.GetValue("Content Type") != null)
             {
-                text = registryKey.GetValue("Content Type").ToString();
+                mimeType = registryKey.GetValue("Content Type").ToString();
             }
             registryKey?.Close();
-            return text;
+            return mimeType;
         }
 
         public virtual bool ValidateAndSave()
@@ -303,11 +301,9 @@ namespace RSS2009NG
         /// </summary>
         private void OnClickGetFileSizeAndMIMEType(object sender, EventArgs e)
         {
-            int value = 0;
-            FileInfo fileInfo = null;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                fileInfo = new FileInfo(openFileDialog.FileName);
+                FileInfo fileInfo = new FileInfo(openFileDialog.FileName);
                 // Index 0 is the empty entry, so the lookup result is written into the editable
                 // text rather than matched to a list item.
                 comboBoxFileType.SelectedIndex = 0;
@@ -316,15 +312,13 @@ namespace RSS2009NG
                 // runs only if the registry itself holds "(none)".
                 if (comboBoxFileType.Text == "(none)")
                 {
-                    decimal value2 = value;
-                    numericUpDownFileSize.Value = value2;
+                    numericUpDownFileSize.Value = 0;
                 }
                 else
                 {
                     // Length is in bytes. The project stores it as an int, the field's Maximum, so
                     // a larger file gets that Maximum, as LoadPluginData does.
-                    decimal value3 = fileInfo.Length;
-                    numericUpDownFileSize.Value = Math.Min(value3, numericUpDownFileSize.Maximum);
+                    numericUpDownFileSize.Value = Math.Min(fileInfo.Length, numericUpDownFileSize.Maximum);
                 }
             }
         }
