@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BELVOVEX.NET;
 
@@ -206,7 +205,7 @@ namespace RSS2009NG
 			}
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{

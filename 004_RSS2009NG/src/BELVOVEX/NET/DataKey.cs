@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 namespace BELVOVEX.NET
@@ -333,7 +332,7 @@ namespace BELVOVEX.NET
             /// Writes what Load reads back: the header when asked, the values with their type
             /// bytes, then the sub-keys by name. A value of a type Load cannot read throws.
             /// </summary>
-            public void Save(BinaryWriter bw, [MarshalAs(UnmanagedType.U1)] bool bHeader)
+            public void Save(BinaryWriter bw, bool bHeader)
             {
                   if(bHeader)
                         bw.Write(ms_Header);
@@ -388,7 +387,7 @@ namespace BELVOVEX.NET
                         pair.Value.Save(bw,false);
                   }
             }
-            public void Load(BinaryReader br, [MarshalAs(UnmanagedType.U1)] bool bHeader)
+            public void Load(BinaryReader br, bool bHeader)
             {
                   string valueName = null;
                   MemoryStream s = null;
