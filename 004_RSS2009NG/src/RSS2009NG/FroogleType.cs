@@ -27,7 +27,7 @@ namespace RSS2009NG
             m_FroogleType = (int)FroogleSubTypes.EventsAndActivites;
             m_ItemControl = new ItemFroogleComps();
 
-            m_NameDic.Add("g", @"http://base.google.com/ns/1.0");
+            m_NameDic.Add("g", m_NamespaceURL);
         }
 
         /// <summary>
