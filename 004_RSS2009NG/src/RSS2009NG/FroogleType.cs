@@ -515,9 +515,9 @@ namespace RSS2009NG
         /// Reports missing required fields for the active subtype; the subkeys are assumed to exist
         /// from loading or editing.
         /// </summary>
-        public override void PostValidatingItem(DataKey dataKet)
+        public override void PostValidatingItem(DataKey dataKey)
         {
-            DataKey froogleKey = dataKet.GetSubKey("FeedItemFroogleComps");
+            DataKey froogleKey = dataKey.GetSubKey("FeedItemFroogleComps");
             DataKey reqKey = froogleKey.GetSubKey("ReqComps");
 
             DataKey recKey = froogleKey.GetSubKey("RecComps");
@@ -527,72 +527,72 @@ namespace RSS2009NG
             {
                 case (int)FroogleSubTypes.EventsAndActivites:
                     {
-                        ValidatingStringValues(reqKey, "location", "err_WrongEvAcLocation", 0, dataKet);
+                        ValidatingStringValues(reqKey, "location", "err_WrongEvAcLocation", 0, dataKey);
                         break;
                     }
                 case (int)FroogleSubTypes.Housing:
                     {
-                        ValidatingIntValues(reqKey, "listing_type", "err_WrongHousListType", 0, dataKet);
-                        ValidatingDoubleValues(reqKey, "price", "err_WrongHousPrice", 0, dataKet);
-                        ValidatingStringValues(reqKey, "location", "err_WrongHousLocation", 0, dataKet);
-                        ValidateIntUnit(optKey, "area", "UnitArea", "err_WrongUnitArea", 0, dataKet);
-                        ValidateIntUnit(optKey, "lot_size", "UnitLot", "err_WrongUintLot", 0, dataKet);
+                        ValidatingIntValues(reqKey, "listing_type", "err_WrongHousListType", 0, dataKey);
+                        ValidatingDoubleValues(reqKey, "price", "err_WrongHousPrice", 0, dataKey);
+                        ValidatingStringValues(reqKey, "location", "err_WrongHousLocation", 0, dataKey);
+                        ValidateIntUnit(optKey, "area", "UnitArea", "err_WrongUnitArea", 0, dataKey);
+                        ValidateIntUnit(optKey, "lot_size", "UnitLot", "err_WrongUintLot", 0, dataKey);
                         break;
                     }
 
                 case (int)FroogleSubTypes.Jobs:
                     {
-                        ValidatingStringValues(reqKey, "employer", "err_jobsEmployer", 0, dataKet);
-                        ValidatingStringValues(reqKey, "job_function", "err_jobFunct", 0, dataKet);
-                        ValidatingStringValues(reqKey, "location", "err_WrongJobLocation", 0, dataKet);
+                        ValidatingStringValues(reqKey, "employer", "err_jobsEmployer", 0, dataKey);
+                        ValidatingStringValues(reqKey, "job_function", "err_jobFunct", 0, dataKey);
+                        ValidatingStringValues(reqKey, "location", "err_WrongJobLocation", 0, dataKey);
                         break;
                     }
                 case (int)FroogleSubTypes.Products:
                     {
-                        ValidatingStringValues(reqKey, "id", "err_ProductId", 0, dataKet);
+                        ValidatingStringValues(reqKey, "id", "err_ProductId", 0, dataKey);
                         // Price uses error type 1 here, unlike the other checks, which use 0.
-                        ValidatingDoubleValues(reqKey, "price", "err_ProductPrice", 1, dataKet);
-                        ValidatingStringValues(reqKey, "condition", "err_ProductCondition", 0, dataKet);
-                        ValidateDoubleUnit(recKey, "weight", "Unit", "err_UnitWeight", 0, dataKet);
-                        ValidateDoubleUnit(optKey, "height", "HeightUnit", "err_WrongHeightUnit", 0, dataKet);
-                        ValidateDoubleUnit(optKey, "length", "LengthUnit", "err_WrongLengthUnit", 0, dataKet);
-                        ValidateDoubleUnit(optKey, "width", "WidthUnit", "err_WrongWidthUnit", 0, dataKet);
+                        ValidatingDoubleValues(reqKey, "price", "err_ProductPrice", 1, dataKey);
+                        ValidatingStringValues(reqKey, "condition", "err_ProductCondition", 0, dataKey);
+                        ValidateDoubleUnit(recKey, "weight", "Unit", "err_UnitWeight", 0, dataKey);
+                        ValidateDoubleUnit(optKey, "height", "HeightUnit", "err_WrongHeightUnit", 0, dataKey);
+                        ValidateDoubleUnit(optKey, "length", "LengthUnit", "err_WrongLengthUnit", 0, dataKey);
+                        ValidateDoubleUnit(optKey, "width", "WidthUnit", "err_WrongWidthUnit", 0, dataKey);
                         break;
                     }
                 case (int)FroogleSubTypes.Vehicles:
                     {
-                        ValidatingStringValues(reqKey, "condition", "err_VehicleCondition", 0, dataKet);
-                        ValidatingDoubleValues(reqKey, "price", "err_VehiclesPrice", 1, dataKet);
-                        ValidatingIntValues(reqKey, "year", "err_VehicleYear", 0, dataKet);
-                        ValidatingStringValues(reqKey, "make", "err_VehicleMake", 0, dataKet);
-                        ValidatingStringValues(reqKey, "model", "err_VehicleModel", 0, dataKet);
-                        ValidatingStringValues(reqKey, "location", "err_VehicleLocation", 0, dataKet);
+                        ValidatingStringValues(reqKey, "condition", "err_VehicleCondition", 0, dataKey);
+                        ValidatingDoubleValues(reqKey, "price", "err_VehiclesPrice", 1, dataKey);
+                        ValidatingIntValues(reqKey, "year", "err_VehicleYear", 0, dataKey);
+                        ValidatingStringValues(reqKey, "make", "err_VehicleMake", 0, dataKey);
+                        ValidatingStringValues(reqKey, "model", "err_VehicleModel", 0, dataKey);
+                        ValidatingStringValues(reqKey, "location", "err_VehicleLocation", 0, dataKey);
                         break;
                     }
 
                 case (int)FroogleSubTypes.Recipes:
                     {
-                        ValidatingStringValues(reqKey, "main_ingredient", "err_RecipesIngredient", 0, dataKet);
-                        ValidatingIntValues(reqKey, "servings", "err_RecipesServings", 0, dataKet);
+                        ValidatingStringValues(reqKey, "main_ingredient", "err_RecipesIngredient", 0, dataKey);
+                        ValidatingIntValues(reqKey, "servings", "err_RecipesServings", 0, dataKey);
                         break;
                     }
                 case (int)FroogleSubTypes.Reviews:
                     {
-                        ValidatingStringValues(reqKey, "name_of_item_reviewed", "err_ReviewsNameOfItem", 0, dataKet);
-                        ValidatingStringValues(reqKey, "rating", "err_ReviewsRating", 0, dataKet);
-                        CheckUrl(optKey, "url_of_item_reviewed", "err_WrongReviewURL", 0, dataKet);
+                        ValidatingStringValues(reqKey, "name_of_item_reviewed", "err_ReviewsNameOfItem", 0, dataKey);
+                        ValidatingStringValues(reqKey, "rating", "err_ReviewsRating", 0, dataKey);
+                        CheckUrl(optKey, "url_of_item_reviewed", "err_WrongReviewURL", 0, dataKey);
                         break;
                     }
                 case (int)FroogleSubTypes.ReferanceArticles:
                     {
                         // The extra argument 2 is passed only for the article author check.
-                        ValidatingStringValues(reqKey, "author", "err_ArticlesAuthor", 0, dataKet, 2);
-                        ValidatingStringValues(reqKey, "publication_name", "err_ArticlesPubName", 0, dataKet);
+                        ValidatingStringValues(reqKey, "author", "err_ArticlesAuthor", 0, dataKey, 2);
+                        ValidatingStringValues(reqKey, "publication_name", "err_ArticlesPubName", 0, dataKey);
                         break;
                     }
                 case (int)FroogleSubTypes.NewsAndArticles:
                     {
-                        ValidatingStringValues(reqKey, "news_source", "err_NewsSource", 0, dataKet);
+                        ValidatingStringValues(reqKey, "news_source", "err_NewsSource", 0, dataKey);
                         break;
                     }
 
@@ -600,8 +600,8 @@ namespace RSS2009NG
                     {
                         // Course times get a format check and then a non-empty check, so an empty
                         // value can give two errors.
-                        CheckCourseTimes(reqKey, "course_times", "err_WrongCourseTimes", 0, dataKet);
-                        ValidatingStringValues(reqKey, "course_times", "err_CourseTimes", 0, dataKet);
+                        CheckCourseTimes(reqKey, "course_times", "err_WrongCourseTimes", 0, dataKey);
+                        ValidatingStringValues(reqKey, "course_times", "err_CourseTimes", 0, dataKey);
                         break;
                     }
             }
