@@ -89,9 +89,9 @@ namespace BELVOVEX.Controls
                 Interval = 5
             };
             this.m_Timer.Tick += new EventHandler(this.TimerTick);
-            this.m_ButtonStyleIndex = 0;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Normal;
             this.m_ButtonPressed = false;
-            this.m_CurrentStyle = 0;
+            this.m_CurrentStyle = (int)ButtonMode.Normal;
             this.m_Index = 0;
             this.m_FadingSpeed = 15;
             this.m_Radius = 6;
@@ -434,7 +434,7 @@ namespace BELVOVEX.Controls
             // keyboard set.
             if (!this.Enabled)
             {
-                this.m_ButtonStyleIndex = 4;
+                this.m_ButtonStyleIndex = (int)ButtonMode.Disabled;
             }
             Graphics gr = pevent.Graphics;
             gr.SmoothingMode = SmoothingMode.HighQuality;
@@ -448,7 +448,7 @@ namespace BELVOVEX.Controls
             DrawArc(re2, pa);
             switch (this.m_ButtonStyleIndex)
             {
-                case 0:
+                case (int)ButtonMode.Normal:
                     if (!this.m_KeyPressed)
                     {
                         // Unless a key is held down, the normal state starts the fade back to the
@@ -458,7 +458,7 @@ namespace BELVOVEX.Controls
                     }
                     break;
 
-                case 1:
+                case (int)ButtonMode.Pressed:
                     R0 = ColorPress.R;
                     G0 = ColorPress.G;
                     B0 = ColorPress.B;
@@ -471,7 +471,7 @@ namespace BELVOVEX.Controls
                     m_Mouse = true;
                     break;
 
-                case 2:
+                case (int)ButtonMode.Hovered:
                     m_ColorStroke = ColorOnStroke;
                     // The ShowBase setter keeps the setting in m_TempShowBase, so UpdateLeave can
                     // put it back after it is forced to Yes here.
@@ -490,7 +490,7 @@ namespace BELVOVEX.Controls
                     this.m_Timer.Start();
                     break;
 
-                case 3:
+                case (int)ButtonMode.Focused:
                     // The focused look is the base colour made 50 darker in each channel. A
                     // channel below 50 stops at 0, as Color.FromArgb takes no negative value.
                     R0 = Math.Max(ColorBase.R - 50, 0);
@@ -501,7 +501,7 @@ namespace BELVOVEX.Controls
                     this.m_ShowBase = EShowBase.Yes;
                     break;
 
-                case 4:
+                case (int)ButtonMode.Disabled:
                     this.R0 = this.ColorDisabled.R;
                     this.G0 = this.ColorDisabled.G;
                     this.B0 = this.ColorDisabled.B;
@@ -518,7 +518,7 @@ namespace BELVOVEX.Controls
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            if (this.m_ButtonStyleIndex != 4)
+            if (this.m_ButtonStyleIndex != (int)ButtonMode.Disabled)
             {
                 this.A0 = this.ColorBase.A;
                 this.R0 = this.ColorBase.R;
@@ -561,7 +561,7 @@ namespace BELVOVEX.Controls
         protected override void OnMouseDown(MouseEventArgs mevent)
         {
             base.OnMouseDown(mevent);
-            this.m_ButtonStyleIndex = 1;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Pressed;
             this.m_ButtonPressed = true;
             this.Invalidate();
         }
@@ -571,8 +571,8 @@ namespace BELVOVEX.Controls
             base.OnMouseUp(mevent);
             // Releasing the mouse leaves the button in the focused look and also makes it the look
             // to return to after the pointer leaves.
-            this.m_ButtonStyleIndex = 3;
-            this.m_CurrentStyle = 3;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Focused;
+            this.m_CurrentStyle = (int)ButtonMode.Focused;
             this.m_ButtonPressed = false;
             this.Invalidate();
         }
@@ -580,14 +580,14 @@ namespace BELVOVEX.Controls
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            this.m_ButtonStyleIndex = 3;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Focused;
             this.Invalidate();
         }
 
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
-            this.m_ButtonStyleIndex = 0;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Normal;
             this.Invalidate();
         }
 
@@ -598,17 +598,17 @@ namespace BELVOVEX.Controls
             // was focused, otherwise normal.
             if (this.m_Index == 0)
             {
-                if (this.m_ButtonStyleIndex == 3)
+                if (this.m_ButtonStyleIndex == (int)ButtonMode.Focused)
                 {
-                    this.m_CurrentStyle = 3;
+                    this.m_CurrentStyle = (int)ButtonMode.Focused;
                 }
                 else
                 {
-                    this.m_CurrentStyle = 0;
+                    this.m_CurrentStyle = (int)ButtonMode.Normal;
                 }
             }
             this.m_Index++;
-            this.m_ButtonStyleIndex = 2;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Hovered;
             this.Invalidate();
         }
 
@@ -629,16 +629,16 @@ namespace BELVOVEX.Controls
                 // Dragging back in shows the pressed look again.
                 if (!this.ClientRectangle.Contains(mevent.X, mevent.Y) && this.m_ButtonPressed)
                 {
-                    this.m_ButtonStyleIndex = 3;
-                    this.m_CurrentStyle = 3;
+                    this.m_ButtonStyleIndex = (int)ButtonMode.Focused;
+                    this.m_CurrentStyle = (int)ButtonMode.Focused;
                 }
                 if (this.ClientRectangle.Contains(mevent.X, mevent.Y) && this.m_ButtonPressed)
                 {
-                    this.m_ButtonStyleIndex = 1;
+                    this.m_ButtonStyleIndex = (int)ButtonMode.Pressed;
                 }
                 if (this.ClientRectangle.Contains(mevent.X, mevent.Y) && !this.m_ButtonPressed)
                 {
-                    this.m_ButtonStyleIndex = 2;
+                    this.m_ButtonStyleIndex = (int)ButtonMode.Hovered;
                 }
                 this.Invalidate();
             }
@@ -649,7 +649,7 @@ namespace BELVOVEX.Controls
             base.OnKeyDown(kevent);
             if (kevent.KeyCode == Keys.Space)
             {
-                this.m_ButtonStyleIndex = 1;
+                this.m_ButtonStyleIndex = (int)ButtonMode.Pressed;
                 this.m_ButtonPressed = true;
                 this.Invalidate();
             }
@@ -659,7 +659,7 @@ namespace BELVOVEX.Controls
         {
             base.OnKeyUp(kevent);
             // Any key release, not only Space, ends the pressed look.
-            this.m_ButtonStyleIndex = 3;
+            this.m_ButtonStyleIndex = (int)ButtonMode.Focused;
             this.m_ButtonPressed = false;
             this.Invalidate();
         }
@@ -669,14 +669,14 @@ namespace BELVOVEX.Controls
             base.OnEnabledChanged(e);
             if (!this.Enabled)
             {
-                this.m_ButtonStyleIndex = 4;
+                this.m_ButtonStyleIndex = (int)ButtonMode.Disabled;
                 // The text colour is overwritten on every enable change, so a ForeColor set by
                 // hand is lost after disabling.
                 this.ForeColor = Color.FromArgb(0x80, 0x80, 0x80);
             }
             else
             {
-                this.m_ButtonStyleIndex = 0;
+                this.m_ButtonStyleIndex = (int)ButtonMode.Normal;
                 this.ForeColor = Color.FromArgb(0, 0, 0);
             }
             this.Invalidate();
@@ -713,7 +713,7 @@ namespace BELVOVEX.Controls
                 // offset tones above and below it.
                 pos = new float[] { 0f, 0.3f, 0.35f, 1f };
                 clrs = new Color[4];
-                if (this.m_ButtonStyleIndex == 0)
+                if (this.m_ButtonStyleIndex == (int)ButtonMode.Normal)
                 {
                     // GetColor adds these offsets to the current colour, capped at 255. For
                     // example, with R0=186 an offset of 0x23 (35) gives red 221.
@@ -754,7 +754,7 @@ namespace BELVOVEX.Controls
                     using (SolidBrush brush = new SolidBrush(Color.FromArgb(60, 0xff, 0xff, 0xff))) gr.FillPath(brush, pa);
                 }
                 this.m_Radius = @r;
-                if (this.m_ButtonStyleIndex == 1)
+                if (this.m_ButtonStyleIndex == (int)ButtonMode.Pressed)
                 {
                     // The pressed look draws a dark inner edge one pixel taller than in the other
                     // states. That extra height runs past the bottom of the region.
@@ -930,7 +930,7 @@ namespace BELVOVEX.Controls
             {
                 this.m_ColorStroke = this.ColorBaseStroke;
                 this.m_ShowBase = this.m_TempShowBase;
-                this.m_ButtonStyleIndex = 0;
+                this.m_ButtonStyleIndex = (int)ButtonMode.Normal;
                 this.m_Mouse = false;
                 if (this.m_FadingSpeed == 0)
                 {
@@ -952,7 +952,7 @@ namespace BELVOVEX.Controls
 
         private void TimerTick(object sender, EventArgs e)
         {
-            if (this.m_ButtonStyleIndex == 2)
+            if (this.m_ButtonStyleIndex == (int)ButtonMode.Hovered)
             {
                 // Far from the target, a channel moves by m_FadingSpeed. Near it, the channel
                 // moves by 1, so it lands on the target and never overshoots. For example, a gap
@@ -1017,7 +1017,7 @@ namespace BELVOVEX.Controls
                     this.Invalidate();
                 }
             }
-            if (this.m_ButtonStyleIndex == 0)
+            if (this.m_ButtonStyleIndex == (int)ButtonMode.Normal)
             {
                 if (Math.Abs(this.ColorBase.R - this.R0) < this.m_FadingSpeed)
                 {
@@ -1098,8 +1098,8 @@ namespace BELVOVEX.Controls
             this.Invalidate();
         }
         /// <summary>
-        /// These values match the style index in m_ButtonStyleIndex. The class stores and compares
-        /// the plain integers instead of this enum.
+        /// These values are the style indexes in m_ButtonStyleIndex, which the class stores as plain
+        /// integers.
         /// </summary>
         public enum ButtonMode
         {

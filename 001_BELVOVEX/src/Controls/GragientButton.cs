@@ -9,9 +9,9 @@ namespace BELVOVEX.Controls
     [ToolboxBitmap(typeof(Button))]
     public class GragientButton : Button
     {
-        protected int m_ButtonStyleIndex = 0;
+        protected int m_ButtonStyleIndex = (int)ButtonStyles.Normal;
         protected int m_Index = 0;
-        protected int m_CurrentStyle = 0;
+        protected int m_CurrentStyle = (int)ButtonStyles.Normal;
 
         protected bool m_ButtonPressed = false;
 
@@ -83,7 +83,7 @@ namespace BELVOVEX.Controls
         {
             // Style indexes follow the ButtonStyles order: 0 normal, 1 pressed, 2 hovered, 3
             // focused, 4 disabled.
-            m_ButtonStyleIndex = 1;
+            m_ButtonStyleIndex = (int)ButtonStyles.Pressed;
             m_ButtonPressed = true;
             Invalidate();
 
@@ -94,8 +94,8 @@ namespace BELVOVEX.Controls
         {
             // After a click the button stays focused, so focused (3) becomes both the shown style
             // and the one to restore on mouse leave.
-            m_ButtonStyleIndex = 3;
-            m_CurrentStyle = 3;
+            m_ButtonStyleIndex = (int)ButtonStyles.Focused;
+            m_CurrentStyle = (int)ButtonStyles.Focused;
             m_ButtonPressed = false;
             Invalidate();
 
@@ -104,7 +104,7 @@ namespace BELVOVEX.Controls
 
         protected override void OnEnter(EventArgs e)
         {
-            m_ButtonStyleIndex = 3;
+            m_ButtonStyleIndex = (int)ButtonStyles.Focused;
             Invalidate();
 
             base.OnEnter(e);
@@ -112,7 +112,7 @@ namespace BELVOVEX.Controls
 
         protected override void OnLeave(EventArgs e)
         {
-            m_ButtonStyleIndex = 0;
+            m_ButtonStyleIndex = (int)ButtonStyles.Normal;
             Invalidate();
 
             base.OnLeave(e);
@@ -126,18 +126,18 @@ namespace BELVOVEX.Controls
             {
                 // A focused button (3) returns to focused on leave; any other state returns to
                 // normal (0).
-                if (m_ButtonStyleIndex == 3)
+                if (m_ButtonStyleIndex == (int)ButtonStyles.Focused)
                 {
-                    m_CurrentStyle = 3;
+                    m_CurrentStyle = (int)ButtonStyles.Focused;
                 }
                 else
                 {
-                    m_CurrentStyle = 0;
+                    m_CurrentStyle = (int)ButtonStyles.Normal;
                 }
             }
             m_Index = m_Index + 1;
 
-            m_ButtonStyleIndex = 2;
+            m_ButtonStyleIndex = (int)ButtonStyles.Hovered;
             Invalidate();
 
             base.OnMouseEnter(e);
@@ -168,21 +168,21 @@ namespace BELVOVEX.Controls
                 // pressed falls back to focused (3).
                 if (this.ClientRectangle.Contains(mevent.X, mevent.Y) && !this.m_ButtonPressed)
                 {
-                    this.m_ButtonStyleIndex = 2;
+                    this.m_ButtonStyleIndex = (int)ButtonStyles.Hovered;
                 }
                 
 
                 if (this.ClientRectangle.Contains(mevent.X, mevent.Y) && this.m_ButtonPressed)
                 {
-                    this.m_ButtonStyleIndex = 1;
+                    this.m_ButtonStyleIndex = (int)ButtonStyles.Pressed;
                 }
 
                 // Dragging out while pressed records focused (3) as the current style, so a later
                 // mouse leave restores the focused look.
                 if (!this.ClientRectangle.Contains(mevent.X, mevent.Y) && this.m_ButtonPressed)
                 {
-                    this.m_ButtonStyleIndex = 3;
-                    this.m_CurrentStyle = 3;
+                    this.m_ButtonStyleIndex = (int)ButtonStyles.Focused;
+                    this.m_CurrentStyle = (int)ButtonStyles.Focused;
                 }
 
                 Invalidate();
@@ -205,7 +205,7 @@ namespace BELVOVEX.Controls
             // enabling brings back the normal style and ForeColor.
             if (!Enabled)
             {
-                m_ButtonStyleIndex = 4;
+                m_ButtonStyleIndex = (int)ButtonStyles.Disabled;
 
                 m_FontBrush.Dispose();
                 m_FontBrush = new SolidBrush(Color.Gray);
@@ -215,7 +215,7 @@ namespace BELVOVEX.Controls
             }
             else
             {
-                m_ButtonStyleIndex = 0;
+                m_ButtonStyleIndex = (int)ButtonStyles.Normal;
 
                 m_FontBrush.Dispose();
                 m_FontBrush = new SolidBrush(ForeColor);
@@ -237,7 +237,7 @@ namespace BELVOVEX.Controls
             }
             else
             {
-                m_ButtonStyleIndex = 1;
+                m_ButtonStyleIndex = (int)ButtonStyles.Pressed;
                 m_ButtonPressed = true;
                 Invalidate();
             }
@@ -248,7 +248,7 @@ namespace BELVOVEX.Controls
         /// </summary>
         protected override void OnKeyUp(KeyEventArgs kevent)
         {
-            m_ButtonStyleIndex = 3;
+            m_ButtonStyleIndex = (int)ButtonStyles.Focused;
             m_ButtonPressed = false;
             Invalidate();
 
