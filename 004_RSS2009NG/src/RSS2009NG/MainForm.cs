@@ -407,7 +407,7 @@ namespace RSS2009NG
             RSSType.ns = dataKey.CreateSubKey("NS");
             reqCompsKey = dataKey.CreateSubKey("FeedChannelReqComps");
             reqCompsKey.SetString("title", RSSFeedWizard.This.ChannelTitle);
-            reqCompsKey.SetString("description", RSSFeedWizard.This.ChannelDesk);
+            reqCompsKey.SetString("description", RSSFeedWizard.This.ChannelDesc);
             reqCompsKey.SetString("link", RSSFeedWizard.This.ChannelLink);
             this.treeView.Nodes[0].Tag = dataKey;
             for (I = 0; (I < RSSFeedWizard.This.List.Count); I++)

@@ -393,7 +393,7 @@ namespace RSS2009NG
             }
         }
 
-        public string ChannelDesk
+        public string ChannelDesc
         {
             get
             {
