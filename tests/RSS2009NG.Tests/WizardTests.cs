@@ -97,6 +97,8 @@ namespace RSS2009NG.Tests
                 {
                     string page = web.Add("/first.html", "text/html; charset=utf-8", Encoding.UTF8.GetBytes(
                         "<html><head><title>First\n topic</title><meta name=\"description\" content=\"Read from the page\"></head></html>"));
+                    string channelPage = web.Add("/channel.html", "text/html", Encoding.ASCII.GetBytes(
+                        "<title>Page title</title><meta name=\"description\" content=\"Page description\">"));
                     string failed = null;
                     Ui.Answer<RSSFeedWizard>(wizard =>
                     {
@@ -106,8 +108,13 @@ namespace RSS2009NG.Tests
                         wizard.m_WizardStep5.textBoxLink.Text = web.Url + "/missing.html";
                         Ui.Click(wizard.m_WizardStep5, "buttonAutoComplate");
                         failed = wizard.m_WizardStep5.labelAutocomplateFinished.Text;
+                        // What is typed over the fetched texts stays, also over Back and Next.
+                        wizard.m_WizardStep5.textBoxLink.Text = channelPage;
+                        Ui.Click(wizard.m_WizardStep5, "buttonAutoComplate");
                         Type(wizard.m_WizardStep5.textBoxLink, "http://feed.example/", wizard);
                         Type(WizardStep4.textBoxDescription, "Channel description", wizard);
+                        Ui.Click(wizard, "buttonBack");
+                        Next(wizard);
                         Type(WizardStep3.textBox, "Channel title", wizard);
                         Next(wizard);
                         wizard.m_WizardStep9.textBoxLink.Text = page;
@@ -116,6 +123,8 @@ namespace RSS2009NG.Tests
                         Next(wizard);
                         Next(wizard);
                         Ui.Click(wizard.m_WizardStep10, "buttonNewTopic");
+                        wizard.m_WizardStep9.textBoxLink.Text = page;
+                        Ui.Click(wizard.m_WizardStep9, "buttonAutoComplate");
                         Type(wizard.m_WizardStep9.textBoxLink, "http://feed.example/2.html", wizard);
                         Type(WizardStep8.textBoxTopicDescription, "Second description", wizard);
                         Type(WizardStep7.textBoxTopicTitle, "Second topic", wizard);

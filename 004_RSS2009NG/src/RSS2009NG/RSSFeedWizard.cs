@@ -580,8 +580,9 @@ namespace RSS2009NG
         }
 
         /// <summary>
-        /// Runs each time a page enters the panel; non-empty cached texts are copied back into
-        /// their boxes, so values survive moving back and forth.
+        /// Runs each time a page enters the panel; non-empty cached autocomplete texts are copied
+        /// into their boxes once and then cleared, so what the user types afterwards survives
+        /// moving back and forth.
         /// </summary>
         private void OnControlAdded(object sender, ControlEventArgs e)
         {
@@ -589,21 +590,25 @@ namespace RSS2009NG
             if (string.IsNullOrEmpty(WizardStep4.ChannelDescription) == false)
             {
                 WizardStep4.textBoxDescription.Text = WizardStep4.ChannelDescription;
+                WizardStep4.ChannelDescription = "";
             }
             if (string.IsNullOrEmpty(WizardStep3.ChannelTitle) == false)
             {
                 
                 WizardStep3.textBox.Text = WizardStep3.ChannelTitle;
+                WizardStep3.ChannelTitle = "";
             }
 
 
             if (string.IsNullOrEmpty(WizardStep7.ItemTitle) == false)
             {
                 WizardStep7.textBoxTopicTitle.Text = WizardStep7.ItemTitle;
+                WizardStep7.ItemTitle = "";
             }
             if (string.IsNullOrEmpty(WizardStep8.ItemDescription) == false)
             {
                 WizardStep8.textBoxTopicDescription.Text = WizardStep8.ItemDescription;
+                WizardStep8.ItemDescription = "";
             }
 
         }
