@@ -483,10 +483,6 @@ namespace RSS2009NG
                         WizardStep7.textBoxTopicTitle.Clear();
                         WizardStep8.textBoxTopicDescription.Clear();
                         m_WizardStep9.textBoxLink.Clear();
-                        // The cached item texts are cleared too; otherwise OnControlAdded would
-                        // copy them back into the cleared boxes when the next page is added.
-                        WizardStep7.ItemTitle = "";
-                        WizardStep8.ItemDescription = "";
                     }
                     else
                     {
